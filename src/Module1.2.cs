@@ -1,0 +1,1315 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+internal partial class Module1
+{
+    /// <summary>
+    /// 536870911 times 8 is 4294967288, so a count this large still fits 32 bits in bytes for the
+    /// 8-byte std.ht elements that dgu and dhd build through std.hx.
+    /// </summary>
+    internal static unsafe uint dga(std.hx* self)
+    {
+        return 536870911U;
+    }
+
+    internal static unsafe asIObjectType** dgc(asIObjectType** _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static unsafe std.ht* dgf(std.ht* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static unsafe CDebugger.BreakPoint* dgh(CDebugger.BreakPoint* _Arg)
+    {
+        return _Arg;
+    }
+
+    /// <summary>
+    /// Copy-constructs *_Val at _Ptr. A null _Ptr is skipped and still counts as done. The
+    /// two-argument delete runs only if czv throws, and the exception continues past it.
+    /// </summary>
+    internal static unsafe void dgi(std.hu* self, CDebugger.BreakPoint* _Ptr, CDebugger.BreakPoint* _Val)
+    {
+        CDebugger.BreakPoint* _Ptr2 = _Ptr;
+        bool constructed = false;
+        try
+        {
+            if (_Ptr != null)
+            {
+                Module1.czv(_Ptr, _Val);
+            }
+            constructed = true;
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                Module1.delete((void*)_Ptr2, (void*)_Ptr);
+            }
+        }
+    }
+
+    internal static unsafe CDebugger.BreakPoint* dgj(CDebugger.BreakPoint* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static unsafe std._Nonscalar_ptr_iterator_tag dgk(CDebugger.BreakPoint* first, CDebugger.BreakPoint* last)
+    {
+        std._Nonscalar_ptr_iterator_tag result = default(std._Nonscalar_ptr_iterator_tag);
+        return result;
+    }
+
+    /// <summary>
+    /// Copies the 36-byte breakpoints in [_First, _Last) onto already built targets at _Dest. The
+    /// string at offset 0 is assigned, then the int at 28 and the bytes at 32 and 33 are copied.
+    /// Returns the end of the written range. _Last must lie a whole number of 36-byte steps after
+    /// _First, or the loop never stops.
+    /// </summary>
+    internal static unsafe CDebugger.BreakPoint* dfh(CDebugger.BreakPoint* _First, CDebugger.BreakPoint* _Last, CDebugger.BreakPoint* _Dest, std._Nonscalar_ptr_iterator_tag __unnamed003)
+    {
+        if (_First != _Last)
+        {
+            // ptr runs 32 bytes ahead of each source element, so the byte at 32 is *ptr and ptr -
+            // 32 is the element start.
+            CDebugger.BreakPoint* ptr = (CDebugger.BreakPoint*)((int)_First + 32);
+            do
+            {
+                Module1.csh((std.ch*)_Dest, (std.ch*)((int)ptr - 32), 0U, uint.MaxValue);
+                *(int*)((int)_Dest + 28) = *(int*)((int)ptr - 4);
+                *(byte*)((int)_Dest + 32) = *(byte*)ptr;
+                *(byte*)((int)_Dest + 33) = *(byte*)((int)ptr + 1);
+                _Dest = (CDebugger.BreakPoint*)((int)_Dest + 36);
+                ptr = (CDebugger.BreakPoint*)((int)ptr + 36);
+            }
+            while ((int)ptr - 32 != (int)_Last);
+        }
+        return _Dest;
+    }
+
+    /// <summary>
+    /// Releases the string of every breakpoint in [_First, _Last) in place. The range's memory
+    /// stays with its owner.
+    /// </summary>
+    internal static unsafe void dfi(CDebugger.BreakPoint* _First, CDebugger.BreakPoint* _Last, std.hu* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003)
+    {
+        if (_First != _Last)
+        {
+            do
+            {
+                CDebugger.BreakPoint* ptr = (CDebugger.BreakPoint*)((int)_First + 20);
+                if (16U <= (uint)(*(int*)ptr))
+                {
+                    Module1.delete(*(int*)_First);
+                }
+                *(int*)ptr = 15;
+                *(int*)((int)_First + 16) = 0;
+                *(sbyte*)_First = 0;
+                _First = (CDebugger.BreakPoint*)((int)_First + 36);
+            }
+            while (_First != _Last);
+        }
+    }
+
+    internal static unsafe CDebugger.BreakPoint* dgl(CDebugger.BreakPoint* _First, CDebugger.BreakPoint* _Last, CDebugger.BreakPoint* _Dest, std.hu* _Al)
+    {
+        std._Nonscalar_ptr_iterator_tag _Unchecked_tag = default(std._Nonscalar_ptr_iterator_tag);
+        return Module1.dgy(_First, _Last, _Dest, _Al, 0, _Unchecked_tag);
+    }
+
+    internal static unsafe sbyte* dgm(sbyte* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static unsafe void dgn(CDebugger.BreakPoint* _Ptr, CDebugger.BreakPoint* _Val)
+    {
+        void* ptr2 = (void*)_Ptr;
+        CDebugger.BreakPoint* ptr = _Ptr;
+        bool constructed = false;
+        try
+        {
+            if (_Ptr != null)
+            {
+                Module1.czv(_Ptr, _Val);
+            }
+            constructed = true;
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                Module1.delete((void*)ptr, ptr2);
+            }
+        }
+    }
+
+    internal static unsafe void dgp(std.ht* _Ptr)
+    {
+    }
+
+    internal static unsafe std.hr* dgq(std.hr* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static unsafe bool* dgr(bool* _Arg)
+    {
+        return _Arg;
+    }
+
+    /// <summary>
+    /// Copy assignment: the whole string (offset 0, length uint.MaxValue), then the int at 28 and
+    /// the bytes at 32 and 33. Returns self so calls can chain.
+    /// </summary>
+    internal static unsafe CDebugger.BreakPoint* dgs(CDebugger.BreakPoint* self, CDebugger.BreakPoint* other)
+    {
+        Module1.csh((std.ch*)self, (std.ch*)other, 0U, uint.MaxValue);
+        *(int*)((int)self + 28) = *(int*)((int)other + 28);
+        *(byte*)((int)self + 32) = *(byte*)((int)other + 32);
+        *(byte*)((int)self + 33) = *(byte*)((int)other + 33);
+        return self;
+    }
+
+    /// <summary>
+    /// Copies the two 4-byte words of std.ht into the slot, with the same null skip and throw path
+    /// as dgi.
+    /// </summary>
+    internal static unsafe void dgu(std.hx* _Alval, std.ht* _Pdest, std.ht* _Src)
+    {
+        std.ht* _Pdest2 = _Pdest;
+        bool constructed = false;
+        try
+        {
+            if (_Pdest != null)
+            {
+                *(int*)_Pdest = *(int*)_Src;
+                *(int*)((int)_Pdest + 4) = *(int*)((int)_Src + 4);
+            }
+            constructed = true;
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                Module1.delete((void*)_Pdest2, (void*)_Pdest);
+            }
+        }
+    }
+
+    internal static unsafe CDebugger.BreakPoint* dgv(CDebugger.BreakPoint* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static unsafe void dgw(std.hu* _Alval, CDebugger.BreakPoint* _Pdest)
+    {
+        // A capacity at +20 of 16 or more means the text sits in a heap block whose address is the
+        // first word. Smaller capacities keep it inline, so nothing is freed. Afterward the string
+        // is empty with inline capacity 15. The breakpoint's own memory is not released here.
+        CDebugger.BreakPoint* ptr = (CDebugger.BreakPoint*)((int)_Pdest + 20);
+        if (16U <= (uint)(*(int*)ptr))
+        {
+            Module1.delete(*(int*)_Pdest);
+        }
+        *(int*)ptr = 15;
+        *(int*)((int)_Pdest + 16) = 0;
+        *(sbyte*)_Pdest = 0;
+    }
+
+    internal static unsafe CDebugger.BreakPoint* dgx(CDebugger.BreakPoint* self)
+    {
+        return null;
+    }
+
+    internal static unsafe std.hr* dgz(std.hr* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static unsafe bool* dha(bool* _Arg)
+    {
+        return _Arg;
+    }
+
+    /// <summary>
+    /// Same in-place string release as dgw.
+    /// </summary>
+    internal static unsafe void dhc(std.hu* self, CDebugger.BreakPoint* _Ptr)
+    {
+        CDebugger.BreakPoint* ptr = (CDebugger.BreakPoint*)((int)_Ptr + 20);
+        if (16U <= (uint)(*(int*)ptr))
+        {
+            Module1.delete(*(int*)_Ptr);
+        }
+        *(int*)ptr = 15;
+        *(int*)((int)_Ptr + 16) = 0;
+        *(sbyte*)_Ptr = 0;
+    }
+
+    internal static unsafe void dhd(std.hx* self, std.ht* _Ptr, std.ht* _Val)
+    {
+        std.ht* _Ptr2 = _Ptr;
+        bool constructed = false;
+        try
+        {
+            if (_Ptr != null)
+            {
+                *(int*)_Ptr = *(int*)_Val;
+                *(int*)((int)_Ptr + 4) = *(int*)((int)_Val + 4);
+            }
+            constructed = true;
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                Module1.delete((void*)_Ptr2, (void*)_Ptr);
+            }
+        }
+    }
+
+    internal static unsafe void dhe(std.hu* _Alval, CDebugger.BreakPoint* _Pdest, CDebugger.BreakPoint* _Src)
+    {
+        CDebugger.BreakPoint* _Pdest2 = _Pdest;
+        bool constructed = false;
+        try
+        {
+            if (_Pdest != null)
+            {
+                Module1.czv(_Pdest, _Src);
+            }
+            constructed = true;
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                Module1.delete((void*)_Pdest2, (void*)_Pdest);
+            }
+        }
+    }
+
+    internal static unsafe void dhf(CDebugger.BreakPoint* _Ptr)
+    {
+        CDebugger.BreakPoint* ptr = (CDebugger.BreakPoint*)((int)_Ptr + 20);
+        if (16U <= (uint)(*(int*)ptr))
+        {
+            Module1.delete(*(int*)_Ptr);
+        }
+        *(int*)ptr = 15;
+        *(int*)((int)_Ptr + 16) = 0;
+        *(sbyte*)_Ptr = 0;
+    }
+
+    internal static unsafe std.ht* dhg(std.ht* self, std.ht* _Right)
+    {
+        *(int*)self = *(int*)_Right;
+        *(int*)((int)self + 4) = *(int*)((int)_Right + 4);
+        return self;
+    }
+
+    /// <summary>
+    /// Releases the string, then frees the breakpoint itself only when bit 1 of flags is set. With
+    /// flags 0 the storage stays with the caller. Returns self either way.
+    /// </summary>
+    internal static unsafe void* dhh(CDebugger.BreakPoint* self, uint flags)
+    {
+        CDebugger.BreakPoint* ptr = (CDebugger.BreakPoint*)((int)self + 20);
+        if (16U <= (uint)(*(int*)ptr))
+        {
+            Module1.delete(*(int*)self);
+        }
+        *(int*)ptr = 15;
+        *(int*)((int)self + 16) = 0;
+        *(sbyte*)self = 0;
+        if ((flags & 1U) != 0U)
+        {
+            Module1.delete((void*)self);
+        }
+        return (void*)self;
+    }
+
+    internal static unsafe void gdp(std.hu* self, CDebugger.BreakPoint* _Ptr, CDebugger.BreakPoint* _Val)
+    {
+        CDebugger.BreakPoint* _Ptr2 = _Ptr;
+        bool constructed = false;
+        try
+        {
+            if (_Ptr != null)
+            {
+                Module1.czv(_Ptr, _Val);
+            }
+            constructed = true;
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                Module1.delete((void*)_Ptr2, (void*)_Ptr);
+            }
+        }
+    }
+
+    internal static unsafe CDebugger.BreakPoint* dhj(CDebugger.BreakPoint* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static unsafe asIObjectType** dhk(asIObjectType** _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static unsafe asIObjectType** dhm(asIObjectType** _Arg)
+    {
+        return _Arg;
+    }
+
+    /// <summary>
+    /// Copies size bytes from mthdPtr into self one at a time, front to back. A size of 0 copies
+    /// nothing. The fixed distance between the buffers lets one pointer walk both.
+    /// </summary>
+    internal static unsafe void dho(asSFuncPtr* self, void* mthdPtr, uint size)
+    {
+        if (size > 0U)
+        {
+            asSFuncPtr* ptr = self;
+            int offset = (int)mthdPtr - (int)self;
+            uint num = size;
+            do
+            {
+                *(sbyte*)ptr = *(sbyte*)(offset + (int)ptr);
+                ptr = (asSFuncPtr*)((int)ptr + 1);
+                num -= 1U;
+            }
+            while (num > 0U);
+        }
+    }
+
+    /// <summary>
+    /// The argument order is reversed from dih: the target is the second parameter.
+    /// </summary>
+    internal static unsafe CScriptAny* dhs(CScriptAny* other, CScriptAny* self)
+    {
+        return Module1.dih(self, other);
+    }
+
+    /// <summary>
+    /// Returns -5 for a null source, and 0 after assigning.
+    /// </summary>
+    internal static unsafe int dii(CScriptAny* self, CScriptAny* other)
+    {
+        int result;
+        if (other == null)
+        {
+            result = -5;
+            return result;
+        }
+        Module1.dih(self, other);
+        result = 0;
+        return result;
+    }
+
+    /// <summary>
+    /// 11 goes with double and 5 with long. The dim and din overloads must pass the same pair.
+    /// </summary>
+    internal static unsafe void dim(CScriptAny* self, double* value)
+    {
+        Module1.dim(self, (void*)value, 11);
+    }
+
+    internal static unsafe void dim(CScriptAny* self, long* value)
+    {
+        Module1.dim(self, (void*)value, 5);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool din(CScriptAny* self, long* value)
+    {
+        return Module1.din(self, (void*)value, 5);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool din(CScriptAny* self, double* value)
+    {
+        return Module1.din(self, (void*)value, 11);
+    }
+
+    internal static unsafe int dio(CScriptAny* self)
+    {
+        return *(int*)((int)self + 32);
+    }
+
+    internal static unsafe void dir(CScriptAny* self, asIScriptEngine* engine)
+    {
+        Module1.dip(self);
+    }
+
+    /// <summary>
+    /// Taking a reference clears the byte at +12 that div sets and diw reads. It then atomically
+    /// raises the count at +8 and returns the new count.
+    /// </summary>
+    internal static unsafe int dis(CScriptAny* self)
+    {
+        *(sbyte*)((int)self + 12) = 0;
+        return asAtomicInc((int*)((int)self + 8));
+    }
+
+    internal static unsafe int diu(CScriptAny* self)
+    {
+        return *(int*)((int)self + 8);
+    }
+
+    internal static unsafe void div(CScriptAny* self)
+    {
+        *(sbyte*)((int)self + 12) = 1;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool diw(CScriptAny* self)
+    {
+        return *(byte*)((int)self + 12) != 0;
+    }
+
+    /// <summary>
+    /// Checks that numElements elements of the size at offset 20 fit. The limit is 4294967284
+    /// divided by that size: size 4 gives 1073741821, size 16 gives 268435455. A size of zero or
+    /// less keeps 4294967284 as the limit.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool djt(CScriptArray* self, uint numElements)
+    {
+        int num = *(int*)((int)self + 20);
+        uint result = 4294967284U;
+        if (num > 0)
+        {
+            result = 4294967284U / (uint)num;
+        }
+        bool result2;
+        // Above the limit the answer is false.
+        if (numElements > result)
+        {
+            asGetActiveContext();
+            result2 = false;
+        }
+        else
+        {
+            result2 = true;
+        }
+        return result2;
+    }
+
+    internal static unsafe asIObjectType* dju(CScriptArray* self)
+    {
+        return (asIObjectType*)(*(int*)((int)self + 12));
+    }
+
+    internal static unsafe int djw(CScriptArray* self)
+    {
+        return *(int*)((int)self + 24);
+    }
+
+    internal static unsafe void* gdq(CScriptArray* self, uint index)
+    {
+        return Module1.dkb(self, index);
+    }
+
+    /// <summary>
+    /// Same address dko gives for index 0.
+    /// </summary>
+    internal static unsafe void* dkc(CScriptArray* self)
+    {
+        return (void*)(*(int*)((int)self + 16) + 8);
+    }
+
+    internal static unsafe int dkl(CScriptArray* self, void* @ref)
+    {
+        return Module1.dkl(self, 0U, @ref);
+    }
+
+    internal static unsafe int dkm(CScriptArray* self, void* value)
+    {
+        return Module1.dkm(self, 0U, value);
+    }
+
+    /// <summary>
+    /// The element address is the buffer pointer at offset 16, plus 8 bytes, plus index times the
+    /// element size at offset 20. For example, index 3 with size 4 is buffer+20. Nothing checks
+    /// index, so the caller keeps it in range.
+    /// </summary>
+    internal static unsafe void* dko(CScriptArray* self, int index)
+    {
+        return (void*)(*(int*)((int)self + 16) + *(int*)((int)self + 20) * index + 8);
+    }
+
+    /// <summary>
+    /// When the value at offset 24 has any bit of 469762048 set and bit 1073741824 clear, the slot
+    /// holds a pointer and the pointed-to address is returned. Otherwise the slot itself is the
+    /// value.
+    /// </summary>
+    internal static unsafe void* dkp(CScriptArray* self, void* buffer)
+    {
+        int num = *(int*)((int)self + 24);
+        void* result;
+        if ((byte)(((num & 469762048) != 0 && (num & 1073741824) == 0) ? 1 : 0) != 0)
+        {
+            result = (void*)(*(int*)buffer);
+        }
+        else
+        {
+            result = buffer;
+        }
+        return result;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool dkq(CScriptArray* self, uint startAt, uint count)
+    {
+        return Module1.dks(self, startAt, count, true);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool dkr(CScriptArray* self, uint startAt, uint count)
+    {
+        return Module1.dks(self, startAt, count, false);
+    }
+
+    /// <summary>
+    /// Same as dis for arrays: the byte at +8 is cleared and the count at +4 raised. The new count
+    /// is not returned.
+    /// </summary>
+    internal static unsafe void dkx(CScriptArray* self)
+    {
+        *(sbyte*)((int)self + 8) = 0;
+        asAtomicInc((int*)((int)self + 4));
+    }
+
+    internal static unsafe int dkz(CScriptArray* self)
+    {
+        return *(int*)((int)self + 4);
+    }
+
+    internal static unsafe void dla(CScriptArray* self)
+    {
+        *(sbyte*)((int)self + 8) = 1;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool dlb(CScriptArray* self)
+    {
+        return *(byte*)((int)self + 8) != 0;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool dms(sbyte* _Left, sbyte* _Right)
+    {
+        return (byte)((*_Left == *_Right) ? 1 : 0) != 0;
+    }
+
+    internal static unsafe void dmw(std.kp* self)
+    {
+        Module1.dor((std.ky*)self);
+    }
+
+    internal static unsafe void dmy(std.kq* self)
+    {
+        Module1.dow((std.la*)self);
+    }
+
+    internal static unsafe asIScriptModule* dnd(CScriptBuilder* self)
+    {
+        return (asIScriptModule*)(*(int*)((int)self + 4));
+    }
+
+    internal static unsafe uint dne(CScriptBuilder* self)
+    {
+        return (uint)(*(int*)((int)self + 188));
+    }
+
+    /// <summary>
+    /// Returns 0 when dnl rejects the section name, the negative result of dnn unchanged on
+    /// failure, and 1 once the section is added.
+    /// </summary>
+    internal static unsafe int dnh(CScriptBuilder* self, sbyte* sectionName, sbyte* scriptCode, uint scriptLength, int lineOffset)
+    {
+        int result;
+        if (Module1.dnl(self, sectionName))
+        {
+            int num = Module1.dnn(self, scriptCode, scriptLength, sectionName, lineOffset);
+            if (num < 0)
+            {
+                result = num;
+                return result;
+            }
+            result = 1;
+        }
+        else
+        {
+            result = 0;
+        }
+        return result;
+    }
+
+    internal static unsafe int dni(CScriptBuilder* self)
+    {
+        return Module1.dnp(self);
+    }
+
+    /// <summary>
+    /// Releases the string held 4 bytes into the element. The first 4 bytes need no cleanup.
+    /// </summary>
+    internal static unsafe void dnq(std.kt* self)
+    {
+        std.ch* ptr = (std.ch*)((int)self + 4);
+        if (16U <= (uint)(*(int*)((int)ptr + 20)))
+        {
+            Module1.delete(*(int*)ptr);
+        }
+        *(int*)((int)ptr + 20) = 15;
+        *(int*)((int)ptr + 16) = 0;
+        *(sbyte*)ptr = 0;
+    }
+
+    internal static unsafe void dns(std.ku* self)
+    {
+        Module1.dnr((CScriptBuilder.SClassMetadata*)((int)self + 4));
+    }
+
+    internal static unsafe void dnt(std.kv* self)
+    {
+        std.ch* ptr = (std.ch*)((int)self + 4);
+        if (16U <= (uint)(*(int*)((int)ptr + 20)))
+        {
+            Module1.delete(*(int*)ptr);
+        }
+        *(int*)((int)ptr + 20) = 15;
+        *(int*)((int)ptr + 16) = 0;
+        *(sbyte*)ptr = 0;
+    }
+
+    internal static unsafe void dnu(std.kw* self)
+    {
+        Module1.dnr((CScriptBuilder.SClassMetadata*)((int)self + 4));
+    }
+
+    /// <summary>
+    /// Shrinks by erasing from _Newsize to the end, or grows by appending zero characters. For
+    /// example, size 5 resized to 8 appends 3.
+    /// </summary>
+    internal static unsafe void doh(std.ch* self, uint _Newsize)
+    {
+        uint num = (uint)(*(int*)((int)self + 16));
+        if (_Newsize <= num)
+        {
+            Module1.ctm(self, _Newsize, uint.MaxValue);
+        }
+        else
+        {
+            Module1.csi(self, _Newsize - num, (sbyte)0);
+        }
+    }
+
+    /// <summary>
+    /// Measures _Ptr up to its terminating zero, which must exist. An empty string gives length 0.
+    /// </summary>
+    internal static unsafe uint dax(std.ch* self, sbyte* _Ptr, uint _Off)
+    {
+        sbyte* ptr = _Ptr;
+        if (*_Ptr != 0)
+        {
+            do
+            {
+                ptr = (sbyte*)((int)ptr + 1);
+            }
+            while (*(sbyte*)ptr != 0);
+        }
+        int num = (int)((int)ptr - (int)_Ptr);
+        return Module1.dax(self, _Ptr, _Off, (uint)num);
+    }
+
+    internal static unsafe uint doi(std.ch* self, sbyte* _Ptr, uint _Off)
+    {
+        sbyte* ptr = _Ptr;
+        if (*_Ptr != 0)
+        {
+            do
+            {
+                ptr = (sbyte*)((int)ptr + 1);
+            }
+            while (*(sbyte*)ptr != 0);
+        }
+        int num = (int)((int)ptr - (int)_Ptr);
+        return Module1.doi(self, _Ptr, _Off, (uint)num);
+    }
+
+    internal static unsafe uint doj(std.ch* self, sbyte* _Ptr, uint _Off)
+    {
+        sbyte* ptr = _Ptr;
+        if (*_Ptr != 0)
+        {
+            do
+            {
+                ptr = (sbyte*)((int)ptr + 1);
+            }
+            while (*(sbyte*)ptr != 0);
+        }
+        int num = (int)((int)ptr - (int)_Ptr);
+        return Module1.doj(self, _Ptr, _Off, (uint)num);
+    }
+
+    /// <summary>
+    /// All three pointers null is the empty state, the same one dqd leaves behind.
+    /// </summary>
+    internal static unsafe std.kx* dok(std.kx* self)
+    {
+        *(int*)self = 0;
+        *(int*)((int)self + 4) = 0;
+        *(int*)((int)self + 8) = 0;
+        return self;
+    }
+
+    internal static unsafe void dol(std.kx* self)
+    {
+        Module1.dqd(self);
+    }
+
+    internal static unsafe uint dom(std.kx* self)
+    {
+        // The element count is (end - begin) / 116; for example, 348 bytes hold 3 declarations.
+        return (uint)((*(int*)((int)self + 4) - *(int*)self) / 116);
+    }
+
+    internal static unsafe CScriptBuilder.SMetadataDecl* don(std.kx* self, uint _Pos)
+    {
+        return (CScriptBuilder.SMetadataDecl*)((int)(_Pos * 116U) + *(int*)self);
+    }
+
+    /// <summary>
+    /// Appends a copy of _Val. When _Val points inside this vector's own [begin, end) storage, its
+    /// index is taken before dqc may move the storage, and the source is found again from the new
+    /// begin. For example, _Val at begin+232 is index 2 and is reread at newbegin+232. Elements are
+    /// 116 bytes apart.
+    /// </summary>
+    internal static unsafe void doo(std.kx* self, CScriptBuilder.SMetadataDecl* _Val)
+    {
+        void* ptr;
+        CScriptBuilder.SMetadataDecl* ptr2;
+        uint num = (uint)(*(int*)((int)self + 4));
+        int result;
+        if (!((uint)_Val >= num) && !((uint)(*(int*)self) > (uint)_Val))
+        {
+            result = 1;
+        }
+        else
+        {
+            result = 0;
+        }
+        CScriptBuilder.SMetadataDecl* ptr3;
+        if ((byte)result != 0)
+        {
+            int num2 = ((int)_Val - *(int*)self) / 116;
+            // Growth runs only when end has reached capacity (offset 8). It can move the storage,
+            // so no old element address is used after it.
+            if ((int)num == *(int*)((int)self + 8))
+            {
+                Module1.dqc(self, 1U);
+            }
+            CScriptBuilder.SMetadataDecl* ptr4 = (CScriptBuilder.SMetadataDecl*)(num2 * 116 + *(int*)self);
+            ptr2 = (CScriptBuilder.SMetadataDecl*)(*(int*)((int)self + 4));
+            CScriptBuilder.SMetadataDecl* ptr5 = ptr2;
+            // End advances by 116 only after the copy returns. If dmt throws, the exception skips
+            // the increment and the element count stays unchanged.
+            bool constructed = false;
+            try
+            {
+                if (ptr2 != null)
+                {
+                    Module1.dmt(ptr2, ptr4);
+                }
+                constructed = true;
+            }
+            finally
+            {
+                if (!constructed)
+                {
+                    Module1.delete((void*)ptr5, (void*)ptr2);
+                }
+            }
+            *(int*)((int)self + 4) = *(int*)((int)self + 4) + 116;
+        }
+        else
+        {
+            if ((int)num == *(int*)((int)self + 8))
+            {
+                Module1.dqc(self, 1U);
+            }
+            ptr = (void*)(*(int*)((int)self + 4));
+            ptr3 = (CScriptBuilder.SMetadataDecl*)ptr;
+            bool constructed = false;
+            try
+            {
+                if (ptr != null)
+                {
+                    Module1.dmt((CScriptBuilder.SMetadataDecl*)ptr, _Val);
+                }
+                constructed = true;
+            }
+            finally
+            {
+                if (!constructed)
+                {
+                    Module1.delete((void*)ptr3, ptr);
+                }
+            }
+            *(int*)((int)self + 4) = *(int*)((int)self + 4) + 116;
+        }
+    }
+
+    internal static unsafe std.kz* dos(std.ky* self, std.kz* result)
+    {
+        *(int*)result = *(int*)((int)self + 4);
+        return result;
+    }
+
+    internal static unsafe std.lb* dox(std.la* self, std.lb* result)
+    {
+        *(int*)result = *(int*)((int)self + 4);
+        return result;
+    }
+
+    internal static unsafe std.kl* dpc(std.lc* self, std.kl* result)
+    {
+        *(int*)result = *(int*)((int)self + 4);
+        return result;
+    }
+
+    internal static unsafe uint dpd(std.lc* self)
+    {
+        return (uint)(*(int*)((int)self + 8));
+    }
+
+    internal static unsafe std.km* dpi(std.ld* self, std.km* result)
+    {
+        *(int*)result = *(int*)((int)self + 4);
+        return result;
+    }
+
+    /// <summary>
+    /// A node's value starts 12 bytes in.
+    /// </summary>
+    internal static unsafe std.ch* dpk(std.kl* self)
+    {
+        return (std.ch*)(*(int*)self + 12);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool dpm(std.kl* self, std.kl* _Right)
+    {
+        // True when the two stored node pointers differ.
+        return (byte)(((byte)((*(int*)self == *(int*)_Right) ? 1 : 0) == 0) ? 1 : 0) != 0;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool dpn(std.km* self, std.km* _Right)
+    {
+        return (byte)((*(int*)self == *(int*)_Right) ? 1 : 0) != 0;
+    }
+
+    internal static unsafe std.le* dpo(std.le* self)
+    {
+        *(int*)self = 0;
+        *(int*)((int)self + 4) = 0;
+        *(int*)((int)self + 8) = 0;
+        return self;
+    }
+
+    internal static unsafe void dpp(std.le* self)
+    {
+        Module1.drx(self);
+    }
+
+    /// <summary>
+    /// The element count is (end - begin) / 28; for example, 84 bytes hold 3 strings.
+    /// </summary>
+    internal static unsafe uint dpq(std.le* self)
+    {
+        return (uint)((*(int*)((int)self + 4) - *(int*)self) / 28);
+    }
+
+    internal static unsafe std.ch* dpr(std.le* self, uint _Pos)
+    {
+        return (std.ch*)((int)(_Pos * 28U) + *(int*)self);
+    }
+
+    /// <summary>
+    /// Same aliasing rule as doo, for 28-byte strings: index first, growth second, source address
+    /// recomputed last.
+    /// </summary>
+    internal static unsafe void dps(std.le* self, std.ch* _Val)
+    {
+        void* ptr;
+        std.ch* ptr2;
+        uint num = (uint)(*(int*)((int)self + 4));
+        int result;
+        if (!((uint)_Val >= num) && !((uint)(*(int*)self) > (uint)_Val))
+        {
+            result = 1;
+        }
+        else
+        {
+            result = 0;
+        }
+        std.ch* ptr3;
+        if ((byte)result != 0)
+        {
+            int num2 = ((int)_Val - *(int*)self) / 28;
+            if ((int)num == *(int*)((int)self + 8))
+            {
+                Module1.drw(self, 1U);
+            }
+            std.ch* ptr4 = (std.ch*)(num2 * 28 + *(int*)self);
+            ptr2 = (std.ch*)(*(int*)((int)self + 4));
+            std.ch* ptr5 = ptr2;
+            bool constructed = false;
+            try
+            {
+                // The raw slot is first set to the empty inline state (capacity 15, size 0,
+                // terminating zero) so that csh assigns into a valid string.
+                if (ptr2 != null)
+                {
+                    *(int*)((int)ptr2 + 20) = 15;
+                    *(int*)((int)ptr2 + 16) = 0;
+                    *(sbyte*)ptr2 = 0;
+                    Module1.csh(ptr2, ptr4, 0U, uint.MaxValue);
+                }
+                constructed = true;
+            }
+            finally
+            {
+                if (!constructed)
+                {
+                    Module1.delete((void*)ptr5, (void*)ptr2);
+                }
+            }
+            *(int*)((int)self + 4) = *(int*)((int)self + 4) + 28;
+        }
+        else
+        {
+            if ((int)num == *(int*)((int)self + 8))
+            {
+                Module1.drw(self, 1U);
+            }
+            ptr = (void*)(*(int*)((int)self + 4));
+            ptr3 = (std.ch*)ptr;
+            bool constructed = false;
+            try
+            {
+                if (ptr != null)
+                {
+                    *(int*)((int)ptr + 20) = 15;
+                    *(int*)((int)ptr + 16) = 0;
+                    *(sbyte*)ptr = 0;
+                    Module1.csh((std.ch*)ptr, _Val, 0U, uint.MaxValue);
+                }
+                constructed = true;
+            }
+            finally
+            {
+                if (!constructed)
+                {
+                    Module1.delete((void*)ptr3, ptr);
+                }
+            }
+            *(int*)((int)self + 4) = *(int*)((int)self + 4) + 28;
+        }
+    }
+
+    internal static unsafe std.kt* dpt(std.kz* self)
+    {
+        return (std.kt*)(*(int*)self + 12);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool dpu(std.kj* self, std.kj* _Right)
+    {
+        return (byte)((*(int*)self == *(int*)_Right) ? 1 : 0) != 0;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool dpv(std.kj* self, std.kj* _Right)
+    {
+        return (byte)(((byte)((*(int*)self == *(int*)_Right) ? 1 : 0) == 0) ? 1 : 0) != 0;
+    }
+
+    internal static unsafe std.ku* dpw(std.lb* self)
+    {
+        return (std.ku*)(*(int*)self + 12);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool dpx(std.kk* self, std.kk* _Right)
+    {
+        return (byte)((*(int*)self == *(int*)_Right) ? 1 : 0) != 0;
+    }
+
+    /// <summary>
+    /// Same as the other doh, but growth fills with _Ch.
+    /// </summary>
+    internal static unsafe void doh(std.ch* self, uint _Newsize, sbyte _Ch)
+    {
+        uint num = (uint)(*(int*)((int)self + 16));
+        if (_Newsize <= num)
+        {
+            Module1.ctm(self, _Newsize, uint.MaxValue);
+        }
+        else
+        {
+            Module1.csi(self, _Newsize - num, _Ch);
+        }
+    }
+
+    internal static unsafe std.ll* dpy(std.kx* self, std.ll* result)
+    {
+        *(int*)result = *(int*)self;
+        return result;
+    }
+
+    internal static unsafe std.ll* dpz(std.kx* self, std.ll* result)
+    {
+        *(int*)result = *(int*)((int)self + 4);
+        return result;
+    }
+
+    /// <summary>
+    /// True only for begin &lt;= _Ptr &lt; end. The end pointer itself counts as outside.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool dqb(std.kx* self, CScriptBuilder.SMetadataDecl* _Ptr)
+    {
+        int result;
+        if (!((uint)_Ptr >= (uint)(*(int*)((int)self + 4))) && !((uint)(*(int*)self) > (uint)_Ptr))
+        {
+            result = 1;
+        }
+        else
+        {
+            result = 0;
+        }
+        return (byte)result != 0;
+    }
+
+    /// <summary>
+    /// With a null begin nothing is destroyed or freed, yet all three pointers are still zeroed.
+    /// Otherwise each 116-byte element is destroyed before the block is freed.
+    /// </summary>
+    internal static unsafe void dqd(std.kx* self)
+    {
+        if (*(int*)self != 0)
+        {
+            Module1.gaf((std._Container_base0*)self);
+            CScriptBuilder.SMetadataDecl* ptr = (CScriptBuilder.SMetadataDecl*)(*(int*)((int)self + 4));
+            CScriptBuilder.SMetadataDecl* ptr2 = (CScriptBuilder.SMetadataDecl*)(*(int*)self);
+            if ((uint)ptr2 != (uint)ptr)
+            {
+                do
+                {
+                    Module1.dno(ptr2);
+                    ptr2 = (CScriptBuilder.SMetadataDecl*)((int)ptr2 + 116);
+                }
+                while ((uint)ptr2 != (uint)ptr);
+            }
+            Module1.delete(*(int*)self);
+        }
+        *(int*)self = 0;
+        *(int*)((int)self + 4) = 0;
+        *(int*)((int)self + 8) = 0;
+    }
+
+    internal static unsafe void dqe(std.kx* self, CScriptBuilder.SMetadataDecl* first, CScriptBuilder.SMetadataDecl* last)
+    {
+    }
+
+    internal static unsafe std.lm* dqf(std.lm* self, std.lf* _Al)
+    {
+        *(int*)self = 0;
+        *(int*)((int)self + 4) = 0;
+        *(int*)((int)self + 8) = 0;
+        return self;
+    }
+
+    internal static unsafe void dqg(std.lm* self)
+    {
+    }
+
+    internal static unsafe std.lf* dqh(std.lf* self)
+    {
+        return self;
+    }
+
+    [SpecialName]
+    internal static unsafe std.lf* dqh(std.lf* self, std.lf* other)
+    {
+        return self;
+    }
+
+    internal static unsafe std.kz* dqj(std.ky* self, std.kz* result, int* _Keyval)
+    {
+        *(int*)result = Module1.dsr(self, _Keyval);
+        return result;
+    }
+
+    /// <summary>
+    /// Frees a subtree without rebalancing. Recursion handles the child at +8 and the loop walks
+    /// the child at +0, so recursion depth follows only that one side. A nonzero byte at +45 marks
+    /// the sentinel, where the walk stops and which is never freed. Each node's string at +16 is
+    /// released before the node.
+    /// </summary>
+    internal static unsafe void dqk(std.ky* self, std.lq._Node* _Rootnode)
+    {
+        std.lq._Node* ptr = _Rootnode;
+        if (*(sbyte*)((int)_Rootnode + 45) == 0)
+        {
+            do
+            {
+                Module1.dqk(self, (std.lq._Node*)(*(int*)((int)ptr + 8)));
+                ptr = (std.lq._Node*)(*(int*)ptr);
+                std.kt* ptr2 = (std.kt*)((int)_Rootnode + 12);
+                std.ch* ptr3 = (std.ch*)((int)ptr2 + 4);
+                if (16U <= (uint)(*(int*)((int)ptr3 + 20)))
+                {
+                    Module1.delete(*(int*)ptr3);
+                }
+                *(int*)((int)ptr3 + 20) = 15;
+                *(int*)((int)ptr3 + 16) = 0;
+                *(sbyte*)ptr3 = 0;
+                Module1.delete((void*)_Rootnode);
+                _Rootnode = ptr;
+            }
+            while (*(sbyte*)((int)ptr + 45) == 0);
+        }
+    }
+
+    internal static unsafe std.lq._Node** dql(std.ky* self)
+    {
+        return (std.lq._Node**)(*(int*)((int)self + 4));
+    }
+
+    internal static unsafe std.lq._Node** dqm(std.ky* self)
+    {
+        return (std.lq._Node**)(*(int*)((int)self + 4) + 8);
+    }
+
+    internal static unsafe std.lq._Node** dqn(std.ky* self)
+    {
+        return (std.lq._Node**)(*(int*)((int)self + 4) + 4);
+    }
+
+    internal static unsafe void dqp(std.lr* self)
+    {
+        Module1.delete(*(int*)((int)self + 4));
+    }
+
+    internal static unsafe int* dqq(std.lq._Node* _Pnode)
+    {
+        return (int*)((int)_Pnode + 12);
+    }
+
+    internal static unsafe std.ln* dqr(std.ln* self)
+    {
+        return self;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool dqs(std.kn* self, int* _Left, int* _Right)
+    {
+        // Strict less-than, so equal keys compare false both ways.
+        return (byte)((*_Left < *_Right) ? 1 : 0) != 0;
+    }
+
+    internal static unsafe std.lb* dqu(std.la* self, std.lb* result, int* _Keyval)
+    {
+        *(int*)result = Module1.dtc(self, _Keyval);
+        return result;
+    }
+
+    internal static unsafe void dqw(std.lv* self)
+    {
+        Module1.delete(*(int*)((int)self + 4));
+    }
+
+    internal static unsafe int* dqx(std.lw._Node* _Pnode)
+    {
+        return (int*)((int)_Pnode + 12);
+    }
+
+    internal static unsafe std.ls* dqy(std.ls* self)
+    {
+        return self;
+    }
+
+    internal static unsafe std.kl* dra(std.lc* self, std.kl* result, std.ch* _Keyval)
+    {
+        *(int*)result = Module1.dth(self, _Keyval);
+        return result;
+    }
+
+    /// <summary>
+    /// Same walk as dqk, but the sentinel byte is at +41 and the string at +12.
+    /// </summary>
+    internal static unsafe void drb(std.lc* self, std.lx._Node* _Rootnode)
+    {
+        std.lx._Node* ptr = _Rootnode;
+        if (*(sbyte*)((int)_Rootnode + 41) == 0)
+        {
+            do
+            {
+                Module1.drb(self, (std.lx._Node*)(*(int*)((int)ptr + 8)));
+                ptr = (std.lx._Node*)(*(int*)ptr);
+                if (16U <= (uint)(*(int*)((int)_Rootnode + 12 + 20)))
+                {
+                    Module1.delete(*(int*)((int)_Rootnode + 12));
+                }
+                *(int*)((int)_Rootnode + 12 + 20) = 15;
+                *(int*)((int)_Rootnode + 12 + 16) = 0;
+                *(sbyte*)((int)_Rootnode + 12) = 0;
+                Module1.delete((void*)_Rootnode);
+                _Rootnode = ptr;
+            }
+            while (*(sbyte*)((int)ptr + 41) == 0);
+        }
+    }
+
+    internal static unsafe std.lx._Node** drc(std.lc* self)
+    {
+        return (std.lx._Node**)(*(int*)((int)self + 4));
+    }
+
+    internal static unsafe std.lx._Node** drd(std.lc* self)
+    {
+        return (std.lx._Node**)(*(int*)((int)self + 4) + 8);
+    }
+
+    internal static unsafe std.lx._Node** dre(std.lc* self)
+    {
+        return (std.lx._Node**)(*(int*)((int)self + 4) + 4);
+    }
+
+    internal static unsafe void drg(std.ly* self)
+    {
+        Module1.delete(*(int*)((int)self + 4));
+    }
+
+    internal static unsafe std.ch* drh(std.lx._Node* _Pnode)
+    {
+        return (std.ch*)((int)_Pnode + 12);
+    }
+
+    internal static unsafe std.ch* dri(std.lx._Node* _Pnode)
+    {
+        return (std.ch*)((int)_Pnode + 12);
+    }
+}

@@ -1,0 +1,965 @@
+internal partial class Module1 {
+    /// <summary>
+    /// Walks the tree without a stack for left chains. Right subtrees recurse, and the left child
+    /// becomes the next loop node. The isnil byte at +65 marks the head sentinel, where the walk
+    /// stops.
+    /// </summary>
+    internal unsafe static void EraseTreeNodes(std.nv* tree, std.ob._Node* _Rootnode) {
+        std.ob._Node* next = _Rootnode;
+        while (*((sbyte*)next + 65) == 0) {
+            EraseTreeNodes(tree, *(std.ob._Node**)((byte*)next + 8));
+            // The left child must be read before the node is freed.
+            next = *(std.ob._Node**)next;
+            // The string at +16 owns heap memory, so it is destroyed before the node itself is
+            // deleted.
+            DestroyString((std.nt*)((byte*)_Rootnode + 16));
+            delete((void*)_Rootnode);
+            _Rootnode = next;
+        }
+    }
+
+    /// <summary>
+    /// The head node pointer is stored at tree+4. The head's left field is at offset 0, so the head
+    /// address doubles as the address of the leftmost link. The root link is at head+4 and the
+    /// rightmost link at head+8.
+    /// </summary>
+    internal unsafe static std.ob._Node** GetLeftmost(std.nv* tree) {
+        return (std.ob._Node**)*(std.ob._Node**)((byte*)tree + 4);
+    }
+
+    internal unsafe static std.ob._Node** GetRightmost(std.nv* tree) {
+        return (std.ob._Node**)((byte*)*(std.ob._Node**)((byte*)tree + 4) + 8);
+    }
+
+    internal unsafe static std.ob._Node** GetRoot(std.nv* tree) {
+        return (std.ob._Node**)((byte*)*(std.ob._Node**)((byte*)tree + 4) + 4);
+    }
+
+    internal unsafe static void FreeHead(std.oc* list) {
+        delete(*(void**)((byte*)list + 4));
+    }
+
+    internal unsafe static sbyte* GetColor(std.ob._Node* _Pnode) {
+        return (sbyte*)((byte*)_Pnode + 64);
+    }
+
+    internal unsafe static sbyte* GetIsNil(std.ob._Node* _Pnode) {
+        return (sbyte*)((byte*)_Pnode + 65);
+    }
+
+    /// <summary>
+    /// The key and the value start at the same offset, +16, so GetKey and GetValue return the same
+    /// address.
+    /// </summary>
+    internal unsafe static std.ch* GetKey(std.ob._Node* _Pnode) {
+        return (std.ch*)((byte*)_Pnode + 16);
+    }
+
+    internal unsafe static std.ob._Node** GetLeft(std.ob._Node* _Pnode) {
+        return (std.ob._Node**)_Pnode;
+    }
+
+    internal unsafe static std.ob._Node** GetParent(std.ob._Node* _Pnode) {
+        return (std.ob._Node**)((byte*)_Pnode + 4);
+    }
+
+    internal unsafe static std.ob._Node** GetRight(std.ob._Node* _Pnode) {
+        return (std.ob._Node**)((byte*)_Pnode + 8);
+    }
+
+    internal unsafe static std.nt* GetValue(std.ob._Node* _Pnode) {
+        return (std.nt*)((byte*)_Pnode + 16);
+    }
+
+    internal unsafe static std.ny* ConstructAllocator(std.ny* allocator) {
+        return allocator;
+    }
+
+    /// <summary>
+    /// Nodes are freed one at a time, and count is ignored.
+    /// </summary>
+    internal unsafe static void DeallocateNode(std.od* allocator, std.ob._Node* _Ptr, uint count) {
+        delete((void*)_Ptr);
+    }
+
+    internal unsafe static std.mz* ConstructIterator(std.mz* iterator, std.ob._Node* _Pnode, std.oc* _Plist) {
+        *(std.ob._Node**)iterator = _Pnode;
+        return iterator;
+    }
+
+    internal unsafe static std.nx* ConstructIterator(std.nx* iterator) {
+        *(std.ob._Node**)iterator = null;
+        return iterator;
+    }
+
+    internal unsafe static std.nt* GetIteratorValue(std.nx* iterator) {
+        return (std.nt*)(*(byte**)iterator + 16);
+    }
+
+    internal unsafe static std.ob._Node* GetNode(std.nx* iterator) {
+        return *(std.ob._Node**)iterator;
+    }
+
+    internal unsafe static std.nw* ConstructIterator(std.nw* iterator, std.ob._Node* _Pnode, std.oc* _Plist) {
+        *(std.ob._Node**)iterator = _Pnode;
+        return iterator;
+    }
+
+    internal unsafe static std.nt* GetIteratorValue(std.nw* iterator) {
+        return (std.nt*)(*(byte**)iterator + 16);
+    }
+
+    internal unsafe static std.nw* ConstructIterator(std.nw* iterator) {
+        eht((std.nx*)iterator);
+        return iterator;
+    }
+
+    internal unsafe static std.ny* ConstructAllocator(std.ny* allocator, std.ny* other) {
+        return allocator;
+    }
+
+    internal unsafe static std.nt* GetIteratorValue(std.mz* iterator) {
+        return (std.nt*)(*(byte**)iterator + 16);
+    }
+
+    internal unsafe static std.nx* ConstructIterator(std.nx* iterator, std.ob._Node* _Pnode, std.oc* _Plist) {
+        *(std.ob._Node**)iterator = _Pnode;
+        return iterator;
+    }
+
+    internal unsafe static std.ob* ConstructTreeValue(std.ob* treeValue, std.ko* _Parg, std.ny* _Al) {
+        return treeValue;
+    }
+
+    internal unsafe static std.ob._Node* AllocateNode(std.od* allocator, uint _Count) {
+        return eiu(_Count, null);
+    }
+
+    internal unsafe static std.oe* ConstructValueCompare(std.oe* compare, std.ko _Parg) {
+        return compare;
+    }
+
+    internal unsafe static std.of* Insert(std.nv* tree, std.of* result, std.nt* _Val) {
+        eiv(tree, result, ejg((std.oc*)tree, _Val), false);
+        return result;
+    }
+
+    internal unsafe static std.nt* Forward(std.nt* _Val) {
+        return _Val;
+    }
+
+    internal unsafe static void DestroyValue(std.ny* _Alval, std.nt* _Pdest) {
+        DestroyString(_Pdest);
+    }
+
+    internal unsafe static CScriptDictValue* Forward(CScriptDictValue* _Arg) {
+        return _Arg;
+    }
+
+    internal unsafe static std.ch* AsString(std.nt* _Val) {
+        return (std.ch*)_Val;
+    }
+
+    internal unsafe static std.od* ConstructNodeAllocator(std.od* allocator, std.ny* other) {
+        return allocator;
+    }
+
+    internal unsafe static void Destroy(std.ny* allocator, std.nt* _Ptr) {
+        DestroyString(_Ptr);
+    }
+
+    internal unsafe static std.nw* DestroyIterator(std.nw* iterator) {
+        eje((std.nx*)iterator);
+        return iterator;
+    }
+
+    internal unsafe static uint MaxSize(std.nv* tree) {
+        return 89478485u;
+    }
+
+    internal unsafe static std.mz* DestroyIterator(std.mz* iterator) {
+        eje((std.nx*)iterator);
+        return iterator;
+    }
+
+    internal unsafe static uint MaxSize(std.ny* allocator) {
+        return 89478485u;
+    }
+
+    internal unsafe static std.nt* AddressOf(std.nt* _Arg) {
+        return _Arg;
+    }
+
+    /// <summary>
+    /// Capacity is at +20 and length at +16. A capacity of 16 or more means +0 holds a heap
+    /// pointer; otherwise the characters sit inline at +0.
+    /// </summary>
+    internal unsafe static void DestroyString(std.nt* _Ptr) {
+        uint* capacity = (uint*)((byte*)_Ptr + 20);
+        if (16u <= *capacity) {
+            delete(*(void**)_Ptr);
+        }
+        *capacity = 15;
+        *(uint*)((byte*)_Ptr + 16) = 0;
+        *(sbyte*)_Ptr = 0;
+    }
+
+    internal unsafe static std.nw* AddressOf(std.nw* _Arg) {
+        return _Arg;
+    }
+
+    /// <summary>
+    /// Bit 0 of flags decides whether the memory is freed as well as the contents destroyed.
+    /// </summary>
+    internal unsafe static void* ScalarDeletingDestructor(std.nt* text, uint flags) {
+        DestroyString(text);
+        if ((flags & 1u) != 0u) {
+            delete((void*)text);
+        }
+        return (void*)text;
+    }
+
+    internal unsafe static void ConstructValue(std.ny* _Alval, std.nt* _Pdest, std.nt* _Src) {
+        ejp(_Alval, _Pdest, _Src);
+    }
+
+    internal unsafe static std.nw* Forward(std.nw* _Arg) {
+        return _Arg;
+    }
+
+    internal unsafe static std.ch* AddressOf(std.ch* _Arg) {
+        return _Arg;
+    }
+
+    internal unsafe static CScriptDictValue* AddressOf(CScriptDictValue* _Arg) {
+        return _Arg;
+    }
+
+    internal unsafe static std.ch* Forward(std.ch* _Arg) {
+        return _Arg;
+    }
+
+    internal unsafe static void Constructor_File(void* memory) {
+    }
+
+    internal unsafe static void Destructor_File(void* memory) {
+    }
+
+    internal unsafe static void FileGeneric1(asIScriptGeneric* gen) {
+    }
+
+    internal unsafe static void FileGeneric2(asIScriptGeneric* gen) {
+    }
+
+    internal unsafe static void FileGeneric3(asIScriptGeneric* gen) {
+    }
+
+    internal unsafe static void FileGeneric4(asIScriptGeneric* gen) {
+    }
+
+    internal unsafe static void FileGeneric5(asIScriptGeneric* gen) {
+    }
+
+    internal unsafe static void FileGeneric6(asIScriptGeneric* gen) {
+    }
+
+    internal unsafe static void FileGeneric7(asIScriptGeneric* gen) {
+    }
+
+    internal unsafe static void FileGeneric8(asIScriptGeneric* gen) {
+    }
+
+    internal unsafe static void RegisterStdFile(asIScriptEngine* engine) {
+        RegisterFile_Native(engine);
+    }
+
+    internal unsafe static CScriptGrid* CreateGrid(asIObjectType* ot) {
+        return ekd(ot, 0u, 0u);
+    }
+
+    internal unsafe static void RegisterScriptGrid(asIScriptEngine* engine) {
+        ekf(engine);
+    }
+
+    internal unsafe static void SetValue(CScriptGrid* grid, uint x, uint y, void* value) {
+        ekj(grid, *(SGridBuffer**)((byte*)grid + 16), x, y, value);
+    }
+
+    internal unsafe static bool CheckMaxSize(CScriptGrid* grid, uint x, uint y) {
+        // The byte count x*y may not exceed 4294967284. A positive element size divides that
+        // limit: with element size 4 it becomes 1073741821 elements. An element size of zero or
+        // less keeps the undivided limit.
+        uint maxSize = 4294967284u;
+        int elementSize = *(int*)((byte*)grid + 20);
+        if (elementSize > 0) {
+            maxSize = 4294967284u / (uint)elementSize;
+        }
+        ulong numElements = (ulong)x * y;
+        // The product is taken in 64 bits, so any set high word means x*y overflowed 32 bits. For
+        // example, 70000 by 70000 gives 4900000000 and is rejected before the limit check.
+        if ((numElements & 0xFFFFFFFF00000000UL) == 0UL && numElements <= maxSize) {
+            return true;
+        }
+        asGetActiveContext();
+        return false;
+    }
+
+    internal unsafe static asIObjectType* GetGridObjectType(CScriptGrid* grid) {
+        return *(asIObjectType**)((byte*)grid + 12);
+    }
+
+    internal unsafe static int GetElementTypeId(CScriptGrid* grid) {
+        return *(int*)((byte*)grid + 24);
+    }
+
+    internal unsafe static void* At(CScriptGrid* grid, uint x, uint y) {
+        return ekr(grid, *(SGridBuffer**)((byte*)grid + 16), x, y);
+    }
+
+    internal unsafe static void* AtConst(CScriptGrid* grid, uint x, uint y) {
+        return ekr(grid, *(SGridBuffer**)((byte*)grid + 16), x, y);
+    }
+
+    /// <summary>
+    /// Any new reference clears the byte that SetFlag sets, so GetFlag reports false after AddRef.
+    /// </summary>
+    internal unsafe static void AddRef(CScriptGrid* grid) {
+        *((sbyte*)grid + 8) = 0;
+        asAtomicInc((int*)((byte*)grid + 4));
+    }
+
+    internal unsafe static int GetRefCount(CScriptGrid* grid) {
+        return *(int*)((byte*)grid + 4);
+    }
+
+    internal unsafe static void SetFlag(CScriptGrid* grid) {
+        *((sbyte*)grid + 8) = 1;
+    }
+
+    internal unsafe static bool GetFlag(CScriptGrid* grid) {
+        return *((byte*)grid + 8) != 0;
+    }
+
+    internal unsafe static void ConstructHandle(CScriptHandle* self) {
+        if (self != null) {
+            *(void**)self = null;
+            *(asIObjectType**)((byte*)self + 4) = null;
+        }
+    }
+
+    internal unsafe static void ConstructHandle(CScriptHandle* self, CScriptHandle* o) {
+        if (self != null) {
+            elk(self, o);
+        }
+    }
+
+    /// <summary>
+    /// The fields are nulled before elt runs, so elt always starts from an empty handle.
+    /// </summary>
+    internal unsafe static void Construct(CScriptHandle* self, void* @ref, int typeId) {
+        if (self != null) {
+            *(void**)self = null;
+            *(asIObjectType**)((byte*)self + 4) = null;
+            elt(self, @ref, typeId);
+        }
+    }
+
+    internal unsafe static void Destruct(CScriptHandle* self) {
+        elm(self);
+    }
+
+    internal unsafe static void* ScalarDeletingDestructor(CScriptHandle* handle, uint flags) {
+        elm(handle);
+        if ((flags & 1u) != 0u) {
+            delete((void*)handle);
+        }
+        return (void*)handle;
+    }
+
+    internal unsafe static CScriptHandle* InitHandle(CScriptHandle* handle) {
+        *(void**)handle = null;
+        *(asIObjectType**)((byte*)handle + 4) = null;
+        return handle;
+    }
+
+    internal unsafe static CScriptHandle* InitHandle(CScriptHandle* handle, void* @ref, int typeId) {
+        *(void**)handle = null;
+        *(asIObjectType**)((byte*)handle + 4) = null;
+        elt(handle, @ref, typeId);
+        return handle;
+    }
+
+    internal unsafe static void DestroyHandle(CScriptHandle* handle) {
+        elm(handle);
+    }
+
+    /// <summary>
+    /// Both fields of other are read before the old reference is released. When the reference
+    /// pointers already match, nothing is released or re-added, and the stored type stays as it
+    /// was.
+    /// </summary>
+    internal unsafe static CScriptHandle* AssignHandle(CScriptHandle* handle, CScriptHandle* other) {
+        asIObjectType* type = *(asIObjectType**)((byte*)other + 4);
+        void* reference = *(void**)other;
+        if (*(void**)handle != reference) {
+            elm(handle);
+            *(void**)handle = reference;
+            *(asIObjectType**)((byte*)handle + 4) = type;
+            eln(handle);
+        }
+        return handle;
+    }
+
+    /// <summary>
+    /// The same pointer-only check applies here: setting the current reference again leaves the
+    /// counts and the stored type unchanged.
+    /// </summary>
+    internal unsafe static void SetHandle(CScriptHandle* handle, void* @ref, asIObjectType* type) {
+        if (*(void**)handle != @ref) {
+            elm(handle);
+            *(void**)handle = @ref;
+            *(asIObjectType**)((byte*)handle + 4) = type;
+            eln(handle);
+        }
+    }
+
+    internal unsafe static void* GetRef(CScriptHandle* handle) {
+        return *(void**)handle;
+    }
+
+    internal unsafe static asIObjectType* GetHandleType(CScriptHandle* handle) {
+        return *(asIObjectType**)((byte*)handle + 4);
+    }
+
+    internal unsafe static bool HandleEquals(CScriptHandle* handle, CScriptHandle* o) {
+        // Two handles are equal only when both the reference and the type match.
+        return *(void**)handle == *(void**)o && *(asIObjectType**)((byte*)handle + 4) == *(asIObjectType**)((byte*)o + 4);
+    }
+
+    internal unsafe static bool HandleNotEquals(CScriptHandle* handle, CScriptHandle* o) {
+        return *(void**)handle != *(void**)o || *(asIObjectType**)((byte*)handle + 4) != *(asIObjectType**)((byte*)o + 4);
+    }
+
+    /// <summary>
+    /// A type id of 0 compares as null. When bit 0x40000000 is set, ref points at a handle variable
+    /// and is dereferenced once before comparing. That dereference requires ref to be non-null.
+    /// </summary>
+    internal unsafe static bool RefEquals(CScriptHandle* handle, void* @ref, int typeId) {
+        if (typeId == 0) {
+            @ref = null;
+        }
+        if ((typeId & 0x40000000) != 0) {
+            @ref = *(void**)@ref;
+        }
+        return @ref == *(void**)handle;
+    }
+
+    internal unsafe static void DestroyFacet(std.locale.facet* facet) {
+        fzi(facet);
+    }
+
+    /// <summary>
+    /// The whole base-field mask is cleared before the decimal flag is set, so only one base flag
+    /// remains. Hex does the same with the hexadecimal flag.
+    /// </summary>
+    internal unsafe static std.ios_base* Dec(std.ios_base* _Iosbase) {
+        gbp(_Iosbase, 512, 3584);
+        return _Iosbase;
+    }
+
+    internal unsafe static std.ios_base* Hex(std.ios_base* _Iosbase) {
+        gbp(_Iosbase, 2048, 3584);
+        return _Iosbase;
+    }
+
+    internal unsafe static int ExecuteString(asIScriptEngine* engine, sbyte* code, asIScriptModule* mod, asIScriptContext* ctx) {
+        return ExecuteString(engine, code, null, 0, mod, ctx);
+    }
+
+    internal unsafe static void LockFile(std.pq* fileBuffer) {
+        // A null FILE at +84 means the stream is closed, and locking is skipped.
+        _iobuf* file = *(_iobuf**)((byte*)fileBuffer + 84);
+        if (file != null) {
+            _lock_file(file);
+        }
+    }
+
+    internal unsafe static void UnlockFile(std.pq* fileBuffer) {
+        _iobuf* file = *(_iobuf**)((byte*)fileBuffer + 84);
+        if (file != null) {
+            _unlock_file(file);
+        }
+    }
+
+    /// <summary>
+    /// Put-back is tried in three ways, in order. First the get area steps back one byte. Failing
+    /// that, ungetc on the FILE is used. Last comes the one-byte back buffer. If all three fail the
+    /// result is -1.
+    /// </summary>
+    internal unsafe static int PutBackFail(std.pq* fileBuffer, int _Meta) {
+        if (gat((std.cu*)fileBuffer) != null && gas((std.cu*)fileBuffer) < gat((std.cu*)fileBuffer)) {
+            // An end-of-file value (-1) always steps back. Any other value steps back only if it
+            // equals the byte just before the current position. End-of-file reports 0 so success
+            // is not confused with the -1 failure value.
+            if (_Meta == -1 || (byte)*(gat((std.cu*)fileBuffer) - 1) == _Meta) {
+                gbu((std.cu*)fileBuffer);
+                return _Meta == -1 ? 0 : _Meta;
+            }
+        }
+        _iobuf* file = *(_iobuf**)((byte*)fileBuffer + 84);
+        if (file != null && _Meta != -1) {
+            // ungetc is used only when no converter is stored at +68. With a converter, bytes in
+            // the FILE no longer match the characters already handed out.
+            if (*(void**)((byte*)fileBuffer + 68) == null && ungetc((byte)_Meta, file) != -1) {
+                return _Meta;
+            }
+            sbyte* putBack = (sbyte*)((byte*)fileBuffer + 72);
+            // The back buffer holds one byte. If the current position already points into it, a
+            // second put-back fails instead of overwriting the first.
+            if (gat((std.cu*)fileBuffer) != putBack) {
+                *putBack = (sbyte)_Meta;
+                SetBackBuffer(fileBuffer);
+                return _Meta;
+            }
+        }
+        return -1;
+    }
+
+    internal unsafe static std.cu* SetBuffer(std.pq* fileBuffer, sbyte* _Buffer, long _Count) {
+        _iobuf* file = *(_iobuf**)((byte*)fileBuffer + 84);
+        if (file != null) {
+            // A null buffer with zero count requests no buffering (mode 4). Anything else uses
+            // mode 0 with the given buffer. The count is truncated to 32 bits.
+            int mode = (_Buffer == null && _Count == 0L) ? 4 : 0;
+            if (setvbuf(file, _Buffer, mode, (uint)_Count) == 0) {
+                // setvbuf replaces the FILE's buffer, so the get and put pointers are rebuilt from
+                // the FILE afterwards.
+                InitFileBuffer(fileBuffer, *(_iobuf**)((byte*)fileBuffer + 84), std.pq._Initfl._Openfl);
+                return (std.cu*)fileBuffer;
+            }
+        }
+        return null;
+    }
+
+    internal unsafe static void ImbueLocale(std.pq* fileBuffer, std.locale* _Loc) {
+        // When gbn is true for the converter, +68 stays null. That null is what lets PutBackFail
+        // fall back to ungetc.
+        std.ct* converter = epm(_Loc);
+        if (gbn((std.codecvt_base*)converter)) {
+            *(std.ct**)((byte*)fileBuffer + 68) = null;
+        } else {
+            *(std.ct**)((byte*)fileBuffer + 68) = converter;
+            gca((std.cu*)fileBuffer);
+        }
+    }
+
+    /// <summary>
+    /// The end iterator is the head sentinel itself.
+    /// </summary>
+    internal unsafe static std.pm* End(std.pr* tree, std.pm* result) {
+        *(std.pv._Node**)result = *(std.pv._Node**)((byte*)tree + 4);
+        return result;
+    }
+
+    internal unsafe static asIObjectType** GetIteratorValue(std.pm* iterator) {
+        return (asIObjectType**)(*(byte**)iterator + 12);
+    }
+
+    internal unsafe static std.pm* ConstructIterator(std.pm* iterator) {
+        eoi((std.px*)iterator);
+        return iterator;
+    }
+
+    internal unsafe static bool IteratorEquals(std.pm* iterator, std.pm* _Right) {
+        return *(void**)iterator == *(void**)_Right;
+    }
+
+    internal unsafe static bool IteratorNotEquals(std.pm* iterator, std.pm* _Right) {
+        return *(void**)iterator != *(void**)_Right;
+    }
+
+    internal unsafe static std.ch* ConstructString(std.ch* text, uint _Count, sbyte _Ch) {
+        *(uint*)((byte*)text + 20) = 15;
+        *(uint*)((byte*)text + 16) = 0;
+        *(sbyte*)text = 0;
+        csh(text, _Count, _Ch);
+        return text;
+    }
+
+    internal unsafe static std.dr* StringBegin(std.ch* text, std.dr* result) {
+        sbyte* data;
+        // Uses the same capacity rule as DestroyString to choose between the heap pointer and the
+        // inline characters.
+        if (16u <= *(uint*)((byte*)text + 20)) {
+            data = *(sbyte**)text;
+        } else {
+            data = (sbyte*)text;
+        }
+        *(sbyte**)result = data;
+        return result;
+    }
+
+    internal unsafe static std.pq* CloseFile(std.pq* fileBuffer) {
+        std.pq* result = fileBuffer;
+        if (*(_iobuf**)((byte*)fileBuffer + 84) == null) {
+            result = null;
+        } else {
+            // fclose runs even when enu fails, so the FILE is always released. Either failure
+            // makes the result null.
+            if (!enu(fileBuffer)) {
+                result = null;
+            }
+            if (fclose(*(_iobuf**)((byte*)fileBuffer + 84)) != 0) {
+                result = null;
+            }
+        }
+        *((sbyte*)fileBuffer + 80) = 0;
+        *((sbyte*)fileBuffer + 73) = 0;
+        gca((std.cu*)fileBuffer);
+        *(_iobuf**)((byte*)fileBuffer + 84) = null;
+        *(int*)((byte*)fileBuffer + 76) = azd;
+        *(std.ct**)((byte*)fileBuffer + 68) = null;
+        return result;
+    }
+
+    /// <summary>
+    /// Only _Openfl sets the flag at +80. CloseFile clears it again.
+    /// </summary>
+    internal unsafe static void InitFileBuffer(std.pq* fileBuffer, _iobuf* _File, std.pq._Initfl _Which) {
+        *((sbyte*)fileBuffer + 80) = (sbyte)(_Which == std.pq._Initfl._Openfl ? 1 : 0);
+        *((sbyte*)fileBuffer + 73) = 0;
+        gca((std.cu*)fileBuffer);
+        // Both the get and put areas are bound to the FILE's own fields: next pointer at +0, count
+        // at +4, base at +8. The stream buffer therefore reads and writes directly in the FILE's
+        // buffer.
+        if (_File != null) {
+            sbyte** bufferBase = (sbyte**)((byte*)_File + 8);
+            int* count = (int*)((byte*)_File + 4);
+            gca((std.cu*)fileBuffer, bufferBase, (sbyte**)_File, count, bufferBase, (sbyte**)_File, count);
+        }
+        *(_iobuf**)((byte*)fileBuffer + 84) = _File;
+        *(int*)((byte*)fileBuffer + 76) = azd;
+        *(std.ct**)((byte*)fileBuffer + 68) = null;
+    }
+
+    internal unsafe static void InitCodeConversion(std.pq* fileBuffer, std.ct* _Newpcvt) {
+        if (gbn((std.codecvt_base*)_Newpcvt)) {
+            *(std.ct**)((byte*)fileBuffer + 68) = null;
+        } else {
+            *(std.ct**)((byte*)fileBuffer + 68) = _Newpcvt;
+            gca((std.cu*)fileBuffer);
+        }
+    }
+
+    internal unsafe static void ResetBackBuffer(std.pq* fileBuffer) {
+        // Restores the get area saved by SetBackBuffer, with the next and end pointers both set to
+        // the saved end. Does nothing unless the back buffer is currently active.
+        if (gas((std.cu*)fileBuffer) == (sbyte*)((byte*)fileBuffer + 72)) {
+            sbyte* savedEnd = *(sbyte**)((byte*)fileBuffer + 64);
+            gay((std.cu*)fileBuffer, *(sbyte**)((byte*)fileBuffer + 60), savedEnd, savedEnd);
+        }
+    }
+
+    /// <summary>
+    /// The real get area is saved at +60 and +64 only when it is not already the back buffer.
+    /// Otherwise a repeated switch would overwrite the saved pointers with the back buffer's own.
+    /// </summary>
+    internal unsafe static void SetBackBuffer(std.pq* fileBuffer) {
+        sbyte* back = (sbyte*)((byte*)fileBuffer + 72);
+        if (gas((std.cu*)fileBuffer) != back) {
+            *(sbyte**)((byte*)fileBuffer + 60) = gas((std.cu*)fileBuffer);
+            *(sbyte**)((byte*)fileBuffer + 64) = gaw((std.cu*)fileBuffer);
+        }
+        // The get area becomes the single byte at +72, with +73 as its end.
+        gay((std.cu*)fileBuffer, back, back, (sbyte*)((byte*)fileBuffer + 73));
+    }
+
+    internal unsafe static std.pm* Find(std.pr* tree, std.pm* result, asIObjectType** _Keyval) {
+        *(std.pv._Node**)result = eom(tree, _Keyval);
+        return result;
+    }
+
+    internal unsafe static std.pv._Node** GetLeftmost(std.pr* tree) {
+        return (std.pv._Node**)*(std.pv._Node**)((byte*)tree + 4);
+    }
+
+    internal unsafe static void FreeHead(std.pw* list) {
+        delete(*(void**)((byte*)list + 4));
+    }
+
+    internal unsafe static asIObjectType** GetKey(std.pv._Node* _Pnode) {
+        return (asIObjectType**)((byte*)_Pnode + 12);
+    }
+
+    internal unsafe static asIObjectType** GetValue(std.pv._Node* _Pnode) {
+        return (asIObjectType**)((byte*)_Pnode + 12);
+    }
+
+    internal unsafe static std.ps* ConstructAllocator(std.ps* allocator) {
+        return allocator;
+    }
+
+    /// <summary>
+    /// Keys are ordered by pointer address. Lookup is by object identity, and iteration order
+    /// follows the addresses.
+    /// </summary>
+    internal unsafe static bool Less(std.pn* compare, asIObjectType** _Left, asIObjectType** _Right) {
+        return *_Left < *_Right;
+    }
+
+    internal unsafe static std.pm* ConstructIterator(std.pm* iterator, std.pv._Node* _Pnode, std.pw* _Plist) {
+        *(std.pv._Node**)iterator = _Pnode;
+        return iterator;
+    }
+
+    internal unsafe static std.pv._Node* GetNode(std.px* iterator) {
+        return *(std.pv._Node**)iterator;
+    }
+
+    internal unsafe static sbyte* GetPointer(std.dr* iterator) {
+        return *(sbyte**)iterator;
+    }
+
+    /// <summary>
+    /// In this node layout, the color byte is at +16, the isnil byte at +17, and the key (which is
+    /// also the value) at +12.
+    /// </summary>
+    internal unsafe static sbyte* GetIsNil(std.pv._Node* _Pnode) {
+        return (sbyte*)((byte*)_Pnode + 17);
+    }
+
+    internal unsafe static std.pv._Node** GetLeft(std.pv._Node* _Pnode) {
+        return (std.pv._Node**)_Pnode;
+    }
+
+    internal unsafe static std.pv._Node** GetParent(std.pv._Node* _Pnode) {
+        return (std.pv._Node**)((byte*)_Pnode + 4);
+    }
+
+    internal unsafe static std.pv._Node** GetRight(std.pv._Node* _Pnode) {
+        return (std.pv._Node**)((byte*)_Pnode + 8);
+    }
+
+    internal unsafe static asIObjectType** Forward(asIObjectType** _Val) {
+        return _Val;
+    }
+
+    internal unsafe static std.ps* ConstructAllocator(std.ps* allocator, std.ps* other) {
+        return allocator;
+    }
+
+    internal unsafe static void DeallocateNode(std.pz* allocator, std.pv._Node* _Ptr, uint count) {
+        delete((void*)_Ptr);
+    }
+
+    internal unsafe static std.px* ConstructIterator(std.px* iterator, std.pv._Node* _Pnode, std.pw* _Plist) {
+        *(std.pv._Node**)iterator = _Pnode;
+        return iterator;
+    }
+
+    internal unsafe static sbyte* GetPointer(std.bj* iterator) {
+        return *(sbyte**)iterator;
+    }
+
+    internal unsafe static std.dr* ConstructIterator(std.dr* iterator, sbyte* _Parg, std._Container_base0* _Pstring) {
+        *(sbyte**)iterator = _Parg;
+        return iterator;
+    }
+
+    internal unsafe static std.pv._Node** GetRoot(std.pr* tree) {
+        return (std.pv._Node**)((byte*)*(std.pv._Node**)((byte*)tree + 4) + 4);
+    }
+
+    internal unsafe static sbyte* GetColor(std.pv._Node* _Pnode) {
+        return (sbyte*)((byte*)_Pnode + 16);
+    }
+
+    internal unsafe static std.pv* ConstructTreeValue(std.pv* treeValue, std.pn* _Parg, std.ps* _Al) {
+        return treeValue;
+    }
+
+    internal unsafe static std.pv._Node* AllocateNode(std.pz* allocator, uint _Count) {
+        return epq(_Count, null);
+    }
+
+    internal unsafe static std.bj* ConstructIterator(std.bj* iterator, sbyte* _Parg, std._Container_base0* _Pstring) {
+        *(sbyte**)iterator = _Parg;
+        return iterator;
+    }
+
+    /// <summary>
+    /// Same walk as the other EraseTreeNodes. Nodes here hold only a pointer, so nothing is
+    /// destroyed before delete.
+    /// </summary>
+    internal unsafe static void EraseTreeNodes(std.pr* tree, std.pv._Node* _Rootnode) {
+        std.pv._Node* next = _Rootnode;
+        while (*((sbyte*)next + 17) == 0) {
+            EraseTreeNodes(tree, *(std.pv._Node**)((byte*)next + 8));
+            next = *(std.pv._Node**)next;
+            delete((void*)_Rootnode);
+            _Rootnode = next;
+        }
+    }
+
+    internal unsafe static std.pv._Node** GetRightmost(std.pr* tree) {
+        return (std.pv._Node**)((byte*)*(std.pv._Node**)((byte*)tree + 4) + 8);
+    }
+
+    internal unsafe static std.py* ConstructValueCompare(std.py* compare, std.pn _Parg) {
+        return compare;
+    }
+
+    /// <summary>
+    /// The length of _Left comes from its terminating zero, so _Left must be non-null. The whole of
+    /// _Right, up to its length at +16, is compared against it.
+    /// </summary>
+    internal unsafe static bool StringNotEquals(sbyte* _Left, std.ch* _Right) {
+        sbyte* end = _Left;
+        while (*end != 0) {
+            end++;
+        }
+        int length = (int)(end - _Left);
+        return dbc(_Right, 0u, *(uint*)((byte*)_Right + 16), _Left, (uint)length) != 0;
+    }
+
+    internal unsafe static std.qa* Insert(std.pr* tree, std.qa* result, asIObjectType** _Val) {
+        epr(tree, result, eqb((std.pw*)tree, _Val), false);
+        return result;
+    }
+
+    internal unsafe static asIObjectType** Move(asIObjectType** _Val) {
+        return _Val;
+    }
+
+    internal unsafe static void DestroyValue(std.ps* _Alval, asIObjectType** _Pdest) {
+    }
+
+    internal unsafe static std.pz* ConstructNodeAllocator(std.pz* allocator, std.ps* other) {
+        return allocator;
+    }
+
+    internal unsafe static void Destroy(std.ps* allocator, asIObjectType** _Ptr) {
+    }
+
+    internal unsafe static std.pm* DestroyIterator(std.pm* iterator) {
+        epy((std.px*)iterator);
+        return iterator;
+    }
+
+    internal unsafe static uint MaxSize(std.pr* tree) {
+        return 1073741823u;
+    }
+
+    internal unsafe static uint MaxSize(std.ps* allocator) {
+        return 1073741823u;
+    }
+
+    internal unsafe static bool StringEquals(sbyte* _Left, std.ch* _Right) {
+        sbyte* end = _Left;
+        while (*end != 0) {
+            end++;
+        }
+        int length = (int)(end - _Left);
+        return dbc(_Right, 0u, *(uint*)((byte*)_Right + 16), _Left, (uint)length) == 0;
+    }
+
+    internal unsafe static asIObjectType** AddressOf(asIObjectType** _Arg) {
+        return _Arg;
+    }
+
+    internal unsafe static void DestroyPointer(asIObjectType** _Ptr) {
+    }
+
+    internal unsafe static std.pm* AddressOf(std.pm* _Arg) {
+        return _Arg;
+    }
+
+    internal unsafe static void ConstructValue(std.ps* _Alval, asIObjectType** _Pdest, asIObjectType** _Src) {
+        // A null destination is skipped instead of written.
+        if (_Pdest != null) {
+            *_Pdest = *_Src;
+        }
+    }
+
+    internal unsafe static std.pm* Forward(std.pm* _Arg) {
+        return _Arg;
+    }
+
+    internal unsafe static void ConstructElement(std.ps* allocator, asIObjectType** _Ptr, asIObjectType** _Val) {
+        if (_Ptr != null) {
+            *_Ptr = *_Val;
+        }
+    }
+
+    /// <summary>
+    /// Widening float to double is exact, so the absolute value is unchanged.
+    /// </summary>
+    internal static float fabsf(float _X) {
+        return (float)System.Math.Abs((double)_X);
+    }
+
+    internal static float fabs(float _X) {
+        return (float)System.Math.Abs((double)_X);
+    }
+
+    /// <summary>
+    /// Exact equality is checked first, so equal infinities match. If either value is zero, a
+    /// relative error would always be 1, so the absolute difference is compared to epsilon instead.
+    /// </summary>
+    internal static bool closeTo(float a, float b, float epsilon) {
+        if (a == b) {
+            return true;
+        }
+        float difference = fabsf(a - b);
+        if ((a == 0f || b == 0f) && difference < epsilon) {
+            return true;
+        }
+        float absoluteA = fabsf(a);
+        // Relative error is measured against the sum of magnitudes. For example, 1 and 1.001 give
+        // 0.001 / 2.001, about 0.0005. A NaN operand makes every test false.
+        return difference / ((double)fabsf(b) + absoluteA) < epsilon;
+    }
+
+    internal static bool closeTo(double a, double b, double epsilon) {
+        if (a == b) {
+            return true;
+        }
+        double difference = System.Math.Abs(a - b);
+        if ((a == 0d || b == 0d) && difference < epsilon) {
+            return true;
+        }
+        return difference / (System.Math.Abs(a) + System.Math.Abs(b)) < epsilon;
+    }
+
+    internal static float sqrtf(float _X) {
+        return (float)System.Math.Sqrt((double)_X);
+    }
+
+    /// <summary>
+    /// The real part is at +0 and the imaginary part at +4.
+    /// </summary>
+    internal unsafe static Complex* ConstructComplex(Complex* complex) {
+        *(float*)complex = 0f;
+        *(float*)((byte*)complex + 4) = 0f;
+        return complex;
+    }
+
+    internal unsafe static Complex* ConstructComplex(Complex* complex, Complex* other) {
+        *(float*)complex = *(float*)other;
+        *(float*)((byte*)complex + 4) = *(float*)((byte*)other + 4);
+        return complex;
+    }
+
+    internal unsafe static Complex* ConstructComplex(Complex* complex, float r, float i) {
+        *(float*)complex = r;
+        *(float*)((byte*)complex + 4) = i;
+        return complex;
+    }
+
+    /// <summary>
+    /// Comparison is exact. A NaN component never compares equal, and 0 equals -0.
+    /// </summary>
+    internal unsafe static bool ComplexEquals(Complex* complex, Complex* other) {
+        return *(float*)complex == *(float*)other && *(float*)((byte*)complex + 4) == *(float*)((byte*)other + 4);
+    }
+}

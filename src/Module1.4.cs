@@ -1,0 +1,1711 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using std;
+
+#pragma warning disable 626, 1591
+
+internal partial class Module1
+{
+    /// <summary>
+    /// Returns true when either part differs, so it answers "not equal". Both parts are widened to
+    /// double, which keeps float equality unchanged. A NaN part always counts as different.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool eqo(
+        Complex* self,
+        Complex* other)
+    {
+        // A complex value is two floats: the real part at offset 0 and the imaginary part at
+        // offset 4.
+        bool equal = (double)(*(float*)self) == (double)(*(float*)other) && (double)(*(float*)((nint)self + 4)) == (double)(*(float*)((nint)other + 4));
+        return !equal;
+    }
+
+    /// <summary>
+    /// Assignment: copies both parts and returns self for chaining.
+    /// </summary>
+    internal unsafe static Complex* eqp(
+        Complex* self,
+        Complex* other)
+    {
+        *(float*)self = *(float*)other;
+        *(float*)((nint)self + 4) = *(float*)((nint)other + 4);
+        return self;
+    }
+
+    /// <summary>
+    /// Adds other into self in place.
+    /// </summary>
+    internal unsafe static Complex* eqq(
+        Complex* self,
+        Complex* other)
+    {
+        *(float*)self = (float)((double)(*(float*)other) + (double)(*(float*)self));
+        *(float*)((nint)self + 4) = (float)((double)(*(float*)((nint)other + 4)) + (double)(*(float*)((nint)self + 4)));
+        return self;
+    }
+
+    /// <summary>
+    /// Subtracts other from self in place, self minus other.
+    /// </summary>
+    internal unsafe static Complex* eqr(
+        Complex* self,
+        Complex* other)
+    {
+        *(float*)self = (float)((double)(*(float*)self) - (double)(*(float*)other));
+        *(float*)((nint)self + 4) = (float)((double)(*(float*)((nint)self + 4)) - (double)(*(float*)((nint)other + 4)));
+        return self;
+    }
+
+    /// <summary>
+    /// Squared magnitude, with no square root. Example: 3+4i gives 25.
+    /// </summary>
+    internal unsafe static float equ(
+        Complex* self)
+    {
+        double real;
+        double imag = *(float*)((nint)self + 4);
+        real = *(float*)self;
+        return (float)(real * real + imag * imag);
+    }
+
+    /// <summary>
+    /// Magnitude. Example: 3+4i gives 5. The sum is narrowed to float before the square root, so
+    /// large parts can overflow to infinity where a double sum would not.
+    /// </summary>
+    internal unsafe static float eqv(
+        Complex* self)
+    {
+        double real;
+        double imag = *(float*)((nint)self + 4);
+        real = *(float*)self;
+        return (float)global::System.Math.Sqrt((double)(float)(real * real + imag * imag));
+    }
+
+    /// <summary>
+    /// Writes self plus other into result. Self is not changed.
+    /// </summary>
+    internal unsafe static Complex* eqw(
+        Complex* self,
+        Complex* result,
+        Complex* other)
+    {
+        *(float*)result = (float)((double)(*(float*)other) + (double)(*(float*)self));
+        *(float*)((nint)result + 4) = (float)((double)(*(float*)((nint)other + 4)) + (double)(*(float*)((nint)self + 4)));
+        return result;
+    }
+
+    /// <summary>
+    /// Writes self minus other into result, in that order.
+    /// </summary>
+    internal unsafe static Complex* eqx(
+        Complex* self,
+        Complex* result,
+        Complex* other)
+    {
+        *(float*)result = (float)((double)(*(float*)self) - (double)(*(float*)other));
+        *(float*)((nint)result + 4) = (float)((double)(*(float*)((nint)self + 4)) - (double)(*(float*)((nint)other + 4)));
+        return result;
+    }
+
+    /// <summary>
+    /// Multiplies: (a+bi)(c+di) = (ac-bd) + (bc+ad)i. Example: (1+2i)(3+4i) = -5+10i. Products are
+    /// formed in double and narrowed to float once per part.
+    /// </summary>
+    internal unsafe static Complex* eqy(
+        Complex* self,
+        Complex* result,
+        Complex* other)
+    {
+        *(float*)result = (float)((double)(*(float*)other) * (double)(*(float*)self) - (double)(*(float*)((nint)other + 4)) * (double)(*(float*)((nint)self + 4)));
+        *(float*)((nint)result + 4) = (float)((double)(*(float*)((nint)self + 4)) * (double)(*(float*)other) + (double)(*(float*)((nint)other + 4)) * (double)(*(float*)self));
+        return result;
+    }
+
+    /// <summary>
+    /// Divides self by other: (a+bi)/(c+di) = ((ac+bd) + (bc-ad)i)/(c²+d²). Example: (1+2i)/(3+4i)
+    /// has norm 25, real part 11/25 = 0.44 and imaginary part 2/25 = 0.08.
+    /// </summary>
+    internal unsafe static Complex* eqz(
+        Complex* self,
+        Complex* result,
+        Complex* other)
+    {
+        float normSquared;
+        double otherReal;
+        double otherImag = *(float*)((nint)other + 4);
+        otherReal = *(float*)other;
+        normSquared = (float)(otherReal * otherReal + otherImag * otherImag);
+        // A zero divisor gives 0+0i rather than infinities or NaN. The test uses the norm after
+        // narrowing to float, so a divisor whose squared norm underflows to zero in float also
+        // takes this branch.
+        if ((double)normSquared == 0)
+        {
+            *(float*)result = 0.0f;
+            *(float*)((nint)result + 4) = 0.0f;
+            return result;
+        }
+        *(float*)result = (float)(((double)(*(float*)((nint)self + 4)) * (double)(*(float*)((nint)other + 4)) + (double)(*(float*)other) * (double)(*(float*)self)) / (double)normSquared);
+        *(float*)((nint)result + 4) = (float)(((double)(*(float*)((nint)self + 4)) * (double)(*(float*)other) - (double)(*(float*)self) * (double)(*(float*)((nint)other + 4))) / (double)normSquared);
+        return result;
+    }
+
+    internal unsafe static Complex* era(
+        Complex* self,
+        Complex* result)
+    {
+        *(float*)result = *(float*)self;
+        *(float*)((nint)result + 4) = *(float*)((nint)self + 4);
+        return result;
+    }
+
+    /// <summary>
+    /// Both parts are read into locals before any write, so result may be the same object as self.
+    /// </summary>
+    internal unsafe static Complex* erb(
+        Complex* self,
+        Complex* result)
+    {
+        float imag;
+        float real = *(float*)self;
+        imag = *(float*)((nint)self + 4);
+        *(float*)result = real;
+        *(float*)((nint)result + 4) = imag;
+        return result;
+    }
+
+    internal unsafe static void erc(
+        Complex* self,
+        Complex* @in)
+    {
+        *(float*)self = *(float*)@in;
+        *(float*)((nint)self + 4) = *(float*)((nint)@in + 4);
+    }
+
+    internal unsafe static void erd(
+        Complex* self,
+        Complex* @in)
+    {
+        *(float*)self = *(float*)((nint)@in + 4);
+        *(float*)((nint)self + 4) = *(float*)@in;
+    }
+
+    /// <summary>
+    /// Constructs in place on storage from the caller. Null storage is skipped, and the flag is
+    /// still set. The storage is released only if the body throws before the flag is set.
+    /// </summary>
+    internal unsafe static void ere(
+        Complex* self)
+    {
+        Complex* memory = self;
+        bool constructed = false;
+        try
+        {
+            if (self != null)
+            {
+                *(float*)self = 0.0f;
+                *(float*)((nint)self + 4) = 0.0f;
+            }
+            constructed = true;
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                delete((void*)memory, (void*)self);
+            }
+        }
+    }
+
+    internal unsafe static void erf(
+        Complex* other,
+        Complex* self)
+    {
+        Complex* memory = self;
+        bool constructed = false;
+        try
+        {
+            if (self != null)
+            {
+                *(float*)self = *(float*)other;
+                *(float*)((nint)self + 4) = *(float*)((nint)other + 4);
+            }
+            constructed = true;
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                delete((void*)memory, (void*)self);
+            }
+        }
+    }
+
+    internal unsafe static void erg(
+        float r,
+        Complex* self)
+    {
+        Complex* memory = self;
+        bool constructed = false;
+        try
+        {
+            if (self != null)
+            {
+                *(float*)self = r;
+                *(float*)((nint)self + 4) = 0.0f;
+            }
+            constructed = true;
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                delete((void*)memory, (void*)self);
+            }
+        }
+    }
+
+    internal unsafe static void erh(
+        float r,
+        float i,
+        Complex* self)
+    {
+        Complex* memory = self;
+        bool constructed = false;
+        try
+        {
+            if (self != null)
+            {
+                *(float*)self = r;
+                *(float*)((nint)self + 4) = i;
+            }
+            constructed = true;
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                delete((void*)memory, (void*)self);
+            }
+        }
+    }
+
+    /// <summary>
+    /// The list must point at two consecutive floats, the real part then the imaginary part.
+    /// </summary>
+    internal unsafe static void eri(
+        float* list,
+        Complex* self)
+    {
+        float imag;
+        float real;
+        Complex* memory = self;
+        bool constructed = false;
+        try
+        {
+            if (self != null)
+            {
+                real = *list;
+                imag = *(float*)((nint)list + 4);
+                *(float*)self = real;
+                *(float*)((nint)self + 4) = imag;
+            }
+            constructed = true;
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                delete((void*)memory, (void*)self);
+            }
+        }
+    }
+
+    internal unsafe static void Constructor_MysqlRes(
+        void* memory)
+    {
+    }
+
+    internal unsafe static void Destructor_MysqlRes(
+        void* memory)
+    {
+    }
+
+    internal unsafe static void erv(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void erw(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void esl(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void esm(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void esn(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void eso(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void esp(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void esq(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void esr(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void ess(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void est(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void esu(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void esv(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void esw(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void esx(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void esy(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void esz(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void eta(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void etb(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void etc(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void etd(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void ete(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void etf(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void etg(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void eth(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void eti(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void etj(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void etk(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void etl(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void etm(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void etn(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void eto(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void etp(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void etq(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void etr(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void Constructor_CMysql(
+        void* memory)
+    {
+    }
+
+    internal unsafe static void Destructor_CMysql(
+        void* memory)
+    {
+    }
+
+    internal unsafe static void ets(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void ett(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void etu(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void etv(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void etw(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void etx(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void ety(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void etz(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void eua(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void eub(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void euc(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void eud(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void eue(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void euf(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void eug(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void euh(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool eui(
+        ch* dbPath,
+        ch* sql)
+    {
+        return true;
+    }
+
+    internal unsafe static int eum(
+        ch* dbName,
+        ch* tableName)
+    {
+        return 0;
+    }
+
+    internal unsafe static int eun(
+        ch* dbName,
+        ch* tableName)
+    {
+        return 0;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool euo(
+        ch* path,
+        ch* dbName,
+        [MarshalAs(UnmanagedType.U1)] bool bFalse)
+    {
+        return true;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool eup(
+        ch* outPath,
+        ch* dbName,
+        ch* tableName)
+    {
+        return true;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool euq(
+        ch* dbName,
+        ch* tableName)
+    {
+        return true;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool eur(
+        ch* dbName,
+        ch* tableName)
+    {
+        return true;
+    }
+
+    /// <summary>
+    /// The result type is registered before the main type. Keep this order if the main type's
+    /// declarations name the result type.
+    /// </summary>
+    internal unsafe static void RegisterStdMysql(
+        asIScriptEngine* engine)
+    {
+        RegisterStdMysqlRes_Native(engine);
+        RegisterStdMysql_Native(engine);
+    }
+
+    internal unsafe static void Constructor_Split(
+        void* memory)
+    {
+    }
+
+    internal unsafe static void euy(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void Destructor_Split(
+        void* memory)
+    {
+    }
+
+    internal unsafe static void euz(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void eva(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void evb(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void evc(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void RegisterStdSplit(
+        asIScriptEngine* engine)
+    {
+        RegisterStdSplit_Native(engine);
+    }
+
+    internal unsafe static void Constructor_SqliteRes(
+        void* memory)
+    {
+    }
+
+    internal unsafe static void Destructor_SqliteRes(
+        void* memory)
+    {
+    }
+
+    internal unsafe static void eve(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void evf(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void ewz(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void Constructor_CSqlite(
+        void* memory)
+    {
+    }
+
+    internal unsafe static void Destructor_CSqlite(
+        void* memory)
+    {
+    }
+
+    internal unsafe static void exb(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void RegisterStdSqlite(
+        asIScriptEngine* engine)
+    {
+        RegisterStdSqliteRes_Native(engine);
+        RegisterStdSqlite_Native(engine);
+    }
+
+    internal unsafe static void Constructor(
+        void* memory)
+    {
+    }
+
+    internal unsafe static void Destructor(
+        void* memory)
+    {
+    }
+
+    internal unsafe static void eya(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void eyb(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void eyc(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void Constructor_Array(
+        void* memory)
+    {
+    }
+
+    internal unsafe static void Destructor_Array(
+        void* memory)
+    {
+    }
+
+    internal unsafe static void ezj(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void ezk(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void ezl(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void ezm(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    /// <summary>
+    /// Keep this registration order if later groups' declarations name types from earlier ones.
+    /// </summary>
+    internal unsafe static void RegisterStdJson(
+        asIScriptEngine* engine)
+    {
+        RegisterStdJson_Native(engine);
+        RegisterStdJson_Array(engine);
+        RegisterStdJson_Other(engine);
+    }
+
+    internal unsafe static void faa()
+    {
+        // Schedules fab to run once at process exit.
+        _atexit_m((delegate*<void>)(&fab));
+    }
+
+    /// <summary>
+    /// Frees the pair's string buffer if it is on the heap and resets the string to empty. The key
+    /// pointer at offset 0 is left untouched.
+    /// </summary>
+    internal unsafe static void fad(
+        qz* pair)
+    {
+        ch* value = (ch*)((byte*)pair + 4);
+        if (16u <= *(uint*)((byte*)value + 20))
+        {
+            delete(*(void**)value);
+        }
+        *(int*)((byte*)value + 20) = 15;
+        *(int*)((byte*)value + 16) = 0;
+        *((sbyte*)value) = (sbyte)0;
+    }
+
+    internal unsafe static void fae(
+        ra* pair)
+    {
+        ch* value = (ch*)((byte*)pair + 4);
+        if (16u <= *(uint*)((byte*)value + 20))
+        {
+            delete(*(void**)value);
+        }
+        *(int*)((byte*)value + 20) = 15;
+        *(int*)((byte*)value + 16) = 0;
+        *((sbyte*)value) = (sbyte)0;
+    }
+
+    /// <summary>
+    /// Destroys the tree, then frees the object only when bit 0 of flags is set. The pointer is
+    /// returned either way, so callers must not use it after a freeing call.
+    /// </summary>
+    internal unsafe static void* fag(
+        rb* self,
+        uint flags)
+    {
+        fdz((rd*)self);
+        if ((flags & 1u) != 0u)
+        {
+            delete(self);
+        }
+        return self;
+    }
+
+    internal unsafe static void fah(
+        rb* self)
+    {
+        fdz((rd*)self);
+    }
+
+    /// <summary>
+    /// Leaves an empty string in the inline form: capacity 15, size 0 and a terminating zero byte.
+    /// Every later assignment starts from this state.
+    /// </summary>
+    internal unsafe static void fai(
+        ch* thisPointer)
+    {
+        ch* memory = thisPointer;
+        bool constructed = false;
+        try
+        {
+            if (thisPointer != null)
+            {
+                *(int*)((byte*)thisPointer + 20) = 15;
+                *(int*)((byte*)thisPointer + 16) = 0;
+                *((sbyte*)thisPointer) = (sbyte)0;
+            }
+            constructed = true;
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                delete((void*)memory, (void*)thisPointer);
+            }
+        }
+    }
+
+    internal unsafe static void faj(
+        ch* other,
+        ch* thisPointer)
+    {
+        ch* memory = thisPointer;
+        bool constructed = false;
+        try
+        {
+            if (thisPointer != null)
+            {
+                *(int*)((byte*)thisPointer + 20) = 15;
+                *(int*)((byte*)thisPointer + 16) = 0;
+                *((sbyte*)thisPointer) = (sbyte)0;
+                // The string must be empty and valid before csh copies the whole of other, offset
+                // 0 with an unlimited count.
+                csh(thisPointer, other, 0u, uint.MaxValue);
+            }
+            constructed = true;
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                delete((void*)memory, (void*)thisPointer);
+            }
+        }
+    }
+
+    internal unsafe static void fak(
+        ch* thisPointer)
+    {
+        if (16u <= *(uint*)((byte*)thisPointer + 20))
+        {
+            delete(*(void**)thisPointer);
+        }
+        *(int*)((byte*)thisPointer + 20) = 15;
+        *(int*)((byte*)thisPointer + 16) = 0;
+        *((sbyte*)thisPointer) = (sbyte)0;
+    }
+
+    internal unsafe static ch* fal(
+        ch* str,
+        ch* dest)
+    {
+        csi(dest, str, 0u, uint.MaxValue);
+        return dest;
+    }
+
+    /// <summary>
+    /// Empty means a size of 0; the capacity does not matter.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool fam(
+        ch* str)
+    {
+        return (byte)(*(int*)((byte*)str + 16) == 0 ? 1 : 0) != 0;
+    }
+
+    internal unsafe static void fao(
+        rc* self)
+    {
+        rc* container = (rc*)((byte*)self + 80);
+        feh(container);
+        gak((dc*)container);
+    }
+
+    /// <summary>
+    /// Counts characters rather than bytes. A byte with the high bit set is taken to start a
+    /// three-byte sequence, so the index skips two more bytes. Example: bytes 61 E4 B8 AD give a
+    /// count of 2. The index can pass the length on a truncated tail, and the loop then stops. An
+    /// empty string gives 0.
+    /// </summary>
+    internal unsafe static uint fbi(
+        ch* str)
+    {
+        uint index;
+        uint count;
+        uint length;
+        sbyte* data;
+        if (16u <= *(uint*)((byte*)str + 20))
+        {
+            data = *(sbyte**)str;
+        }
+        else
+        {
+            data = (sbyte*)str;
+        }
+        count = 0u;
+        index = 0u;
+        length = *(uint*)((byte*)str + 16);
+        if (0u < length)
+        {
+            do
+            {
+                if ((byte)(*(sbyte*)((byte*)data + index) & 128) != 0)
+                {
+                    index += 2u;
+                }
+                count++;
+                index++;
+            }
+            while (index < length);
+        }
+        return count;
+    }
+
+    /// <summary>
+    /// Returns the size in bytes, not characters; see fbi for a character count.
+    /// </summary>
+    internal unsafe static uint fbj(
+        ch* str)
+    {
+        return *(uint*)((byte*)str + 16);
+    }
+
+    /// <summary>
+    /// Measures the zero-terminated text before forwarding it with an explicit length. A text that
+    /// starts with a zero byte gives length 0.
+    /// </summary>
+    internal unsafe static ch* fdw(
+        ch* self,
+        uint _Off,
+        uint _N0,
+        sbyte* _Ptr)
+    {
+        sbyte* end = _Ptr;
+        if (*(sbyte*)_Ptr != 0)
+        {
+            do
+            {
+                end = (sbyte*)((byte*)end + 1);
+            }
+            while (*(sbyte*)end != 0);
+        }
+        int length = (int)((byte*)end - (byte*)_Ptr);
+        return fdw(self, _Off, _N0, _Ptr, (uint)length);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool fdx(
+        ch* str)
+    {
+        return (byte)(*(int*)((byte*)str + 16) == 0 ? 1 : 0) != 0;
+    }
+
+    /// <summary>
+    /// Copies the head node's link at offset 0 into the iterator.
+    /// </summary>
+    internal unsafe static re* fea(
+        rd* self,
+        re* result)
+    {
+        *(sbyte***)result = *(sbyte****)((byte*)self + 4);
+        return result;
+    }
+
+    internal unsafe static re* fec(
+        re* iterator)
+    {
+        *(rj._Node**)iterator = null;
+        return iterator;
+    }
+
+    internal unsafe static qz* fed(
+        re* iterator)
+    {
+        return (qz*)((byte*)(*(rj._Node**)iterator) + 12);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool fee(
+        qx* iterator,
+        qx* _Right)
+    {
+        return *(rj._Node**)iterator == *(rj._Node**)_Right;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool fef(
+        qx* iterator,
+        qx* _Right)
+    {
+        return *(rj._Node**)iterator != *(rj._Node**)_Right;
+    }
+
+    internal unsafe static re* fel(
+        rd* tree,
+        re* result,
+        sbyte** _Keyval)
+    {
+        *(rj._Node**)result = few(tree, _Keyval);
+        return result;
+    }
+
+    internal unsafe static void fen(
+        ri* self)
+    {
+        delete(*(void**)((byte*)self + 4));
+    }
+
+    internal unsafe static sbyte** feo(
+        rj._Node* _Pnode)
+    {
+        return (sbyte**)((byte*)_Pnode + 12);
+    }
+
+    internal unsafe static rf* fep(
+        rf* self)
+    {
+        return self;
+    }
+
+    /// <summary>
+    /// Orders keys by pointer address, not by string content. Two equal texts at different
+    /// addresses are different keys, and callers must pass the same pointer to find an entry.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool feq(
+        qy* self,
+        sbyte** _Left,
+        sbyte** _Right)
+    {
+        return *_Left < *_Right;
+    }
+
+    /// <summary>
+    /// _Plist is not used; only the node pointer is stored.
+    /// </summary>
+    internal unsafe static re* fec(
+        re* iterator,
+        rj._Node* _Pnode,
+        ri* _Plist)
+    {
+        *(rj._Node**)iterator = _Pnode;
+        return iterator;
+    }
+
+    internal unsafe static qz* fer(
+        re* iterator)
+    {
+        return (qz*)((byte*)(*(rj._Node**)iterator) + 12);
+    }
+
+    internal unsafe static qx* fes(
+        qx* iterator)
+    {
+        *(rj._Node**)iterator = null;
+        return iterator;
+    }
+
+    internal unsafe static rj._Node* fet(
+        rk* iterator)
+    {
+        return *(rj._Node**)iterator;
+    }
+
+    internal unsafe static qz* fey(
+        rj._Node* _Pnode)
+    {
+        return (qz*)((byte*)_Pnode + 12);
+    }
+
+    [SpecialName]
+    internal unsafe static rf* fep(
+        rf* self,
+        rf* other)
+    {
+        return self;
+    }
+
+    /// <summary>
+    /// Frees the block in one call whatever count is given.
+    /// </summary>
+    internal unsafe static void fez(
+        rl* self,
+        rj._Node* _Ptr,
+        uint count)
+    {
+        delete(_Ptr);
+    }
+
+    internal unsafe static qx* fes(
+        qx* iterator,
+        rj._Node* _Pnode,
+        ri* _Plist)
+    {
+        *(rj._Node**)iterator = _Pnode;
+        return iterator;
+    }
+
+    internal unsafe static qz* ffa(
+        qx* iterator)
+    {
+        return (qz*)((byte*)(*(rj._Node**)iterator) + 12);
+    }
+
+    internal unsafe static rk* ffb(
+        rk* iterator)
+    {
+        *(rj._Node**)iterator = null;
+        return iterator;
+    }
+
+    internal unsafe static rj._Node** ffd(
+        rd* self)
+    {
+        return *(rj._Node***)((byte*)self + 4);
+    }
+
+    /// <summary>
+    /// Reads the link at offset 4 of the head node that the tree holds at offset 4.
+    /// </summary>
+    internal unsafe static rj._Node** ffe(
+        rd* self)
+    {
+        return (rj._Node**)((byte*)(*(rj._Node***)((byte*)self + 4)) + 4);
+    }
+
+    internal unsafe static sbyte* fff(
+        rj._Node* _Pnode)
+    {
+        return (sbyte*)((byte*)_Pnode + 44);
+    }
+
+    internal unsafe static sbyte* ffg(
+        rj._Node* _Pnode)
+    {
+        return (sbyte*)((byte*)_Pnode + 45);
+    }
+
+    /// <summary>
+    /// Node layout: links at offsets 0, 4 and 8, the key and string pair at 12, and flag bytes at
+    /// 44 and 45.
+    /// </summary>
+    internal unsafe static rj._Node** ffh(
+        rj._Node* _Pnode)
+    {
+        return (rj._Node**)_Pnode;
+    }
+
+    internal unsafe static rj._Node** ffi(
+        rj._Node* _Pnode)
+    {
+        return (rj._Node**)((byte*)_Pnode + 4);
+    }
+
+    internal unsafe static rj._Node** ffj(
+        rj._Node* _Pnode)
+    {
+        return (rj._Node**)((byte*)_Pnode + 8);
+    }
+
+    internal unsafe static rj* ffk(
+        rj* self,
+        qy* _Parg,
+        rf* _Al)
+    {
+        return self;
+    }
+
+    internal unsafe static rj._Node* ffl(
+        rl* self,
+        uint _Count)
+    {
+        return fgx(_Count, 0);
+    }
+
+    internal unsafe static rk* ffb(
+        rk* iterator,
+        rj._Node* _Pnode,
+        ri* _Plist)
+    {
+        *(rj._Node**)iterator = _Pnode;
+        return iterator;
+    }
+
+    /// <summary>
+    /// Frees a whole subtree. It recurses into the link at offset 8, then walks the link at offset
+    /// 0 iteratively, so recursion depth follows only one side. A node whose byte at offset 45 is
+    /// set ends the walk, and passing such a node frees nothing.
+    /// </summary>
+    internal unsafe static void ffn(
+        rd* tree,
+        rj._Node* _Rootnode)
+    {
+        ch* value;
+        rj._Node* next = _Rootnode;
+        if (*(sbyte*)((byte*)_Rootnode + 45) == 0)
+        {
+            do
+            {
+                // The child must be handled and the next link read before the node is freed, since
+                // both are read out of the node.
+                ffn(tree, *(rj._Node**)((byte*)next + 8));
+                next = *(rj._Node**)next;
+                qz* pair = (qz*)((byte*)_Rootnode + 12);
+                value = (ch*)((byte*)pair + 4);
+                // Strings store their data pointer or an inline buffer at offset 0, the size at 16
+                // and the capacity at 20. A capacity of 16 or more means the buffer is on the heap
+                // and must be freed.
+                if (16u <= *(uint*)((byte*)value + 20))
+                {
+                    delete(*(void**)value);
+                }
+                *(int*)((byte*)value + 20) = 15;
+                *(int*)((byte*)value + 16) = 0;
+                *((sbyte*)value) = (sbyte)0;
+                delete(_Rootnode);
+                _Rootnode = next;
+            }
+            while (*(sbyte*)((byte*)next + 45) == 0);
+        }
+    }
+
+    internal unsafe static rj._Node** ffp(
+        rd* self)
+    {
+        return (rj._Node**)((byte*)(*(rj._Node***)((byte*)self + 4)) + 8);
+    }
+
+    internal unsafe static rm* fft(
+        rm* self,
+        qy _Parg)
+    {
+        return self;
+    }
+
+    internal unsafe static qx* ffm(
+        qx* iterator)
+    {
+        ffu((rk*)iterator);
+        return iterator;
+    }
+
+    /// <summary>
+    /// Builds a pair with the key pointer at offset 0 and a string at offset 4. The string is made
+    /// empty first so that csh starts from a valid object.
+    /// </summary>
+    internal unsafe static qz* ffv(
+        qz* pair,
+        sbyte** _Val1,
+        ch* _Val2)
+    {
+        *(sbyte**)pair = *_Val1;
+        ch* value = (ch*)((byte*)pair + 4);
+        *(int*)((byte*)value + 20) = 15;
+        *(int*)((byte*)value + 16) = 0;
+        *((sbyte*)value) = (sbyte)0;
+        csh(value, _Val2);
+        return pair;
+    }
+
+    internal unsafe static rn* ffw(
+        rd* tree,
+        rn* result,
+        qz* _Val)
+    {
+        fgy(tree, result, fhl((ri*)tree, _Val), false);
+        return result;
+    }
+
+    internal unsafe static ch* fgr(
+        ch* self,
+        int _First,
+        int _Last)
+    {
+        return csi(self, (uint)_First, (sbyte)_Last);
+    }
+
+    internal unsafe static sbyte** fgt(
+        qz* _Val)
+    {
+        return (sbyte**)_Val;
+    }
+
+    internal unsafe static qz* fgu(
+        qz* _Val)
+    {
+        return _Val;
+    }
+
+    internal unsafe static void fgv(
+        rf* _Alval,
+        qz* _Pdest)
+    {
+        ch* value = (ch*)((byte*)_Pdest + 4);
+        if (16u <= *(uint*)((byte*)value + 20))
+        {
+            delete(*(void**)value);
+        }
+        *(int*)((byte*)value + 20) = 15;
+        *(int*)((byte*)value + 16) = 0;
+        *((sbyte*)value) = (sbyte)0;
+    }
+
+    internal unsafe static rl* fgw(
+        rl* self,
+        rf* allocator)
+    {
+        return self;
+    }
+
+    internal unsafe static void fgz(
+        rf* allocator,
+        qz* _Ptr)
+    {
+        ch* value = (ch*)((byte*)_Ptr + 4);
+        if (16u <= *(uint*)((byte*)value + 20))
+        {
+            delete(*(void**)value);
+        }
+        *(int*)((byte*)value + 20) = 15;
+        *(int*)((byte*)value + 16) = 0;
+        *((sbyte*)value) = (sbyte)0;
+    }
+
+    internal unsafe static re* fhb(
+        re* iterator)
+    {
+        fhh((rk*)iterator);
+        return iterator;
+    }
+
+    internal unsafe static uint fhd(
+        rd* self)
+    {
+        return 0x7FFFFFF;
+    }
+
+    internal unsafe static qx* fhe(
+        qx* iterator)
+    {
+        fhh((rk*)iterator);
+        return iterator;
+    }
+
+    internal unsafe static uint fhg(
+        rf* allocator)
+    {
+        return 0x7FFFFFF;
+    }
+
+    internal unsafe static sbyte** fhi(
+        sbyte** _Arg)
+    {
+        return _Arg;
+    }
+
+    internal unsafe static ra* fhj(
+        ra* pair,
+        sbyte** _Val1,
+        ch* _Val2)
+    {
+        *(sbyte**)pair = *_Val1;
+        ch* value = (ch*)((byte*)pair + 4);
+        *(int*)((byte*)value + 20) = 15;
+        *(int*)((byte*)value + 16) = 0;
+        *((sbyte*)value) = (sbyte)0;
+        csh(value, _Val2);
+        return pair;
+    }
+
+    internal unsafe static qz* fhk(
+        qz* _Arg)
+    {
+        return _Arg;
+    }
+
+    /// <summary>
+    /// Returns an empty tag used only to pick the count-and-character overload.
+    /// </summary>
+    internal unsafe static _Int_iterator_tag fhm(
+        int* first)
+    {
+        _Int_iterator_tag tag = default(_Int_iterator_tag);
+        return tag;
+    }
+
+    /// <summary>
+    /// Assigns _Count copies of the character, narrowed to a signed byte.
+    /// </summary>
+    internal unsafe static ch* fhn(
+        ch* self,
+        int _Count,
+        int _Ch,
+        _Int_iterator_tag tag)
+    {
+        return csi(self, (uint)_Count, (sbyte)_Ch);
+    }
+
+    internal unsafe static void fhp(
+        qz* _Ptr)
+    {
+        ch* value = (ch*)((byte*)_Ptr + 4);
+        if (16u <= *(uint*)((byte*)value + 20))
+        {
+            delete(*(void**)value);
+        }
+        *(int*)((byte*)value + 20) = 15;
+        *(int*)((byte*)value + 16) = 0;
+        *((sbyte*)value) = (sbyte)0;
+    }
+
+    internal unsafe static re* fhq(
+        re* _Arg)
+    {
+        return _Arg;
+    }
+
+    /// <summary>
+    /// Destroys the pair's string, then frees the pair only when bit 0 of flags is set. The
+    /// returned pointer is freed memory in that case.
+    /// </summary>
+    internal unsafe static void* fhr(
+        qz* pair,
+        uint flags)
+    {
+        ch* value = (ch*)((byte*)pair + 4);
+        if (16u <= *(uint*)((byte*)value + 20))
+        {
+            delete(*(void**)value);
+        }
+        *(int*)((byte*)value + 20) = 15;
+        *(int*)((byte*)value + 16) = 0;
+        *((sbyte*)value) = (sbyte)0;
+        if ((flags & 1u) != 0u)
+        {
+            delete(pair);
+        }
+        return pair;
+    }
+
+    internal unsafe static void fht(
+        rf* _Alval,
+        qz* _Pdest,
+        qz* _Src)
+    {
+        fhw(_Alval, _Pdest, _Src);
+    }
+
+    internal unsafe static re* fhu(
+        re* _Arg)
+    {
+        return _Arg;
+    }
+
+    /// <summary>
+    /// Copy-constructs a pair into storage from the caller. The key pointer is copied as is, so
+    /// both pairs share the same key text.
+    /// </summary>
+    internal unsafe static void fhw(
+        rf* allocator,
+        qz* _Ptr,
+        qz* _Val)
+    {
+        qz* memory = _Ptr;
+        bool constructed = false;
+        try
+        {
+            if (_Ptr != null)
+            {
+                *(sbyte**)_Ptr = *(sbyte**)_Val;
+                ch* value = (ch*)((byte*)_Ptr + 4);
+                *(int*)((byte*)value + 20) = 15;
+                *(int*)((byte*)value + 16) = 0;
+                *((sbyte*)value) = (sbyte)0;
+                csh(value, (ch*)((byte*)_Val + 4));
+            }
+            constructed = true;
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                delete((void*)memory, (void*)_Ptr);
+            }
+        }
+    }
+
+    internal unsafe static qz* fhx(
+        qz* pair,
+        qz* _Right)
+    {
+        *(sbyte**)pair = *(sbyte**)_Right;
+        ch* value = (ch*)((byte*)pair + 4);
+        *(int*)((byte*)value + 20) = 15;
+        *(int*)((byte*)value + 16) = 0;
+        *((sbyte*)value) = (sbyte)0;
+        csh(value, (ch*)((byte*)_Right + 4));
+        return pair;
+    }
+
+    internal unsafe static ra* fhy(
+        ra* pair,
+        sbyte** _Val1,
+        ch* _Val2)
+    {
+        *(sbyte**)pair = *_Val1;
+        ch* value = (ch*)((byte*)pair + 4);
+        *(int*)((byte*)value + 20) = 15;
+        *(int*)((byte*)value + 16) = 0;
+        *((sbyte*)value) = (sbyte)0;
+        csh(value, _Val2);
+        return pair;
+    }
+
+    internal unsafe static sbyte** fhz(
+        sbyte** _Arg)
+    {
+        return _Arg;
+    }
+
+    internal unsafe static sbyte** fia(
+        sbyte** _Arg)
+    {
+        return _Arg;
+    }
+
+    /// <summary>
+    /// Reads the data pointer from the heap or the inline buffer, depending on the capacity, and
+    /// forwards it with the byte length.
+    /// </summary>
+    internal unsafe static uint dax(
+        ch* self,
+        ch* _Right,
+        uint _Off)
+    {
+        sbyte* data;
+        uint length = *(uint*)((byte*)_Right + 16);
+        if (16u <= *(uint*)((byte*)_Right + 20))
+        {
+            data = *(sbyte**)_Right;
+        }
+        else
+        {
+            data = (sbyte*)_Right;
+        }
+        return dax(self, data, _Off, length);
+    }
+
+    internal unsafe static void Constructor_Mutex(
+        void* memory)
+    {
+    }
+
+    internal unsafe static void Destructor_Mutex(
+        void* memory)
+    {
+    }
+
+    internal unsafe static void fih(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void Constructor_Time(
+        void* memory)
+    {
+    }
+
+    internal unsafe static void Destructor_Time(
+        void* memory)
+    {
+    }
+
+    internal unsafe static void fio(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void fip(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void fiq(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void fir(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void fis(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void fit(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void fiu(
+        asIScriptGeneric* gen)
+    {
+    }
+
+    internal unsafe static void fiv(
+        asIScriptGeneric* gen)
+    {
+    }
+}
