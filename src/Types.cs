@@ -1,0 +1,121 @@
+// The native types that Module1 reaches only by address: every field is read and written at
+// fixed byte offsets in Module1, so each type here is an opaque, empty struct.
+namespace std
+{
+    internal struct bad_cast { }
+    internal struct bj { }
+    internal struct ch { }
+    internal struct co { }
+    internal struct codecvt_base { }
+    internal struct _Container_base0 { }
+    internal struct ct { }
+    internal struct cu { }
+    internal struct dc { }
+    internal struct de { }
+    internal struct dj { }
+    internal struct dr { }
+    internal struct exception { }
+    internal struct _Fac_tidy_reg_t { }
+    internal struct hr { }
+    internal struct ht { }
+    internal struct hu { }
+    internal struct hx { }
+    internal struct _Int_iterator_tag { }
+    internal struct ios_base { }
+    internal struct kj { }
+    internal struct kk { }
+    internal struct kl { }
+    internal struct km { }
+    internal struct kn { }
+    internal struct ko { }
+    internal struct kp { }
+    internal struct kq { }
+    internal struct kt { }
+    internal struct ku { }
+    internal struct kv { }
+    internal struct kw { }
+    internal struct kx { }
+    internal struct ky { }
+    internal struct kz { }
+    internal struct la { }
+    internal struct lb { }
+    internal struct lc { }
+    internal struct ld { }
+    internal struct le { }
+    internal struct lf { }
+    internal struct ll { }
+    internal struct lm { }
+    internal struct ln { }
+    internal struct locale { internal struct facet { } internal struct id { } internal struct _Locimp { } }
+    internal struct lq { internal struct _Node { } }
+    internal struct lr { }
+    internal struct ls { }
+    internal struct lv { }
+    internal struct lw { internal struct _Node { } }
+    internal struct lx { internal struct _Node { } }
+    internal struct ly { }
+    internal struct mz { }
+    internal struct _Nonscalar_ptr_iterator_tag { }
+    internal struct nothrow_t { }
+    internal struct nt { }
+    internal struct nv { }
+    internal struct nw { }
+    internal struct nx { }
+    internal struct ny { }
+    internal struct ob { internal struct _Node { } }
+    internal struct oc { }
+    internal struct od { }
+    internal struct oe { }
+    internal struct of { }
+    internal struct pm { }
+    internal struct pn { }
+    internal struct pq { internal enum _Initfl { _Openfl } }
+    internal struct pr { }
+    internal struct ps { }
+    internal struct pv { internal struct _Node { } }
+    internal struct pw { }
+    internal struct px { }
+    internal struct py { }
+    internal struct pz { }
+    internal struct qa { }
+    internal struct qx { }
+    internal struct qy { }
+    internal struct qz { }
+    internal struct ra { }
+    internal struct rb { }
+    internal struct rc { }
+    internal struct rd { }
+    internal struct re { }
+    internal struct rf { }
+    internal struct ri { }
+    internal struct rj { internal struct _Node { } }
+    internal struct rk { }
+    internal struct rl { }
+    internal struct rm { }
+    internal struct rn { }
+}
+
+namespace g
+{
+    internal struct Progress { internal struct State { } }
+}
+
+internal struct CDebugger { internal struct BreakPoint { } }
+internal struct CScriptBuilder { internal struct SClassMetadata { } internal struct SMetadataDecl { } }
+internal struct CScriptAny { }
+internal struct CScriptArray { }
+internal struct CScriptDictValue { }
+internal struct CScriptGrid { }
+internal struct CScriptHandle { }
+internal struct Complex { }
+internal struct SGridBuffer { }
+internal struct asIObjectType { }
+internal struct asIScriptContext { }
+internal struct asIScriptEngine { }
+internal struct asIScriptGeneric { }
+internal struct asIScriptModule { }
+internal struct asSFuncPtr { }
+internal struct _EXCEPTION_POINTERS { }
+internal struct _iobuf { }
+internal struct _s__ThrowInfo { }
+internal struct _SECURITY_ATTRIBUTES { }
