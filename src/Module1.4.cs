@@ -1056,7 +1056,7 @@ internal partial class Module1
         rd* self,
         re* result)
     {
-        *(sbyte***)result = *(sbyte****)((byte*)self + 4);
+        *(sbyte***)result = **(sbyte****)((byte*)self + 4);
         return result;
     }
 
