@@ -1,0 +1,129 @@
+using Xunit;
+
+/// <summary>
+/// The trees and vectors the jobs rest on, through the first commit's insert, find, step and
+/// erase functions.
+/// </summary>
+public unsafe class ContainerTests
+{
+    private static readonly int[] Keys = { 50, 20, 80, 10, 30, 70, 90, 5, 15, 25, 35, 60, 75, 85, 95, 1, 2, 3, 4, 6, 7, 8, 9 };
+
+    [Fact]
+    public void TypeSetInsertsFindsOnceAndErases()
+    {
+        std.pr* tree = (std.pr*)Module1.@new(12U);
+        Module1.TreeConstruct(tree, 20U, 16);
+        std.qa* inserted = (std.qa*)Module1.@new(8U);
+        foreach (int key in Keys)
+        {
+            asIObjectType* type = (asIObjectType*)(key * 4);
+            Module1.Insert(tree, inserted, &type);
+            Assert.Equal(1, *(byte*)((int)inserted + 4));
+        }
+        asIObjectType* again = (asIObjectType*)(30 * 4);
+        Module1.Insert(tree, inserted, &again);
+        Assert.Equal(0, *(byte*)((int)inserted + 4));
+        Assert.Equal(Keys.Length, *(int*)((int)tree + 8));
+        std.pm* found = (std.pm*)Module1.@new(4U);
+        std.pm* end = Module1.End(tree, (std.pm*)Module1.@new(4U));
+        foreach (int key in Keys)
+        {
+            asIObjectType* type = (asIObjectType*)(key * 4);
+            Module1.Find(tree, found, &type);
+            Assert.True(Module1.IteratorNotEquals(found, end));
+            Assert.Equal((int)type, (int)*Module1.GetIteratorValue(found));
+        }
+        asIObjectType* absent = (asIObjectType*)(11 * 4);
+        Assert.True(Module1.IteratorEquals(Module1.Find(tree, found, &absent), end));
+        Assert.Equal(4, (int)*Module1.GetKey(*Module1.GetLeftmost(tree)));
+        Assert.Equal(380, (int)*Module1.GetKey(*Module1.GetRightmost(tree)));
+        Assert.Equal(1, *Module1.GetColor(*Module1.GetRoot(tree)));
+        Module1.EraseTreeNodes(tree, *Module1.GetRoot(tree));
+        Module1.FreeHead((std.pw*)tree);
+    }
+
+    [Fact]
+    public void TextMapIteratesInKeyOrderAndDestroys()
+    {
+        std.rd* map = (std.rd*)Module1.@new(12U);
+        Module1.TreeConstruct(map, 48U, 44);
+        std.qz* pair = (std.qz*)Module1.@new(32U);
+        std.rn* result = (std.rn*)Module1.@new(8U);
+        foreach (int key in Keys)
+        {
+            sbyte* text = (sbyte*)(key * 8);
+            Module1.ffv(pair, &text, Native.Str("value " + key));
+            Module1.ffw(map, result, pair);
+            Module1.fhr(pair, 0U);
+        }
+        sbyte* lookup = (sbyte*)(35 * 8);
+        std.re* it = Module1.fel(map, (std.re*)Module1.@new(4U), &lookup);
+        Assert.Equal("value 35", Native.Read((std.ch*)((int)Module1.fed(it) + 4)));
+        std.qx* end = Module1.fes((std.qx*)Module1.@new(4U), *(std.rj._Node**)((int)map + 4), null);
+        int previous = 0, count = 0;
+        for (Module1.fea(map, it); Module1.fef((std.qx*)it, end); Module1.fhb(it))
+        {
+            int key = *(int*)Module1.fed(it);
+            Assert.True(key > previous);
+            previous = key;
+            count++;
+        }
+        Assert.Equal(Keys.Length, count);
+        Module1.ffm((std.qx*)it);
+        Assert.Equal(95 * 8, *(int*)Module1.fed(it));
+        Module1.fag((std.rb*)map, 1U);
+    }
+
+    [Fact]
+    public void DictionaryTreeKeepsOneNodePerStringKey()
+    {
+        std.nv* tree = (std.nv*)Module1.@new(12U);
+        Module1.TreeConstruct(tree, 72U, 64);
+        std.of* result = (std.of*)Module1.@new(8U);
+        foreach (string key in new[] { "beta", "alpha", "a key longer than fifteen", "alpha" })
+        {
+            std.ch* value = (std.ch*)Module1.@new(48U);
+            Module1.faj(Native.Str(key), value);
+            *(long*)((int)value + 32) = key.Length;
+            Module1.Insert(tree, result, (std.nt*)value);
+        }
+        Assert.Equal(0, *(byte*)((int)result + 4));
+        Assert.Equal(3, *(int*)((int)tree + 8));
+        Assert.Equal("a key longer than fifteen", Native.Read(Module1.GetKey(*Module1.GetLeftmost(tree))));
+        Assert.Equal("beta", Native.Read(Module1.GetKey(*Module1.GetRightmost(tree))));
+        Module1.EraseTreeNodes(tree, *Module1.GetRoot(tree));
+    }
+
+    [Fact]
+    public void BuilderVectorsGrowAndCopyTheirOwnElements()
+    {
+        std.kx* declarations = Module1.dok((std.kx*)Module1.@new(12U));
+        CScriptBuilder.SMetadataDecl* decl = (CScriptBuilder.SMetadataDecl*)Module1.@new(116U);
+        foreach (int offset in new[] { 0, 28, 56, 88 })
+        {
+            Module1.faj(Native.Str("metadata at " + offset + " of a declaration"), (std.ch*)((int)decl + offset));
+        }
+        *(int*)((int)decl + 84) = 7;
+        Module1.doo(declarations, decl);
+        for (int i = 0; i < 9; i++)
+        {
+            Module1.doo(declarations, Module1.don(declarations, 0U));
+        }
+        Assert.Equal(10U, Module1.dom(declarations));
+        Assert.Equal("metadata at 88 of a declaration", Native.Read((std.ch*)((int)Module1.don(declarations, 9U) + 88)));
+        Assert.Equal(7, *(int*)((int)Module1.don(declarations, 9U) + 84));
+        Module1.dqd(declarations);
+        Assert.Equal(0U, Module1.dom(declarations));
+
+        std.le* strings = Module1.dpo((std.le*)Module1.@new(12U));
+        Module1.dps(strings, Native.Str("first string, on the heap"));
+        for (int i = 0; i < 20; i++)
+        {
+            Module1.dps(strings, Module1.dpr(strings, (uint)i));
+        }
+        Assert.Equal(21U, Module1.dpq(strings));
+        Assert.Equal("first string, on the heap", Native.Read(Module1.dpr(strings, 20U)));
+        Module1.dpp(strings);
+        Assert.Equal(0U, Module1.dpq(strings));
+    }
+}

@@ -1,0 +1,112 @@
+using Xunit;
+
+/// <summary>
+/// Complex numbers, string helpers and the debugger's breakpoint list: the first commit's
+/// functions on memory from the mapped operator new.
+/// </summary>
+public unsafe class ValueTests
+{
+    [Fact]
+    public void ComplexMultipliesAndDividesByZeroAsZero()
+    {
+        Complex* a = Module1.ConstructComplex((Complex*)Module1.@new(8U), 1f, 2f);
+        Complex* b = Module1.ConstructComplex((Complex*)Module1.@new(8U), 3f, 4f);
+        Complex* r = Module1.ConstructComplex((Complex*)Module1.@new(8U));
+        Module1.eqy(a, r, b);
+        Assert.True(Module1.ComplexEquals(r, Module1.ConstructComplex((Complex*)Module1.@new(8U), -5f, 10f)));
+        Module1.eqz(a, r, b);
+        Assert.True(Module1.closeTo(*(float*)r, 0.44f, 1e-6f) && Module1.closeTo(*((float*)r + 1), 0.08f, 1e-6f));
+        Module1.eqz(a, r, Module1.ConstructComplex(b));
+        Assert.Equal(0f, *(float*)r);
+        Assert.Equal(0f, *((float*)r + 1));
+    }
+
+    [Fact]
+    public void StringCountsUtf8CharactersAndBytes()
+    {
+        std.ch* s = Native.Str("a\u4e2d");
+        Assert.Equal(2U, Module1.fbi(s));
+        Assert.Equal(4U, Module1.fbj(s));
+        Assert.Equal(0U, Module1.fbi(Native.Str("")));
+    }
+
+    [Fact]
+    public void StringResizesReplacesAndAssigns()
+    {
+        std.ch* s = Native.Str("hello");
+        Module1.doh(s, 20U, (sbyte)'x');
+        Assert.Equal("helloxxxxxxxxxxxxxxx", Native.Read(s));
+        Module1.doh(s, 3U);
+        Assert.Equal("hel", Native.Read(s));
+        Module1.fdw(s, 1U, 1U, Native.Text("EEEEEEEEEEEEEEEEEEEE"));
+        Assert.Equal("hEEEEEEEEEEEEEEEEEEEEl", Native.Read(s));
+        std.ch* copy = (std.ch*)Module1.@new(28U);
+        Module1.faj(s, copy);
+        Module1.fal(Native.Str("!"), s);
+        Assert.Equal("hEEEEEEEEEEEEEEEEEEEEl", Native.Read(copy));
+        Assert.Equal("hEEEEEEEEEEEEEEEEEEEEl!", Native.Read(s));
+        Module1.ConstructString(copy, 3U, (sbyte)'z');
+        Assert.Equal("zzz", Native.Read(copy));
+        Assert.Throws<System.ArgumentOutOfRangeException>(() => Module1.csh(copy, Native.Str("ab"), 3U, 1U));
+        Module1.fak(s);
+        Assert.True(Module1.fam(s));
+    }
+
+    [Fact]
+    public void StringFindsForwardBackwardAndAnyOf()
+    {
+        std.ch* s = Native.Str("hello world, hello");
+        Assert.Equal(0U, Module1.dax(s, Native.Text("hello"), 0U));
+        Assert.Equal(13U, Module1.dax(s, Native.Text("hello"), 1U));
+        Assert.Equal(13U, Module1.dax(s, Native.Str("hello"), 1U));
+        Assert.Equal(uint.MaxValue, Module1.dax(s, Native.Text("help"), 0U));
+        Assert.Equal(13U, Module1.doi(s, Native.Text("hello"), uint.MaxValue));
+        Assert.Equal(0U, Module1.doi(s, Native.Text("hello"), 12U));
+        Assert.Equal(4U, Module1.doj(s, Native.Text("wo"), 0U));
+        Assert.Equal(uint.MaxValue, Module1.doj(s, Native.Text("xyz"), 0U));
+    }
+
+    [Fact]
+    public void StringEqualityComparesWholeText()
+    {
+        std.ch* s = Native.Str("abc");
+        Assert.True(Module1.StringEquals(Native.Text("abc"), s));
+        Assert.False(Module1.StringEquals(Native.Text("ab"), s));
+        Assert.True(Module1.StringNotEquals(Native.Text("abd"), s));
+        Assert.True(Module1.dbc(s, 0U, 3U, Native.Text("abcd"), 4U) < 0);
+        Assert.True(Module1.dbc(s, 1U, 2U, Native.Text("b"), 1U) > 0);
+    }
+
+    private static CDebugger.BreakPoint* BreakPoint(CDebugger.BreakPoint* at, string section, int line, bool function)
+    {
+        Module1.fai((std.ch*)at);
+        Module1.fdw((std.ch*)at, 0U, 0U, Native.Text(section));
+        *(int*)((int)at + 28) = line;
+        *(byte*)((int)at + 32) = (byte)(function ? 1 : 0);
+        *(byte*)((int)at + 33) = 1;
+        return at;
+    }
+
+    [Fact]
+    public void BreakpointListCopiesAssignsAndDestroys()
+    {
+        CDebugger.BreakPoint* list = (CDebugger.BreakPoint*)Module1.@new(3U * 36U);
+        BreakPoint(list, "main.as", 3, false);
+        BreakPoint((CDebugger.BreakPoint*)((int)list + 36), "a section name longer than fifteen", 7, true);
+        BreakPoint((CDebugger.BreakPoint*)((int)list + 72), "x", 9, false);
+        CDebugger.BreakPoint* copy = (CDebugger.BreakPoint*)Module1.@new(3U * 36U);
+        CDebugger.BreakPoint* end = Module1.dgl(list, (CDebugger.BreakPoint*)((int)list + 108), copy, null);
+        Assert.Equal((int)copy + 108, (int)end);
+        Assert.Equal("a section name longer than fifteen", Native.Read((std.ch*)((int)copy + 36)));
+        Assert.Equal(7, *(int*)((int)copy + 64));
+        Assert.Equal(1, *(byte*)((int)copy + 68));
+        Module1.dgs(copy, (CDebugger.BreakPoint*)((int)list + 72));
+        Assert.Equal("x", Native.Read((std.ch*)copy));
+        Assert.Equal(9, *(int*)((int)copy + 28));
+        Module1.dfi(list, (CDebugger.BreakPoint*)((int)list + 108), null, default(std._Nonscalar_ptr_iterator_tag));
+        Assert.Equal("", Native.Read((std.ch*)((int)list + 36)));
+        Assert.Equal("a section name longer than fifteen", Native.Read((std.ch*)((int)copy + 36)));
+        Module1.dhh((CDebugger.BreakPoint*)((int)copy + 36), 0U);
+        Assert.Equal(15, *(int*)((int)copy + 56));
+    }
+}
