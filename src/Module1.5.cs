@@ -542,11 +542,11 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Links node in by its key and rebalances, counting it in the size at +8. When the key is
-    /// already there, nothing is linked and the node that holds it is returned instead; the
-    /// caller then frees the new node.
+    /// Links node in by its key and rebalances, counting it in the size at +8, and gives true.
+    /// When the key is already there, nothing is linked and the caller frees the new node. A
+    /// result, when given, receives the node that holds the key at +0 and the answer at +4.
     /// </summary>
-    internal static unsafe void* TreeInsert(void* tree, void* node, int keyOffset, int color, int kind)
+    internal static unsafe bool TreeInsert(void* tree, void* node, int keyOffset, int color, int kind, void* result)
     {
         int head = *(int*)((int)tree + 4);
         int parent = head;
@@ -561,9 +561,15 @@ internal partial class Module1
         {
             before = parent == *(int*)head ? 0 : (int)Module1.TreeStep((void*)parent, color, false);
         }
-        if (before != 0 && !Module1.TreeKeyLess(kind, (void*)(before + keyOffset), (void*)((int)node + keyOffset)))
+        bool linked = before == 0 || Module1.TreeKeyLess(kind, (void*)(before + keyOffset), (void*)((int)node + keyOffset));
+        if (result != null)
         {
-            return (void*)before;
+            *(int*)result = linked ? (int)node : before;
+            *(bool*)((int)result + 4) = linked;
+        }
+        if (!linked)
+        {
+            return false;
         }
         int x = (int)node;
         *(int*)(x + 4) = parent;
@@ -615,7 +621,7 @@ internal partial class Module1
             Module1.TreeRotate(head, g, color, !leftSide);
         }
         *(sbyte*)(*(int*)(head + 4) + color) = 1;
-        return node;
+        return true;
     }
 
     // The dictionary's tree (std.nv): the string key at +16, color at +64, nodes of 72 bytes.
@@ -650,19 +656,13 @@ internal partial class Module1
         return node;
     }
 
-    /// <summary>
-    /// Writes the node that holds the key at +0 of result, and at +4 whether it is the new one.
-    /// </summary>
     internal static unsafe std.of* eiv(std.nv* tree, std.of* result, std.ob._Node* _Newnode, [MarshalAs(UnmanagedType.U1)] bool _Leftish)
     {
-        void* node = Module1.TreeInsert(tree, _Newnode, 16, 64, 0);
-        if (node != _Newnode)
+        if (!Module1.TreeInsert(tree, _Newnode, 16, 64, 0, result))
         {
             Module1.DestroyString((std.nt*)((int)_Newnode + 16));
             Module1.delete(_Newnode);
         }
-        *(void**)result = node;
-        *(bool*)((int)result + 4) = node == _Newnode;
         return result;
     }
 
@@ -691,13 +691,10 @@ internal partial class Module1
 
     internal static unsafe std.qa* epr(std.pr* tree, std.qa* result, std.pv._Node* _Newnode, [MarshalAs(UnmanagedType.U1)] bool _Leftish)
     {
-        void* node = Module1.TreeInsert(tree, _Newnode, 12, 16, 2);
-        if (node != _Newnode)
+        if (!Module1.TreeInsert(tree, _Newnode, 12, 16, 2, result))
         {
             Module1.delete(_Newnode);
         }
-        *(void**)result = node;
-        *(bool*)((int)result + 4) = node == _Newnode;
         return result;
     }
 
@@ -723,14 +720,11 @@ internal partial class Module1
 
     internal static unsafe std.rn* fgy(std.rd* tree, std.rn* result, std.rj._Node* _Newnode, [MarshalAs(UnmanagedType.U1)] bool _Leftish)
     {
-        void* node = Module1.TreeInsert(tree, _Newnode, 12, 44, 2);
-        if (node != _Newnode)
+        if (!Module1.TreeInsert(tree, _Newnode, 12, 44, 2, result))
         {
             Module1.fhp((std.qz*)((int)_Newnode + 12));
             Module1.delete(_Newnode);
         }
-        *(void**)result = node;
-        *(bool*)((int)result + 4) = node == _Newnode;
         return result;
     }
 

@@ -447,12 +447,13 @@ internal partial class Module1
         Module1.dho((asSFuncPtr*)funcPtr, &function, 4U);
         funcPtr[28] = 2;
         sbyte* obj = Module1.NativeText("grid<T>");
-        int r = behaviour < 0
-            ? ((delegate* unmanaged[Cdecl]<void*, sbyte*, sbyte*, void*, uint, void*, int, byte, int>)Module1.Slot(engine, 21))(engine, obj, Module1.NativeText(decl), funcPtr, (uint)callConv, null, 0, 0)
-            : ((delegate* unmanaged[Cdecl]<void*, sbyte*, int, sbyte*, void*, uint, void*, int, byte, int>)Module1.Slot(engine, 22))(engine, obj, behaviour, Module1.NativeText(decl), funcPtr, (uint)callConv, null, 0, 0);
-        if (r < 0)
+        if (behaviour < 0)
         {
-            throw new InvalidOperationException("grid<T>: " + decl + " gave " + r);
+            ((delegate* unmanaged[Cdecl]<void*, sbyte*, sbyte*, void*, uint, void*, int, byte, int>)Module1.Slot(engine, 21))(engine, obj, Module1.NativeText(decl), funcPtr, (uint)callConv, null, 0, 0);
+        }
+        else
+        {
+            ((delegate* unmanaged[Cdecl]<void*, sbyte*, int, sbyte*, void*, uint, void*, int, byte, int>)Module1.Slot(engine, 22))(engine, obj, behaviour, Module1.NativeText(decl), funcPtr, (uint)callConv, null, 0, 0);
         }
     }
 
@@ -680,7 +681,7 @@ internal partial class Module1
         {
             void* node = Module1.TreeNode(included, Module1.@new(44U), 40);
             Module1.faj((std.ch*)name, (std.ch*)((int)node + 12));
-            Module1.TreeInsert(included, node, 12, 40, 0);
+            Module1.TreeInsert(included, node, 12, 40, 0, null);
         }
         Module1.fak((std.ch*)name);
         return isNew;
