@@ -590,7 +590,7 @@ internal partial class Module1
     /// <summary>
     /// The index of the first element from startAt equal to the value at value, or -1.
     /// </summary>
-    internal static unsafe int dkl(CScriptArray* self, uint startAt, void* value)
+    internal static unsafe int dkm(CScriptArray* self, uint startAt, void* value)
     {
         int buffer = *(int*)((int)self + 16);
         uint size = buffer == 0 ? 0U : *(uint*)(buffer + 4);
@@ -608,7 +608,7 @@ internal partial class Module1
     /// The index of the first element from startAt that is at @ref (for handles: that refers to
     /// it), or -1.
     /// </summary>
-    internal static unsafe int dkm(CScriptArray* self, uint startAt, void* @ref)
+    internal static unsafe int dkl(CScriptArray* self, uint startAt, void* @ref)
     {
         int buffer = *(int*)((int)self + 16);
         uint size = buffer == 0 ? 0U : *(uint*)(buffer + 4);

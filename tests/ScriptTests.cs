@@ -143,13 +143,13 @@ public unsafe class ScriptTests
         Assert.Equal(new[] { 9, 7, 4, 4, 3, 0, -2 }, Elements(array));
         Assert.False(Module1.dkq(array, 5U, 3U));
         int four = 4;
-        Assert.Equal(2, Module1.dkl(array, &four));
-        Assert.Equal(3, Module1.dkl(array, 3U, &four));
+        Assert.Equal(2, Module1.dkm(array, &four));
+        Assert.Equal(3, Module1.dkm(array, 3U, &four));
         int absent = 5;
-        Assert.Equal(-1, Module1.dkl(array, &absent));
+        Assert.Equal(-1, Module1.dkm(array, &absent));
         void* third = Module1.dko(array, 3);
-        Assert.Equal(3, Module1.dkm(array, third));
-        Assert.Equal(-1, Module1.dkm(array, 4U, third));
+        Assert.Equal(3, Module1.dkl(array, third));
+        Assert.Equal(-1, Module1.dkl(array, 4U, third));
         Assert.True(Module1.gdq(array, 7U) == null);
     }
 
