@@ -612,10 +612,11 @@ internal partial class Module1
     {
         int buffer = *(int*)((int)self + 16);
         uint size = buffer == 0 ? 0U : *(uint*)(buffer + 4);
+        bool handles = (Module1.djw(self) & 0x40000000) != 0;
         for (uint i = startAt; i < size; i++)
         {
             void* element = Module1.dkp(self, Module1.dko(self, (int)i));
-            if ((*(int*)((int)self + 24) & 0x40000000) != 0)
+            if (handles)
             {
                 element = *(void**)element;
             }
