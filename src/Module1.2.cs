@@ -490,10 +490,10 @@ internal partial class Module1
             result = 4294967284U / (uint)num;
         }
         bool result2;
-        // Above the limit the answer is false.
+        // Above the limit the answer is false, with a script exception.
         if (numElements > result)
         {
-            asGetActiveContext();
+            SetScriptException("Too large array size");
             result2 = false;
         }
         else

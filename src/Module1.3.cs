@@ -300,7 +300,7 @@ internal partial class Module1 {
         if ((numElements & 0xFFFFFFFF00000000UL) == 0UL && numElements <= maxSize) {
             return true;
         }
-        asGetActiveContext();
+        SetScriptException("Too large grid size");
         return false;
     }
 

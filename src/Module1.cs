@@ -946,10 +946,9 @@ internal partial class Module1
 	internal static extern void Sleep(uint p0);
 
 	/// <summary>
-	/// The entry point is _exit, which ends the process at once without flushing streams or running
-	/// exit handlers.
+	/// Runs the exit handlers and flushes the streams, then returns without ending the process.
 	/// </summary>
-	[DllImport("MSVCR100.dll", EntryPoint="_exit", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+	[DllImport("MSVCR100.dll", EntryPoint="_cexit", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void _cexit();
