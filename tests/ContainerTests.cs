@@ -1,8 +1,8 @@
 using Xunit;
 
 /// <summary>
-/// The trees and vectors the jobs rest on, through the first commit's insert, find, step and
-/// erase functions.
+/// The trees and vectors the add-ons rest on, through their insert, find, step and erase
+/// functions.
 /// </summary>
 public unsafe class ContainerTests
 {

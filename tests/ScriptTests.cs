@@ -1,7 +1,7 @@
 using Xunit;
 
 /// <summary>
-/// The jobs that work through the real engine: script handles, any, grid, array, and building and
+/// What works through the real engine: script handles, any, grid, array, and building and
 /// running a script.
 /// </summary>
 public unsafe class ScriptTests

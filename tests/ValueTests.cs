@@ -1,8 +1,8 @@
 using Xunit;
 
 /// <summary>
-/// Complex numbers, string helpers and the debugger's breakpoint list: the first commit's
-/// functions on memory from the mapped operator new.
+/// Complex numbers, string helpers and the debugger's breakpoint list, on memory from the
+/// mapped operator new.
 /// </summary>
 public unsafe class ValueTests
 {
