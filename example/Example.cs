@@ -18,16 +18,16 @@ internal static class Example
         int r;
         fixed (byte* code = script)
         {
-            r = Module1.dnh(builder, (sbyte*)Marshal.StringToHGlobalAnsi(args[0]), (sbyte*)code, (uint)script.Length, 0);
+            r = Module1.AddSectionFromMemory(builder, (sbyte*)Marshal.StringToHGlobalAnsi(args[0]), (sbyte*)code, (uint)script.Length, 0);
         }
         if (r >= 0)
         {
-            r = Module1.dni(builder);
+            r = Module1.BuildModule(builder);
         }
         int result = 0;
         if (r >= 0)
         {
-            r = Module1.ExecuteString(engine, (sbyte*)Marshal.StringToHGlobalAnsi(args[1]), &result, 4, Module1.dnd(builder), null);
+            r = Module1.ExecuteString(engine, (sbyte*)Marshal.StringToHGlobalAnsi(args[1]), &result, 4, Module1.GetModule(builder), null);
         }
         Console.WriteLine(r == 0 ? result.ToString() : "error " + r);
         Module1.DestroyBuilder(builder);

@@ -12,7 +12,7 @@ internal partial class Module1
     /// double, which keeps float equality unchanged. A NaN part always counts as different.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool eqo(
+    internal unsafe static bool ComplexNotEquals(
         Complex* self,
         Complex* other)
     {
@@ -25,7 +25,7 @@ internal partial class Module1
     /// <summary>
     /// Assignment: copies both parts and returns self for chaining.
     /// </summary>
-    internal unsafe static Complex* eqp(
+    internal unsafe static Complex* ComplexAssign(
         Complex* self,
         Complex* other)
     {
@@ -37,7 +37,7 @@ internal partial class Module1
     /// <summary>
     /// Adds other into self in place.
     /// </summary>
-    internal unsafe static Complex* eqq(
+    internal unsafe static Complex* ComplexAddAssign(
         Complex* self,
         Complex* other)
     {
@@ -49,7 +49,7 @@ internal partial class Module1
     /// <summary>
     /// Subtracts other from self in place, self minus other.
     /// </summary>
-    internal unsafe static Complex* eqr(
+    internal unsafe static Complex* ComplexSubAssign(
         Complex* self,
         Complex* other)
     {
@@ -61,7 +61,7 @@ internal partial class Module1
     /// <summary>
     /// Squared magnitude, with no square root. Example: 3+4i gives 25.
     /// </summary>
-    internal unsafe static float equ(
+    internal unsafe static float ComplexSquaredLength(
         Complex* self)
     {
         double real;
@@ -74,7 +74,7 @@ internal partial class Module1
     /// Magnitude. Example: 3+4i gives 5. The sum is narrowed to float before the square root, so
     /// large parts can overflow to infinity where a double sum would not.
     /// </summary>
-    internal unsafe static float eqv(
+    internal unsafe static float ComplexLength(
         Complex* self)
     {
         double real;
@@ -86,7 +86,7 @@ internal partial class Module1
     /// <summary>
     /// Writes self plus other into result. Self is not changed.
     /// </summary>
-    internal unsafe static Complex* eqw(
+    internal unsafe static Complex* ComplexAdd(
         Complex* self,
         Complex* result,
         Complex* other)
@@ -99,7 +99,7 @@ internal partial class Module1
     /// <summary>
     /// Writes self minus other into result, in that order.
     /// </summary>
-    internal unsafe static Complex* eqx(
+    internal unsafe static Complex* ComplexSub(
         Complex* self,
         Complex* result,
         Complex* other)
@@ -113,7 +113,7 @@ internal partial class Module1
     /// Multiplies: (a+bi)(c+di) = (ac-bd) + (bc+ad)i. Example: (1+2i)(3+4i) = -5+10i. Products are
     /// formed in double and narrowed to float once per part.
     /// </summary>
-    internal unsafe static Complex* eqy(
+    internal unsafe static Complex* ComplexMul(
         Complex* self,
         Complex* result,
         Complex* other)
@@ -127,7 +127,7 @@ internal partial class Module1
     /// Divides self by other: (a+bi)/(c+di) = ((ac+bd) + (bc-ad)i)/(c²+d²). Example: (1+2i)/(3+4i)
     /// has norm 25, real part 11/25 = 0.44 and imaginary part 2/25 = 0.08.
     /// </summary>
-    internal unsafe static Complex* eqz(
+    internal unsafe static Complex* ComplexDiv(
         Complex* self,
         Complex* result,
         Complex* other)
@@ -175,7 +175,7 @@ internal partial class Module1
         return result;
     }
 
-    internal unsafe static void erc(
+    internal unsafe static void ComplexSetRI(
         Complex* self,
         Complex* @in)
     {
@@ -183,7 +183,7 @@ internal partial class Module1
         *(float*)((nint)self + 4) = *(float*)((nint)@in + 4);
     }
 
-    internal unsafe static void erd(
+    internal unsafe static void ComplexSetIR(
         Complex* self,
         Complex* @in)
     {
@@ -195,7 +195,7 @@ internal partial class Module1
     /// Constructs in place on storage from the caller. Null storage is skipped, and the flag is
     /// still set. The storage is released only if the body throws before the flag is set.
     /// </summary>
-    internal unsafe static void ere(
+    internal unsafe static void ComplexDefaultConstructor(
         Complex* self)
     {
         Complex* memory = self;
@@ -218,7 +218,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void erf(
+    internal unsafe static void ComplexCopyConstructor(
         Complex* other,
         Complex* self)
     {
@@ -242,7 +242,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void erg(
+    internal unsafe static void ComplexConvConstructor(
         float r,
         Complex* self)
     {
@@ -266,7 +266,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void erh(
+    internal unsafe static void ComplexInitConstructor(
         float r,
         float i,
         Complex* self)
@@ -294,7 +294,7 @@ internal partial class Module1
     /// <summary>
     /// The list must point at two consecutive floats, the real part then the imaginary part.
     /// </summary>
-    internal unsafe static void eri(
+    internal unsafe static void ComplexListConstructor(
         float* list,
         Complex* self)
     {

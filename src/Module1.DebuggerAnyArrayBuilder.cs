@@ -391,17 +391,17 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The argument order is reversed from dih: the target is the second parameter.
+    /// The argument order is reversed from AssignAny: the target is the second parameter.
     /// </summary>
-    internal static unsafe CScriptAny* dhs(CScriptAny* other, CScriptAny* self)
+    internal static unsafe CScriptAny* ScriptAnyAssign(CScriptAny* other, CScriptAny* self)
     {
-        return Module1.dih(self, other);
+        return Module1.AssignAny(self, other);
     }
 
     /// <summary>
     /// Returns -5 for a null source, and 0 after assigning.
     /// </summary>
-    internal static unsafe int dii(CScriptAny* self, CScriptAny* other)
+    internal static unsafe int CopyFrom(CScriptAny* self, CScriptAny* other)
     {
         int result;
         if (other == null)
@@ -409,68 +409,69 @@ internal partial class Module1
             result = -5;
             return result;
         }
-        Module1.dih(self, other);
+        Module1.AssignAny(self, other);
         result = 0;
         return result;
     }
 
     /// <summary>
-    /// 11 goes with double and 5 with long. The dim and din overloads must pass the same pair.
+    /// 11 goes with double and 5 with long. The Store and Retrieve overloads must pass the same
+    /// pair.
     /// </summary>
-    internal static unsafe void dim(CScriptAny* self, double* value)
+    internal static unsafe void Store(CScriptAny* self, double* value)
     {
-        Module1.dim(self, (void*)value, 11);
+        Module1.Store(self, (void*)value, 11);
     }
 
-    internal static unsafe void dim(CScriptAny* self, long* value)
+    internal static unsafe void Store(CScriptAny* self, long* value)
     {
-        Module1.dim(self, (void*)value, 5);
-    }
-
-    [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool din(CScriptAny* self, long* value)
-    {
-        return Module1.din(self, (void*)value, 5);
+        Module1.Store(self, (void*)value, 5);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool din(CScriptAny* self, double* value)
+    internal static unsafe bool Retrieve(CScriptAny* self, long* value)
     {
-        return Module1.din(self, (void*)value, 11);
+        return Module1.Retrieve(self, (void*)value, 5);
     }
 
-    internal static unsafe int dio(CScriptAny* self)
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool Retrieve(CScriptAny* self, double* value)
+    {
+        return Module1.Retrieve(self, (void*)value, 11);
+    }
+
+    internal static unsafe int GetTypeId(CScriptAny* self)
     {
         return *(int*)((int)self + 32);
     }
 
-    internal static unsafe void dir(CScriptAny* self, asIScriptEngine* engine)
+    internal static unsafe void ReleaseAllHandles(CScriptAny* self, asIScriptEngine* engine)
     {
-        Module1.dip(self);
+        Module1.FreeObject(self);
     }
 
     /// <summary>
-    /// Taking a reference clears the byte at +12 that div sets and diw reads. It then atomically
-    /// raises the count at +8 and returns the new count.
+    /// Taking a reference clears the byte at +12 that SetFlag sets and GetFlag reads. It then
+    /// atomically raises the count at +8 and returns the new count.
     /// </summary>
-    internal static unsafe int dis(CScriptAny* self)
+    internal static unsafe int AddRef(CScriptAny* self)
     {
         *(sbyte*)((int)self + 12) = 0;
         return asAtomicInc((int*)((int)self + 8));
     }
 
-    internal static unsafe int diu(CScriptAny* self)
+    internal static unsafe int GetRefCount(CScriptAny* self)
     {
         return *(int*)((int)self + 8);
     }
 
-    internal static unsafe void div(CScriptAny* self)
+    internal static unsafe void SetFlag(CScriptAny* self)
     {
         *(sbyte*)((int)self + 12) = 1;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool diw(CScriptAny* self)
+    internal static unsafe bool GetFlag(CScriptAny* self)
     {
         return *(byte*)((int)self + 12) != 0;
     }
@@ -481,7 +482,7 @@ internal partial class Module1
     /// less keeps 4294967284 as the limit.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool djt(CScriptArray* self, uint numElements)
+    internal static unsafe bool CheckMaxSize(CScriptArray* self, uint numElements)
     {
         int num = *(int*)((int)self + 20);
         uint result = 4294967284U;
@@ -503,37 +504,37 @@ internal partial class Module1
         return result2;
     }
 
-    internal static unsafe asIObjectType* dju(CScriptArray* self)
+    internal static unsafe asIObjectType* GetArrayObjectType(CScriptArray* self)
     {
         return (asIObjectType*)(*(int*)((int)self + 12));
     }
 
-    internal static unsafe int djw(CScriptArray* self)
+    internal static unsafe int GetElementTypeId(CScriptArray* self)
     {
         return *(int*)((int)self + 24);
     }
 
-    internal static unsafe void* gdq(CScriptArray* self, uint index)
+    internal static unsafe void* At(CScriptArray* self, uint index)
     {
-        return Module1.dkb(self, index);
+        return Module1.AtConst(self, index);
     }
 
     /// <summary>
-    /// Same address dko gives for index 0.
+    /// Same address GetArrayItemPointer gives for index 0.
     /// </summary>
-    internal static unsafe void* dkc(CScriptArray* self)
+    internal static unsafe void* GetBuffer(CScriptArray* self)
     {
         return (void*)(*(int*)((int)self + 16) + 8);
     }
 
-    internal static unsafe int dkl(CScriptArray* self, void* @ref)
+    internal static unsafe int FindByRef(CScriptArray* self, void* @ref)
     {
-        return Module1.dkl(self, 0U, @ref);
+        return Module1.FindByRef(self, 0U, @ref);
     }
 
-    internal static unsafe int dkm(CScriptArray* self, void* value)
+    internal static unsafe int Find(CScriptArray* self, void* value)
     {
-        return Module1.dkm(self, 0U, value);
+        return Module1.Find(self, 0U, value);
     }
 
     /// <summary>
@@ -541,7 +542,7 @@ internal partial class Module1
     /// element size at offset 20. For example, index 3 with size 4 is buffer+20. Nothing checks
     /// index, so the caller keeps it in range.
     /// </summary>
-    internal static unsafe void* dko(CScriptArray* self, int index)
+    internal static unsafe void* GetArrayItemPointer(CScriptArray* self, int index)
     {
         return (void*)(*(int*)((int)self + 16) + *(int*)((int)self + 20) * index + 8);
     }
@@ -551,7 +552,7 @@ internal partial class Module1
     /// holds a pointer and the pointed-to address is returned. Otherwise the slot itself is the
     /// value.
     /// </summary>
-    internal static unsafe void* dkp(CScriptArray* self, void* buffer)
+    internal static unsafe void* GetDataPointer(CScriptArray* self, void* buffer)
     {
         int num = *(int*)((int)self + 24);
         void* result;
@@ -567,39 +568,39 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool dkq(CScriptArray* self, uint startAt, uint count)
+    internal static unsafe bool SortAsc(CScriptArray* self, uint startAt, uint count)
     {
-        return Module1.dks(self, startAt, count, true);
+        return Module1.Sort(self, startAt, count, true);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool dkr(CScriptArray* self, uint startAt, uint count)
+    internal static unsafe bool SortDesc(CScriptArray* self, uint startAt, uint count)
     {
-        return Module1.dks(self, startAt, count, false);
+        return Module1.Sort(self, startAt, count, false);
     }
 
     /// <summary>
-    /// Same as dis for arrays: the byte at +8 is cleared and the count at +4 raised. The new count
-    /// is not returned.
+    /// Same as the any's AddRef, for arrays: the byte at +8 is cleared and the count at +4 raised.
+    /// The new count is not returned.
     /// </summary>
-    internal static unsafe void dkx(CScriptArray* self)
+    internal static unsafe void AddRef(CScriptArray* self)
     {
         *(sbyte*)((int)self + 8) = 0;
         asAtomicInc((int*)((int)self + 4));
     }
 
-    internal static unsafe int dkz(CScriptArray* self)
+    internal static unsafe int GetRefCount(CScriptArray* self)
     {
         return *(int*)((int)self + 4);
     }
 
-    internal static unsafe void dla(CScriptArray* self)
+    internal static unsafe void SetFlag(CScriptArray* self)
     {
         *(sbyte*)((int)self + 8) = 1;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool dlb(CScriptArray* self)
+    internal static unsafe bool GetFlag(CScriptArray* self)
     {
         return *(byte*)((int)self + 8) != 0;
     }
@@ -620,26 +621,26 @@ internal partial class Module1
         Module1.dow((std.la*)self);
     }
 
-    internal static unsafe asIScriptModule* dnd(CScriptBuilder* self)
+    internal static unsafe asIScriptModule* GetModule(CScriptBuilder* self)
     {
         return (asIScriptModule*)(*(int*)((int)self + 4));
     }
 
-    internal static unsafe uint dne(CScriptBuilder* self)
+    internal static unsafe uint GetSectionCount(CScriptBuilder* self)
     {
         return (uint)(*(int*)((int)self + 188));
     }
 
     /// <summary>
-    /// Returns 0 when dnl rejects the section name, the negative result of dnn unchanged on
-    /// failure, and 1 once the section is added.
+    /// Returns 0 when IncludeIfNotAlreadyIncluded rejects the section name, the negative result of
+    /// ProcessScriptSection unchanged on failure, and 1 once the section is added.
     /// </summary>
-    internal static unsafe int dnh(CScriptBuilder* self, sbyte* sectionName, sbyte* scriptCode, uint scriptLength, int lineOffset)
+    internal static unsafe int AddSectionFromMemory(CScriptBuilder* self, sbyte* sectionName, sbyte* scriptCode, uint scriptLength, int lineOffset)
     {
         int result;
-        if (Module1.dnl(self, sectionName))
+        if (Module1.IncludeIfNotAlreadyIncluded(self, sectionName))
         {
-            int num = Module1.dnn(self, scriptCode, scriptLength, sectionName, lineOffset);
+            int num = Module1.ProcessScriptSection(self, scriptCode, scriptLength, sectionName, lineOffset);
             if (num < 0)
             {
                 result = num;
@@ -654,9 +655,9 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe int dni(CScriptBuilder* self)
+    internal static unsafe int BuildModule(CScriptBuilder* self)
     {
-        return Module1.dnp(self);
+        return Module1.Build(self);
     }
 
     /// <summary>

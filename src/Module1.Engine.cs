@@ -73,7 +73,7 @@ internal partial class Module1
 
     // ---- script handle: the reference at +0, its type at +4 ----
 
-    internal static unsafe void elm(CScriptHandle* self)
+    internal static unsafe void ReleaseHandle(CScriptHandle* self)
     {
         void* @ref = *(void**)self;
         asIObjectType* type = *(asIObjectType**)((int)self + 4);
@@ -85,7 +85,7 @@ internal partial class Module1
         *(asIObjectType**)((int)self + 4) = null;
     }
 
-    internal static unsafe void eln(CScriptHandle* self)
+    internal static unsafe void AddRefHandle(CScriptHandle* self)
     {
         void* @ref = *(void**)self;
         asIObjectType* type = *(asIObjectType**)((int)self + 4);
@@ -95,20 +95,20 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void elk(CScriptHandle* self, CScriptHandle* other)
+    internal static unsafe void CopyHandle(CScriptHandle* self, CScriptHandle* other)
     {
         *(void**)self = *(void**)other;
         *(asIObjectType**)((int)self + 4) = *(asIObjectType**)((int)other + 4);
-        Module1.eln(self);
+        Module1.AddRefHandle(self);
     }
 
     /// <summary>
     /// Holds ref of type typeId: 0 holds nothing, and with the handle bit ref is the address of a
     /// handle and is read through once. The type comes from the active context's engine.
     /// </summary>
-    internal static unsafe void elt(CScriptHandle* self, void* @ref, int typeId)
+    internal static unsafe void AssignHandle(CScriptHandle* self, void* @ref, int typeId)
     {
-        Module1.elm(self);
+        Module1.ReleaseHandle(self);
         if (typeId == 0)
         {
             return;
@@ -122,13 +122,13 @@ internal partial class Module1
         asIScriptEngine* engine = ((delegate* unmanaged[Cdecl]<void*, asIScriptEngine*>)Module1.Slot(ctx, 2))(ctx);
         *(void**)self = @ref;
         *(asIObjectType**)((int)self + 4) = @ref != null ? Module1.GetTypeInfoById(engine, typeId) : null;
-        Module1.eln(self);
+        Module1.AddRefHandle(self);
     }
 
     // ---- any: reference count at +8, GC flag at +12, engine at +16, the value at +24 (int64,
     // double or object pointer) and its type id at +32; 40 bytes ----
 
-    internal static unsafe void dip(CScriptAny* self)
+    internal static unsafe void FreeObject(CScriptAny* self)
     {
         int typeId = *(int*)((int)self + 32);
         if ((typeId & 0x5C000000) != 0)
@@ -148,9 +148,9 @@ internal partial class Module1
     /// Stores the value at ref: a handle keeps the reference and adds one, an object is copied by
     /// the engine, a primitive is copied in.
     /// </summary>
-    internal static unsafe void dim(CScriptAny* self, void* @ref, int typeId)
+    internal static unsafe void Store(CScriptAny* self, void* @ref, int typeId)
     {
-        Module1.dip(self);
+        Module1.FreeObject(self);
         asIScriptEngine* engine = *(asIScriptEngine**)((int)self + 16);
         *(int*)((int)self + 32) = typeId;
         if ((typeId & 0x40000000) != 0)
@@ -178,7 +178,7 @@ internal partial class Module1
     /// engine's assignment, a primitive of the same type as stored; int64 and double convert into
     /// each other. False leaves ref as it was.
     /// </summary>
-    internal static unsafe bool din(CScriptAny* self, void* @ref, int typeId)
+    internal static unsafe bool Retrieve(CScriptAny* self, void* @ref, int typeId)
     {
         asIScriptEngine* engine = *(asIScriptEngine**)((int)self + 16);
         int stored = *(int*)((int)self + 32);
@@ -221,19 +221,19 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Frees the own value and takes other's the way dim stores one.
+    /// Frees the own value and takes other's the way Store stores one.
     /// </summary>
-    internal static unsafe CScriptAny* dih(CScriptAny* self, CScriptAny* other)
+    internal static unsafe CScriptAny* AssignAny(CScriptAny* self, CScriptAny* other)
     {
         int typeId = *(int*)((int)other + 32);
         void* value = (void*)((int)other + 24);
         if ((typeId & 0x5C000000) != 0)
         {
-            Module1.dim(self, (typeId & 0x40000000) != 0 ? value : *(void**)value, typeId);
+            Module1.Store(self, (typeId & 0x40000000) != 0 ? value : *(void**)value, typeId);
         }
         else
         {
-            Module1.dip(self);
+            Module1.FreeObject(self);
             *(long*)((int)self + 24) = *(long*)value;
             *(int*)((int)self + 32) = typeId;
         }
@@ -254,7 +254,7 @@ internal partial class Module1
     /// <summary>
     /// Makes a grid of w x h for the grid type ot; null when CheckMaxSize refuses the size.
     /// </summary>
-    internal static unsafe CScriptGrid* ekd(asIObjectType* ot, uint w, uint h)
+    internal static unsafe CScriptGrid* CreateGrid(asIObjectType* ot, uint w, uint h)
     {
         asIScriptEngine* engine = Module1.GetTypeEngine(ot);
         int typeId = ((delegate* unmanaged[Cdecl]<void*, uint, int>)Module1.Slot(ot, 13))(ot, 0U);
@@ -297,9 +297,10 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The address of cell (x, y) as dkp reads it; out of range, a script exception and null.
+    /// The address of cell (x, y) as GetDataPointer reads it; out of range, a script exception and
+    /// null.
     /// </summary>
-    internal static unsafe void* ekr(CScriptGrid* grid, SGridBuffer* buf, uint x, uint y)
+    internal static unsafe void* At(CScriptGrid* grid, SGridBuffer* buf, uint x, uint y)
     {
         if (buf == null || x >= *(uint*)buf || y >= *(uint*)((int)buf + 4))
         {
@@ -307,16 +308,16 @@ internal partial class Module1
             return null;
         }
         void* cell = (void*)((int)buf + 8 + (int)((y * *(uint*)buf + x) * (uint)*(int*)((int)grid + 20)));
-        return Module1.dkp((CScriptArray*)grid, cell);
+        return Module1.GetDataPointer((CScriptArray*)grid, cell);
     }
 
     /// <summary>
     /// Stores value in cell (x, y): a handle releases the old reference and adds the new one, an
     /// object is assigned by the engine, a primitive is copied.
     /// </summary>
-    internal static unsafe void ekj(CScriptGrid* grid, SGridBuffer* buf, uint x, uint y, void* value)
+    internal static unsafe void SetValue(CScriptGrid* grid, SGridBuffer* buf, uint x, uint y, void* value)
     {
-        void* ptr = Module1.ekr(grid, buf, x, y);
+        void* ptr = Module1.At(grid, buf, x, y);
         if (ptr == null)
         {
             return;
@@ -460,11 +461,11 @@ internal partial class Module1
     /// <summary>
     /// Registers grid&lt;class T&gt; as a garbage-collected template reference type.
     /// </summary>
-    internal static unsafe void ekf(asIScriptEngine* engine)
+    internal static unsafe void RegisterScriptGrid_Native(asIScriptEngine* engine)
     {
         ((delegate* unmanaged[Cdecl]<void*, sbyte*, int, uint, int>)Module1.Slot(engine, 19))(engine, Module1.NativeText("grid<class T>"), 0, 1U | 4U | 64U);
         Module1.RegisterGridFunction(engine, 3, "grid<T>@ f(int&in)", new GridFactory(Module1.CreateGrid), 0);
-        Module1.RegisterGridFunction(engine, 3, "grid<T>@ f(int&in, uint, uint)", new GridSizeFactory(Module1.ekd), 0);
+        Module1.RegisterGridFunction(engine, 3, "grid<T>@ f(int&in, uint, uint)", new GridSizeFactory(Module1.CreateGrid), 0);
         Module1.RegisterGridFunction(engine, 5, "void f()", new GridAction(Module1.AddRef), 5);
         Module1.RegisterGridFunction(engine, 6, "void f()", new GridAction(Module1.ReleaseGrid), 5);
         Module1.RegisterGridFunction(engine, 9, "int f()", new GridCount(Module1.GetRefCount), 5);
@@ -476,7 +477,7 @@ internal partial class Module1
         Module1.RegisterGridFunction(engine, -1, "const T &opIndex(uint, uint) const", new GridAt(Module1.AtConst), 5);
     }
 
-    internal static unsafe void* dkb(CScriptArray* self, uint index)
+    internal static unsafe void* AtConst(CScriptArray* self, uint index)
     {
         int buffer = *(int*)((int)self + 16);
         if (buffer == 0 || index >= *(uint*)(buffer + 4))
@@ -484,13 +485,13 @@ internal partial class Module1
             Module1.SetScriptException("Index out of bounds");
             return null;
         }
-        return Module1.dkp(self, Module1.dko(self, (int)index));
+        return Module1.GetDataPointer(self, Module1.GetArrayItemPointer(self, (int)index));
     }
 
     /// <summary>
-    /// Compares two elements given as dkp gives them: primitives by value, objects and the objects
-    /// of handles through their type's opCmp, or its opEquals when equality is asked (0 when
-    /// equal). A null handle sorts first.
+    /// Compares two elements given as GetDataPointer gives them: primitives by value, objects and
+    /// the objects of handles through their type's opCmp, or its opEquals when equality is asked (0
+    /// when equal). A null handle sorts first.
     /// </summary>
     internal static unsafe int CompareElements(CScriptArray* self, void* left, void* right, bool equality)
     {
@@ -520,7 +521,7 @@ internal partial class Module1
         {
             return (left == null ? 0 : 1) - (right == null ? 0 : 1);
         }
-        asIObjectType* subType = Module1.GetSubType(Module1.dju(self));
+        asIObjectType* subType = Module1.GetSubType(Module1.GetArrayObjectType(self));
         void* func = null;
         if (equality)
         {
@@ -555,7 +556,7 @@ internal partial class Module1
     /// Sorts the count elements from startAt, up when asc is set, else down. A range past the end
     /// raises a script exception and gives false.
     /// </summary>
-    internal static unsafe bool dks(CScriptArray* self, uint startAt, uint count, bool asc)
+    internal static unsafe bool Sort(CScriptArray* self, uint startAt, uint count, bool asc)
     {
         int buffer = *(int*)((int)self + 16);
         uint size = buffer == 0 ? 0U : *(uint*)(buffer + 4);
@@ -569,9 +570,9 @@ internal partial class Module1
         {
             for (uint j = i; j > startAt; j--)
             {
-                byte* before = (byte*)Module1.dko(self, (int)j - 1);
-                byte* at = (byte*)Module1.dko(self, (int)j);
-                int order = Module1.CompareElements(self, Module1.dkp(self, before), Module1.dkp(self, at), false);
+                byte* before = (byte*)Module1.GetArrayItemPointer(self, (int)j - 1);
+                byte* at = (byte*)Module1.GetArrayItemPointer(self, (int)j);
+                int order = Module1.CompareElements(self, Module1.GetDataPointer(self, before), Module1.GetDataPointer(self, at), false);
                 if (asc ? order <= 0 : order >= 0)
                 {
                     break;
@@ -590,13 +591,13 @@ internal partial class Module1
     /// <summary>
     /// The index of the first element from startAt equal to the value at value, or -1.
     /// </summary>
-    internal static unsafe int dkm(CScriptArray* self, uint startAt, void* value)
+    internal static unsafe int Find(CScriptArray* self, uint startAt, void* value)
     {
         int buffer = *(int*)((int)self + 16);
         uint size = buffer == 0 ? 0U : *(uint*)(buffer + 4);
         for (uint i = startAt; i < size; i++)
         {
-            if (Module1.CompareElements(self, Module1.dkp(self, Module1.dko(self, (int)i)), value, true) == 0)
+            if (Module1.CompareElements(self, Module1.GetDataPointer(self, Module1.GetArrayItemPointer(self, (int)i)), value, true) == 0)
             {
                 return (int)i;
             }
@@ -608,14 +609,14 @@ internal partial class Module1
     /// The index of the first element from startAt that is at @ref (for handles: that refers to
     /// it), or -1.
     /// </summary>
-    internal static unsafe int dkl(CScriptArray* self, uint startAt, void* @ref)
+    internal static unsafe int FindByRef(CScriptArray* self, uint startAt, void* @ref)
     {
         int buffer = *(int*)((int)self + 16);
         uint size = buffer == 0 ? 0U : *(uint*)(buffer + 4);
-        bool handles = (Module1.djw(self) & 0x40000000) != 0;
+        bool handles = (Module1.GetElementTypeId(self) & 0x40000000) != 0;
         for (uint i = startAt; i < size; i++)
         {
-            void* element = Module1.dkp(self, Module1.dko(self, (int)i));
+            void* element = Module1.GetDataPointer(self, Module1.GetArrayItemPointer(self, (int)i));
             if (handles)
             {
                 element = *(void**)element;
@@ -671,7 +672,7 @@ internal partial class Module1
     /// <summary>
     /// True the first time a section name is seen: the name then joins the included set.
     /// </summary>
-    internal static unsafe bool dnl(CScriptBuilder* self, sbyte* sectionName)
+    internal static unsafe bool IncludeIfNotAlreadyIncluded(CScriptBuilder* self, sbyte* sectionName)
     {
         std.lc* included = (std.lc*)((int)self + 180);
         byte* name = stackalloc byte[28];
@@ -688,15 +689,15 @@ internal partial class Module1
         return isNew;
     }
 
-    internal static unsafe int dnn(CScriptBuilder* self, sbyte* scriptCode, uint scriptLength, sbyte* sectionName, int lineOffset)
+    internal static unsafe int ProcessScriptSection(CScriptBuilder* self, sbyte* scriptCode, uint scriptLength, sbyte* sectionName, int lineOffset)
     {
-        asIScriptModule* module = Module1.dnd(self);
+        asIScriptModule* module = Module1.GetModule(self);
         return ((delegate* unmanaged[Cdecl]<void*, sbyte*, sbyte*, uint, int, int>)Module1.Slot(module, 4))(module, sectionName, scriptCode, scriptLength, lineOffset);
     }
 
-    internal static unsafe int dnp(CScriptBuilder* self)
+    internal static unsafe int Build(CScriptBuilder* self)
     {
-        asIScriptModule* module = Module1.dnd(self);
+        asIScriptModule* module = Module1.GetModule(self);
         return ((delegate* unmanaged[Cdecl]<void*, int>)Module1.Slot(module, 5))(module);
     }
 

@@ -274,15 +274,15 @@ internal partial class Module1 {
     }
 
     internal unsafe static CScriptGrid* CreateGrid(asIObjectType* ot) {
-        return ekd(ot, 0u, 0u);
+        return CreateGrid(ot, 0u, 0u);
     }
 
     internal unsafe static void RegisterScriptGrid(asIScriptEngine* engine) {
-        ekf(engine);
+        RegisterScriptGrid_Native(engine);
     }
 
     internal unsafe static void SetValue(CScriptGrid* grid, uint x, uint y, void* value) {
-        ekj(grid, *(SGridBuffer**)((byte*)grid + 16), x, y, value);
+        SetValue(grid, *(SGridBuffer**)((byte*)grid + 16), x, y, value);
     }
 
     internal unsafe static bool CheckMaxSize(CScriptGrid* grid, uint x, uint y) {
@@ -313,11 +313,11 @@ internal partial class Module1 {
     }
 
     internal unsafe static void* At(CScriptGrid* grid, uint x, uint y) {
-        return ekr(grid, *(SGridBuffer**)((byte*)grid + 16), x, y);
+        return At(grid, *(SGridBuffer**)((byte*)grid + 16), x, y);
     }
 
     internal unsafe static void* AtConst(CScriptGrid* grid, uint x, uint y) {
-        return ekr(grid, *(SGridBuffer**)((byte*)grid + 16), x, y);
+        return At(grid, *(SGridBuffer**)((byte*)grid + 16), x, y);
     }
 
     /// <summary>
@@ -349,27 +349,28 @@ internal partial class Module1 {
 
     internal unsafe static void ConstructHandle(CScriptHandle* self, CScriptHandle* o) {
         if (self != null) {
-            elk(self, o);
+            CopyHandle(self, o);
         }
     }
 
     /// <summary>
-    /// The fields are nulled before elt runs, so elt always starts from an empty handle.
+    /// The fields are nulled before AssignHandle runs, so AssignHandle always starts from an empty
+    /// handle.
     /// </summary>
     internal unsafe static void Construct(CScriptHandle* self, void* @ref, int typeId) {
         if (self != null) {
             *(void**)self = null;
             *(asIObjectType**)((byte*)self + 4) = null;
-            elt(self, @ref, typeId);
+            AssignHandle(self, @ref, typeId);
         }
     }
 
     internal unsafe static void Destruct(CScriptHandle* self) {
-        elm(self);
+        ReleaseHandle(self);
     }
 
     internal unsafe static void* ScalarDeletingDestructor(CScriptHandle* handle, uint flags) {
-        elm(handle);
+        ReleaseHandle(handle);
         if ((flags & 1u) != 0u) {
             delete((void*)handle);
         }
@@ -385,12 +386,12 @@ internal partial class Module1 {
     internal unsafe static CScriptHandle* InitHandle(CScriptHandle* handle, void* @ref, int typeId) {
         *(void**)handle = null;
         *(asIObjectType**)((byte*)handle + 4) = null;
-        elt(handle, @ref, typeId);
+        AssignHandle(handle, @ref, typeId);
         return handle;
     }
 
     internal unsafe static void DestroyHandle(CScriptHandle* handle) {
-        elm(handle);
+        ReleaseHandle(handle);
     }
 
     /// <summary>
@@ -402,10 +403,10 @@ internal partial class Module1 {
         asIObjectType* type = *(asIObjectType**)((byte*)other + 4);
         void* reference = *(void**)other;
         if (*(void**)handle != reference) {
-            elm(handle);
+            ReleaseHandle(handle);
             *(void**)handle = reference;
             *(asIObjectType**)((byte*)handle + 4) = type;
-            eln(handle);
+            AddRefHandle(handle);
         }
         return handle;
     }
@@ -416,10 +417,10 @@ internal partial class Module1 {
     /// </summary>
     internal unsafe static void SetHandle(CScriptHandle* handle, void* @ref, asIObjectType* type) {
         if (*(void**)handle != @ref) {
-            elm(handle);
+            ReleaseHandle(handle);
             *(void**)handle = @ref;
             *(asIObjectType**)((byte*)handle + 4) = type;
-            eln(handle);
+            AddRefHandle(handle);
         }
     }
 

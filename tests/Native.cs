@@ -45,8 +45,8 @@ internal static unsafe class Native
     {
         CScriptBuilder* builder = (CScriptBuilder*)Module1.@new(192U);
         Module1.StartNewModule(builder, engine, Text("test"));
-        Module1.dnh(builder, Text("test"), Text(code), (uint)code.Length, 0);
-        r = Module1.dni(builder);
+        Module1.AddSectionFromMemory(builder, Text("test"), Text(code), (uint)code.Length, 0);
+        r = Module1.BuildModule(builder);
         return builder;
     }
 
@@ -60,7 +60,7 @@ internal static unsafe class Native
     /// </summary>
     internal static void* NewObject(asIScriptEngine* engine, CScriptBuilder* builder, string name, out asIObjectType* type)
     {
-        asIScriptModule* module = Module1.dnd(builder);
+        asIScriptModule* module = Module1.GetModule(builder);
         type = ((delegate* unmanaged[Cdecl]<void*, sbyte*, asIObjectType*>)Module1.Slot(module, 27))(module, Text(name));
         return ((delegate* unmanaged[Cdecl]<void*, void*, void*>)Module1.Slot(engine, 59))(engine, type);
     }

@@ -48,30 +48,30 @@ public unsafe class ScriptTests
         *(int*)((int)copy + 32) = 0;
         long integer = -12;
         double real = 0;
-        Module1.dim(any, &integer);
-        Assert.True(Module1.din(any, &real));
+        Module1.Store(any, &integer);
+        Assert.True(Module1.Retrieve(any, &real));
         Assert.Equal(-12.0, real);
         real = 2.5;
-        Module1.dim(any, &real);
-        Assert.Equal(0, Module1.dii(copy, any));
-        Assert.Equal(-5, Module1.dii(copy, null));
-        Assert.True(Module1.din(copy, &integer));
+        Module1.Store(any, &real);
+        Assert.Equal(0, Module1.CopyFrom(copy, any));
+        Assert.Equal(-5, Module1.CopyFrom(copy, null));
+        Assert.True(Module1.Retrieve(copy, &integer));
         Assert.Equal(2L, integer);
-        Assert.Equal(11, Module1.dio(copy));
+        Assert.Equal(11, Module1.GetTypeId(copy));
         int small = 0;
-        Assert.False(Module1.din(copy, &small, 4));
+        Assert.False(Module1.Retrieve(copy, &small, 4));
 
         CScriptBuilder* builder = Native.Build(engine, Code, out int r);
         void* obj = Native.NewObject(engine, builder, "Obj", out asIObjectType* type);
-        Module1.dim(any, &obj, Native.TypeId(type) | 0x40000000);
-        Module1.dhs(any, copy);
+        Module1.Store(any, &obj, Native.TypeId(type) | 0x40000000);
+        Module1.ScriptAnyAssign(any, copy);
         Assert.Equal(3, Native.RefCount(obj));
         void* back = null;
-        Assert.True(Module1.din(copy, &back, Native.TypeId(type) | 0x40000000));
+        Assert.True(Module1.Retrieve(copy, &back, Native.TypeId(type) | 0x40000000));
         Assert.Equal((int)obj, (int)back);
         Native.Release(back);
-        Module1.dip(any);
-        Module1.dir(copy, engine);
+        Module1.FreeObject(any);
+        Module1.ReleaseAllHandles(copy, engine);
         Assert.Equal(1, Native.RefCount(obj));
         Native.Release(obj);
         Module1.DestroyBuilder(builder);
@@ -83,14 +83,14 @@ public unsafe class ScriptTests
     {
         asIScriptEngine* engine = Native.Engine();
         asIObjectType* type = Native.TypeByDecl(engine, "grid<int>");
-        CScriptGrid* grid = Module1.ekd(type, 3U, 2U);
+        CScriptGrid* grid = Module1.CreateGrid(type, 3U, 2U);
         int value = 42;
         Module1.SetValue(grid, 2U, 1U, &value);
         Assert.Equal(42, *(int*)Module1.At(grid, 2U, 1U));
         Assert.Equal(0, *(int*)Module1.AtConst(grid, 1U, 1U));
         Assert.True(Module1.At(grid, 3U, 0U) == null);
         Assert.True(Module1.At(grid, 0U, 2U) == null);
-        Assert.True(Module1.ekd(type, 70000U, 70000U) == null);
+        Assert.True(Module1.CreateGrid(type, 70000U, 70000U) == null);
         Assert.True(Module1.CreateGrid(type) != null);
         Native.ShutDown(engine);
     }
@@ -128,7 +128,7 @@ public unsafe class ScriptTests
         int[] values = new int[*(int*)(*(int*)((int)array + 16) + 4)];
         for (int i = 0; i < values.Length; i++)
         {
-            values[i] = *(int*)Module1.gdq(array, (uint)i);
+            values[i] = *(int*)Module1.At(array, (uint)i);
         }
         return values;
     }
@@ -137,20 +137,20 @@ public unsafe class ScriptTests
     public void ArraySortsRangesFindsAndChecksIndex()
     {
         CScriptArray* array = IntArray(9, 4, -2, 7, 4, 0, 3);
-        Assert.True(Module1.dkq(array, 1U, 5U));
+        Assert.True(Module1.SortAsc(array, 1U, 5U));
         Assert.Equal(new[] { 9, -2, 0, 4, 4, 7, 3 }, Elements(array));
-        Assert.True(Module1.dkr(array, 0U, 7U));
+        Assert.True(Module1.SortDesc(array, 0U, 7U));
         Assert.Equal(new[] { 9, 7, 4, 4, 3, 0, -2 }, Elements(array));
-        Assert.False(Module1.dkq(array, 5U, 3U));
+        Assert.False(Module1.SortAsc(array, 5U, 3U));
         int four = 4;
-        Assert.Equal(2, Module1.dkm(array, &four));
-        Assert.Equal(3, Module1.dkm(array, 3U, &four));
+        Assert.Equal(2, Module1.Find(array, &four));
+        Assert.Equal(3, Module1.Find(array, 3U, &four));
         int absent = 5;
-        Assert.Equal(-1, Module1.dkm(array, &absent));
-        void* third = Module1.dko(array, 3);
-        Assert.Equal(3, Module1.dkl(array, third));
-        Assert.Equal(-1, Module1.dkl(array, 4U, third));
-        Assert.True(Module1.gdq(array, 7U) == null);
+        Assert.Equal(-1, Module1.Find(array, &absent));
+        void* third = Module1.GetArrayItemPointer(array, 3);
+        Assert.Equal(3, Module1.FindByRef(array, third));
+        Assert.Equal(-1, Module1.FindByRef(array, 4U, third));
+        Assert.True(Module1.At(array, 7U) == null);
     }
 
     [Fact]
@@ -159,13 +159,13 @@ public unsafe class ScriptTests
         asIScriptEngine* engine = Native.Engine();
         CScriptBuilder* builder = Native.Build(engine, Code, out int r);
         Assert.True(r >= 0);
-        Assert.Equal(0, Module1.dnh(builder, Native.Text("test"), Native.Text(Code), (uint)Code.Length, 0));
-        Assert.Equal(1U, Module1.dne(builder));
+        Assert.Equal(0, Module1.AddSectionFromMemory(builder, Native.Text("test"), Native.Text(Code), (uint)Code.Length, 0));
+        Assert.Equal(1U, Module1.GetSectionCount(builder));
         int result = 0;
-        Assert.Equal(0, Module1.ExecuteString(engine, Native.Text("return answer();"), &result, 4, Module1.dnd(builder), null));
+        Assert.Equal(0, Module1.ExecuteString(engine, Native.Text("return answer();"), &result, 4, Module1.GetModule(builder), null));
         Assert.Equal(42, result);
-        Assert.Equal(3, Module1.ExecuteString(engine, Native.Text("fail();"), Module1.dnd(builder), null));
-        Assert.True(Module1.ExecuteString(engine, Native.Text("return missing();"), &result, 4, Module1.dnd(builder), null) < 0);
+        Assert.Equal(3, Module1.ExecuteString(engine, Native.Text("fail();"), Module1.GetModule(builder), null));
+        Assert.True(Module1.ExecuteString(engine, Native.Text("return missing();"), &result, 4, Module1.GetModule(builder), null) < 0);
         Module1.DestroyBuilder(builder);
 
         Native.Build(engine, "int broken( { }", out r);

@@ -12,11 +12,11 @@ public unsafe class ValueTests
         Complex* a = Module1.ConstructComplex((Complex*)Module1.@new(8U), 1f, 2f);
         Complex* b = Module1.ConstructComplex((Complex*)Module1.@new(8U), 3f, 4f);
         Complex* r = Module1.ConstructComplex((Complex*)Module1.@new(8U));
-        Module1.eqy(a, r, b);
+        Module1.ComplexMul(a, r, b);
         Assert.True(Module1.ComplexEquals(r, Module1.ConstructComplex((Complex*)Module1.@new(8U), -5f, 10f)));
-        Module1.eqz(a, r, b);
+        Module1.ComplexDiv(a, r, b);
         Assert.True(Module1.closeTo(*(float*)r, 0.44f, 1e-6f) && Module1.closeTo(*((float*)r + 1), 0.08f, 1e-6f));
-        Module1.eqz(a, r, Module1.ConstructComplex(b));
+        Module1.ComplexDiv(a, r, Module1.ConstructComplex(b));
         Assert.Equal(0f, *(float*)r);
         Assert.Equal(0f, *((float*)r + 1));
     }
