@@ -880,7 +880,7 @@ internal partial class Module1
     /// Leaves an empty string in the inline form: capacity 15, size 0 and a terminating zero byte.
     /// Every later assignment starts from this state.
     /// </summary>
-    internal unsafe static void fai(
+    internal unsafe static void ConstructString(
         ch* thisPointer)
     {
         ch* memory = thisPointer;
@@ -904,7 +904,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void faj(
+    internal unsafe static void CopyConstructString(
         ch* other,
         ch* thisPointer)
     {
@@ -917,9 +917,9 @@ internal partial class Module1
                 *(int*)((byte*)thisPointer + 20) = 15;
                 *(int*)((byte*)thisPointer + 16) = 0;
                 *((sbyte*)thisPointer) = (sbyte)0;
-                // The string must be empty and valid before csh copies the whole of other, offset
-                // 0 with an unlimited count.
-                csh(thisPointer, other, 0u, uint.MaxValue);
+                // The string must be empty and valid before StringAssign copies the whole of other,
+                // offset 0 with an unlimited count.
+                StringAssign(thisPointer, other, 0u, uint.MaxValue);
             }
             constructed = true;
         }
@@ -932,7 +932,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void fak(
+    internal unsafe static void DestructString(
         ch* thisPointer)
     {
         if (16u <= *(uint*)((byte*)thisPointer + 20))
@@ -944,11 +944,11 @@ internal partial class Module1
         *((sbyte*)thisPointer) = (sbyte)0;
     }
 
-    internal unsafe static ch* fal(
+    internal unsafe static ch* AddAssignStringToString(
         ch* str,
         ch* dest)
     {
-        csi(dest, str, 0u, uint.MaxValue);
+        StringAppend(dest, str, 0u, uint.MaxValue);
         return dest;
     }
 
@@ -956,7 +956,7 @@ internal partial class Module1
     /// Empty means a size of 0; the capacity does not matter.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool fam(
+    internal unsafe static bool StringIsEmpty(
         ch* str)
     {
         return (byte)(*(int*)((byte*)str + 16) == 0 ? 1 : 0) != 0;
@@ -976,7 +976,7 @@ internal partial class Module1
     /// count of 2. The index can pass the length on a truncated tail, and the loop then stops. An
     /// empty string gives 0.
     /// </summary>
-    internal unsafe static uint fbi(
+    internal unsafe static uint StringLength(
         ch* str)
     {
         uint index;
@@ -1011,9 +1011,9 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Returns the size in bytes, not characters; see fbi for a character count.
+    /// Returns the size in bytes, not characters; see StringLength for a character count.
     /// </summary>
-    internal unsafe static uint fbj(
+    internal unsafe static uint StringSize(
         ch* str)
     {
         return *(uint*)((byte*)str + 16);
@@ -1023,7 +1023,7 @@ internal partial class Module1
     /// Measures the zero-terminated text before forwarding it with an explicit length. A text that
     /// starts with a zero byte gives length 0.
     /// </summary>
-    internal unsafe static ch* fdw(
+    internal unsafe static ch* StringReplace(
         ch* self,
         uint _Off,
         uint _N0,
@@ -1039,7 +1039,7 @@ internal partial class Module1
             while (*(sbyte*)end != 0);
         }
         int length = (int)((byte*)end - (byte*)_Ptr);
-        return fdw(self, _Off, _N0, _Ptr, (uint)length);
+        return StringReplace(self, _Off, _N0, _Ptr, (uint)length);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -1340,7 +1340,7 @@ internal partial class Module1
 
     /// <summary>
     /// Builds a pair with the key pointer at offset 0 and a string at offset 4. The string is made
-    /// empty first so that csh starts from a valid object.
+    /// empty first so that StringAssign starts from a valid object.
     /// </summary>
     internal unsafe static qz* ffv(
         qz* pair,
@@ -1352,7 +1352,7 @@ internal partial class Module1
         *(int*)((byte*)value + 20) = 15;
         *(int*)((byte*)value + 16) = 0;
         *((sbyte*)value) = (sbyte)0;
-        csh(value, _Val2);
+        StringAssign(value, _Val2);
         return pair;
     }
 
@@ -1365,12 +1365,12 @@ internal partial class Module1
         return result;
     }
 
-    internal unsafe static ch* fgr(
+    internal unsafe static ch* StringAppend(
         ch* self,
         int _First,
         int _Last)
     {
-        return csi(self, (uint)_First, (sbyte)_Last);
+        return StringAppend(self, (uint)_First, (sbyte)_Last);
     }
 
     internal unsafe static sbyte** fgt(
@@ -1462,7 +1462,7 @@ internal partial class Module1
         *(int*)((byte*)value + 20) = 15;
         *(int*)((byte*)value + 16) = 0;
         *((sbyte*)value) = (sbyte)0;
-        csh(value, _Val2);
+        StringAssign(value, _Val2);
         return pair;
     }
 
@@ -1485,13 +1485,13 @@ internal partial class Module1
     /// <summary>
     /// Assigns _Count copies of the character, narrowed to a signed byte.
     /// </summary>
-    internal unsafe static ch* fhn(
+    internal unsafe static ch* StringAppend(
         ch* self,
         int _Count,
         int _Ch,
         _Int_iterator_tag tag)
     {
-        return csi(self, (uint)_Count, (sbyte)_Ch);
+        return StringAppend(self, (uint)_Count, (sbyte)_Ch);
     }
 
     internal unsafe static void fhp(
@@ -1570,7 +1570,7 @@ internal partial class Module1
                 *(int*)((byte*)value + 20) = 15;
                 *(int*)((byte*)value + 16) = 0;
                 *((sbyte*)value) = (sbyte)0;
-                csh(value, (ch*)((byte*)_Val + 4));
+                StringAssign(value, (ch*)((byte*)_Val + 4));
             }
             constructed = true;
         }
@@ -1592,7 +1592,7 @@ internal partial class Module1
         *(int*)((byte*)value + 20) = 15;
         *(int*)((byte*)value + 16) = 0;
         *((sbyte*)value) = (sbyte)0;
-        csh(value, (ch*)((byte*)_Right + 4));
+        StringAssign(value, (ch*)((byte*)_Right + 4));
         return pair;
     }
 
@@ -1606,7 +1606,7 @@ internal partial class Module1
         *(int*)((byte*)value + 20) = 15;
         *(int*)((byte*)value + 16) = 0;
         *((sbyte*)value) = (sbyte)0;
-        csh(value, _Val2);
+        StringAssign(value, _Val2);
         return pair;
     }
 
@@ -1626,7 +1626,7 @@ internal partial class Module1
     /// Reads the data pointer from the heap or the inline buffer, depending on the capacity, and
     /// forwards it with the byte length.
     /// </summary>
-    internal unsafe static uint dax(
+    internal unsafe static uint StringFind(
         ch* self,
         ch* _Right,
         uint _Off)
@@ -1641,7 +1641,7 @@ internal partial class Module1
         {
             data = (sbyte*)_Right;
         }
-        return dax(self, data, _Off, length);
+        return StringFind(self, data, _Off, length);
     }
 
     internal unsafe static void Constructor_Mutex(

@@ -5,9 +5,9 @@ internal partial class Module1
 {
     /// <summary>
     /// 536870911 times 8 is 4294967288, so a count this large still fits 32 bits in bytes for the
-    /// 8-byte std.ht elements that dgu and dhd build through std.hx.
+    /// 8-byte std.ht elements that ConstructValue and ConstructElement build through std.hx.
     /// </summary>
-    internal static unsafe uint dga(std.hx* self)
+    internal static unsafe uint MaxSize(std.hx* self)
     {
         return 536870911U;
     }
@@ -29,9 +29,10 @@ internal partial class Module1
 
     /// <summary>
     /// Copy-constructs *_Val at _Ptr. A null _Ptr is skipped and still counts as done. The
-    /// two-argument delete runs only if czv throws, and the exception continues past it.
+    /// two-argument delete runs only if CopyConstructBreakPoint throws, and the exception continues
+    /// past it.
     /// </summary>
-    internal static unsafe void dgi(std.hu* self, CDebugger.BreakPoint* _Ptr, CDebugger.BreakPoint* _Val)
+    internal static unsafe void ConstructElement(std.hu* self, CDebugger.BreakPoint* _Ptr, CDebugger.BreakPoint* _Val)
     {
         CDebugger.BreakPoint* _Ptr2 = _Ptr;
         bool constructed = false;
@@ -39,7 +40,7 @@ internal partial class Module1
         {
             if (_Ptr != null)
             {
-                Module1.czv(_Ptr, _Val);
+                Module1.CopyConstructBreakPoint(_Ptr, _Val);
             }
             constructed = true;
         }
@@ -69,7 +70,7 @@ internal partial class Module1
     /// Returns the end of the written range. _Last must lie a whole number of 36-byte steps after
     /// _First, or the loop never stops.
     /// </summary>
-    internal static unsafe CDebugger.BreakPoint* dfh(CDebugger.BreakPoint* _First, CDebugger.BreakPoint* _Last, CDebugger.BreakPoint* _Dest, std._Nonscalar_ptr_iterator_tag __unnamed003)
+    internal static unsafe CDebugger.BreakPoint* CopyBreakPoints(CDebugger.BreakPoint* _First, CDebugger.BreakPoint* _Last, CDebugger.BreakPoint* _Dest, std._Nonscalar_ptr_iterator_tag __unnamed003)
     {
         if (_First != _Last)
         {
@@ -78,7 +79,7 @@ internal partial class Module1
             CDebugger.BreakPoint* ptr = (CDebugger.BreakPoint*)((int)_First + 32);
             do
             {
-                Module1.csh((std.ch*)_Dest, (std.ch*)((int)ptr - 32), 0U, uint.MaxValue);
+                Module1.StringAssign((std.ch*)_Dest, (std.ch*)((int)ptr - 32), 0U, uint.MaxValue);
                 *(int*)((int)_Dest + 28) = *(int*)((int)ptr - 4);
                 *(byte*)((int)_Dest + 32) = *(byte*)ptr;
                 *(byte*)((int)_Dest + 33) = *(byte*)((int)ptr + 1);
@@ -94,7 +95,7 @@ internal partial class Module1
     /// Releases the string of every breakpoint in [_First, _Last) in place. The range's memory
     /// stays with its owner.
     /// </summary>
-    internal static unsafe void dfi(CDebugger.BreakPoint* _First, CDebugger.BreakPoint* _Last, std.hu* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003)
+    internal static unsafe void DestroyBreakPoints(CDebugger.BreakPoint* _First, CDebugger.BreakPoint* _Last, std.hu* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003)
     {
         if (_First != _Last)
         {
@@ -114,10 +115,10 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe CDebugger.BreakPoint* dgl(CDebugger.BreakPoint* _First, CDebugger.BreakPoint* _Last, CDebugger.BreakPoint* _Dest, std.hu* _Al)
+    internal static unsafe CDebugger.BreakPoint* UninitializedCopy(CDebugger.BreakPoint* _First, CDebugger.BreakPoint* _Last, CDebugger.BreakPoint* _Dest, std.hu* _Al)
     {
         std._Nonscalar_ptr_iterator_tag _Unchecked_tag = default(std._Nonscalar_ptr_iterator_tag);
-        return Module1.dgy(_First, _Last, _Dest, _Al, 0, _Unchecked_tag);
+        return Module1.UninitializedCopy(_First, _Last, _Dest, _Al, 0, _Unchecked_tag);
     }
 
     internal static unsafe sbyte* dgm(sbyte* _Arg)
@@ -125,7 +126,7 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe void dgn(CDebugger.BreakPoint* _Ptr, CDebugger.BreakPoint* _Val)
+    internal static unsafe void Construct(CDebugger.BreakPoint* _Ptr, CDebugger.BreakPoint* _Val)
     {
         void* ptr2 = (void*)_Ptr;
         CDebugger.BreakPoint* ptr = _Ptr;
@@ -134,7 +135,7 @@ internal partial class Module1
         {
             if (_Ptr != null)
             {
-                Module1.czv(_Ptr, _Val);
+                Module1.CopyConstructBreakPoint(_Ptr, _Val);
             }
             constructed = true;
         }
@@ -165,9 +166,9 @@ internal partial class Module1
     /// Copy assignment: the whole string (offset 0, length uint.MaxValue), then the int at 28 and
     /// the bytes at 32 and 33. Returns self so calls can chain.
     /// </summary>
-    internal static unsafe CDebugger.BreakPoint* dgs(CDebugger.BreakPoint* self, CDebugger.BreakPoint* other)
+    internal static unsafe CDebugger.BreakPoint* AssignBreakPoint(CDebugger.BreakPoint* self, CDebugger.BreakPoint* other)
     {
-        Module1.csh((std.ch*)self, (std.ch*)other, 0U, uint.MaxValue);
+        Module1.StringAssign((std.ch*)self, (std.ch*)other, 0U, uint.MaxValue);
         *(int*)((int)self + 28) = *(int*)((int)other + 28);
         *(byte*)((int)self + 32) = *(byte*)((int)other + 32);
         *(byte*)((int)self + 33) = *(byte*)((int)other + 33);
@@ -176,9 +177,9 @@ internal partial class Module1
 
     /// <summary>
     /// Copies the two 4-byte words of std.ht into the slot, with the same null skip and throw path
-    /// as dgi.
+    /// as ConstructElement.
     /// </summary>
-    internal static unsafe void dgu(std.hx* _Alval, std.ht* _Pdest, std.ht* _Src)
+    internal static unsafe void ConstructValue(std.hx* _Alval, std.ht* _Pdest, std.ht* _Src)
     {
         std.ht* _Pdest2 = _Pdest;
         bool constructed = false;
@@ -205,7 +206,7 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe void dgw(std.hu* _Alval, CDebugger.BreakPoint* _Pdest)
+    internal static unsafe void DestroyValue(std.hu* _Alval, CDebugger.BreakPoint* _Pdest)
     {
         // A capacity at +20 of 16 or more means the text sits in a heap block whose address is the
         // first word. Smaller capacities keep it inline, so nothing is freed. Afterward the string
@@ -236,9 +237,9 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same in-place string release as dgw.
+    /// Same in-place string release as DestroyValue.
     /// </summary>
-    internal static unsafe void dhc(std.hu* self, CDebugger.BreakPoint* _Ptr)
+    internal static unsafe void Destroy(std.hu* self, CDebugger.BreakPoint* _Ptr)
     {
         CDebugger.BreakPoint* ptr = (CDebugger.BreakPoint*)((int)_Ptr + 20);
         if (16U <= (uint)(*(int*)ptr))
@@ -250,7 +251,7 @@ internal partial class Module1
         *(sbyte*)_Ptr = 0;
     }
 
-    internal static unsafe void dhd(std.hx* self, std.ht* _Ptr, std.ht* _Val)
+    internal static unsafe void ConstructElement(std.hx* self, std.ht* _Ptr, std.ht* _Val)
     {
         std.ht* _Ptr2 = _Ptr;
         bool constructed = false;
@@ -272,7 +273,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void dhe(std.hu* _Alval, CDebugger.BreakPoint* _Pdest, CDebugger.BreakPoint* _Src)
+    internal static unsafe void ConstructValue(std.hu* _Alval, CDebugger.BreakPoint* _Pdest, CDebugger.BreakPoint* _Src)
     {
         CDebugger.BreakPoint* _Pdest2 = _Pdest;
         bool constructed = false;
@@ -280,7 +281,7 @@ internal partial class Module1
         {
             if (_Pdest != null)
             {
-                Module1.czv(_Pdest, _Src);
+                Module1.CopyConstructBreakPoint(_Pdest, _Src);
             }
             constructed = true;
         }
@@ -293,7 +294,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void dhf(CDebugger.BreakPoint* _Ptr)
+    internal static unsafe void DestroyBreakPoint(CDebugger.BreakPoint* _Ptr)
     {
         CDebugger.BreakPoint* ptr = (CDebugger.BreakPoint*)((int)_Ptr + 20);
         if (16U <= (uint)(*(int*)ptr))
@@ -316,7 +317,7 @@ internal partial class Module1
     /// Releases the string, then frees the breakpoint itself only when bit 1 of flags is set. With
     /// flags 0 the storage stays with the caller. Returns self either way.
     /// </summary>
-    internal static unsafe void* dhh(CDebugger.BreakPoint* self, uint flags)
+    internal static unsafe void* ScalarDeletingDestructor(CDebugger.BreakPoint* self, uint flags)
     {
         CDebugger.BreakPoint* ptr = (CDebugger.BreakPoint*)((int)self + 20);
         if (16U <= (uint)(*(int*)ptr))
@@ -341,7 +342,7 @@ internal partial class Module1
         {
             if (_Ptr != null)
             {
-                Module1.czv(_Ptr, _Val);
+                Module1.CopyConstructBreakPoint(_Ptr, _Val);
             }
             constructed = true;
         }
@@ -373,7 +374,7 @@ internal partial class Module1
     /// Copies size bytes from mthdPtr into self one at a time, front to back. A size of 0 copies
     /// nothing. The fixed distance between the buffers lets one pointer walk both.
     /// </summary>
-    internal static unsafe void dho(asSFuncPtr* self, void* mthdPtr, uint size)
+    internal static unsafe void CopyMethodPtr(asSFuncPtr* self, void* mthdPtr, uint size)
     {
         if (size > 0U)
         {
@@ -701,23 +702,23 @@ internal partial class Module1
     /// Shrinks by erasing from _Newsize to the end, or grows by appending zero characters. For
     /// example, size 5 resized to 8 appends 3.
     /// </summary>
-    internal static unsafe void doh(std.ch* self, uint _Newsize)
+    internal static unsafe void StringResize(std.ch* self, uint _Newsize)
     {
         uint num = (uint)(*(int*)((int)self + 16));
         if (_Newsize <= num)
         {
-            Module1.ctm(self, _Newsize, uint.MaxValue);
+            Module1.StringErase(self, _Newsize, uint.MaxValue);
         }
         else
         {
-            Module1.csi(self, _Newsize - num, (sbyte)0);
+            Module1.StringAppend(self, _Newsize - num, (sbyte)0);
         }
     }
 
     /// <summary>
     /// Measures _Ptr up to its terminating zero, which must exist. An empty string gives length 0.
     /// </summary>
-    internal static unsafe uint dax(std.ch* self, sbyte* _Ptr, uint _Off)
+    internal static unsafe uint StringFind(std.ch* self, sbyte* _Ptr, uint _Off)
     {
         sbyte* ptr = _Ptr;
         if (*_Ptr != 0)
@@ -729,10 +730,10 @@ internal partial class Module1
             while (*(sbyte*)ptr != 0);
         }
         int num = (int)((int)ptr - (int)_Ptr);
-        return Module1.dax(self, _Ptr, _Off, (uint)num);
+        return Module1.StringFind(self, _Ptr, _Off, (uint)num);
     }
 
-    internal static unsafe uint doi(std.ch* self, sbyte* _Ptr, uint _Off)
+    internal static unsafe uint StringRFind(std.ch* self, sbyte* _Ptr, uint _Off)
     {
         sbyte* ptr = _Ptr;
         if (*_Ptr != 0)
@@ -744,10 +745,10 @@ internal partial class Module1
             while (*(sbyte*)ptr != 0);
         }
         int num = (int)((int)ptr - (int)_Ptr);
-        return Module1.doi(self, _Ptr, _Off, (uint)num);
+        return Module1.StringRFind(self, _Ptr, _Off, (uint)num);
     }
 
-    internal static unsafe uint doj(std.ch* self, sbyte* _Ptr, uint _Off)
+    internal static unsafe uint StringFindFirstOf(std.ch* self, sbyte* _Ptr, uint _Off)
     {
         sbyte* ptr = _Ptr;
         if (*_Ptr != 0)
@@ -759,7 +760,7 @@ internal partial class Module1
             while (*(sbyte*)ptr != 0);
         }
         int num = (int)((int)ptr - (int)_Ptr);
-        return Module1.doj(self, _Ptr, _Off, (uint)num);
+        return Module1.StringFindFirstOf(self, _Ptr, _Off, (uint)num);
     }
 
     /// <summary>
@@ -979,13 +980,13 @@ internal partial class Module1
             try
             {
                 // The raw slot is first set to the empty inline state (capacity 15, size 0,
-                // terminating zero) so that csh assigns into a valid string.
+                // terminating zero) so that StringAssign assigns into a valid string.
                 if (ptr2 != null)
                 {
                     *(int*)((int)ptr2 + 20) = 15;
                     *(int*)((int)ptr2 + 16) = 0;
                     *(sbyte*)ptr2 = 0;
-                    Module1.csh(ptr2, ptr4, 0U, uint.MaxValue);
+                    Module1.StringAssign(ptr2, ptr4, 0U, uint.MaxValue);
                 }
                 constructed = true;
             }
@@ -1014,7 +1015,7 @@ internal partial class Module1
                     *(int*)((int)ptr + 20) = 15;
                     *(int*)((int)ptr + 16) = 0;
                     *(sbyte*)ptr = 0;
-                    Module1.csh((std.ch*)ptr, _Val, 0U, uint.MaxValue);
+                    Module1.StringAssign((std.ch*)ptr, _Val, 0U, uint.MaxValue);
                 }
                 constructed = true;
             }
@@ -1058,18 +1059,18 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same as the other doh, but growth fills with _Ch.
+    /// Same as the other StringResize, but growth fills with _Ch.
     /// </summary>
-    internal static unsafe void doh(std.ch* self, uint _Newsize, sbyte _Ch)
+    internal static unsafe void StringResize(std.ch* self, uint _Newsize, sbyte _Ch)
     {
         uint num = (uint)(*(int*)((int)self + 16));
         if (_Newsize <= num)
         {
-            Module1.ctm(self, _Newsize, uint.MaxValue);
+            Module1.StringErase(self, _Newsize, uint.MaxValue);
         }
         else
         {
-            Module1.csi(self, _Newsize - num, _Ch);
+            Module1.StringAppend(self, _Newsize - num, _Ch);
         }
     }
 

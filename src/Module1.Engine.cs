@@ -445,7 +445,7 @@ internal partial class Module1
         {
             funcPtr[i] = 0;
         }
-        Module1.dho((asSFuncPtr*)funcPtr, &function, 4U);
+        Module1.CopyMethodPtr((asSFuncPtr*)funcPtr, &function, 4U);
         funcPtr[28] = 2;
         sbyte* obj = Module1.NativeText("grid<T>");
         if (behaviour < 0)
@@ -676,16 +676,16 @@ internal partial class Module1
     {
         std.lc* included = (std.lc*)((int)self + 180);
         byte* name = stackalloc byte[28];
-        Module1.fai((std.ch*)name);
-        Module1.fdw((std.ch*)name, 0U, 0U, sectionName);
+        Module1.ConstructString((std.ch*)name);
+        Module1.StringReplace((std.ch*)name, 0U, 0U, sectionName);
         bool isNew = Module1.dth(included, (std.ch*)name) == *(int*)((int)included + 4);
         if (isNew)
         {
             void* node = Module1.TreeNode(included, Module1.@new(44U), 40);
-            Module1.faj((std.ch*)name, (std.ch*)((int)node + 12));
+            Module1.CopyConstructString((std.ch*)name, (std.ch*)((int)node + 12));
             Module1.TreeInsert(included, node, 12, 40, 0, null);
         }
-        Module1.fak((std.ch*)name);
+        Module1.DestructString((std.ch*)name);
         return isNew;
     }
 

@@ -177,28 +177,28 @@ internal partial class Module1
         return _Count < size - _Roff ? _Count : size - _Roff;
     }
 
-    internal static unsafe std.ch* csh(std.ch* self, std.ch* _Right, uint _Roff, uint _Count)
+    internal static unsafe std.ch* StringAssign(std.ch* self, std.ch* _Right, uint _Roff, uint _Count)
     {
         uint count = Module1.SubstringCount(_Right, _Roff, _Count);
         return Module1.StringReplace(self, 0U, uint.MaxValue, Module1.StringData(_Right) + _Roff, count, 0);
     }
 
-    internal static unsafe std.ch* csh(std.ch* self, std.ch* _Right)
+    internal static unsafe std.ch* StringAssign(std.ch* self, std.ch* _Right)
     {
-        return Module1.csh(self, _Right, 0U, uint.MaxValue);
+        return Module1.StringAssign(self, _Right, 0U, uint.MaxValue);
     }
 
-    internal static unsafe std.ch* csh(std.ch* self, uint _Count, sbyte _Ch)
+    internal static unsafe std.ch* StringAssign(std.ch* self, uint _Count, sbyte _Ch)
     {
         return Module1.StringReplace(self, 0U, uint.MaxValue, null, _Count, _Ch);
     }
 
-    internal static unsafe std.ch* csi(std.ch* self, uint _Count, sbyte _Ch)
+    internal static unsafe std.ch* StringAppend(std.ch* self, uint _Count, sbyte _Ch)
     {
         return Module1.StringReplace(self, *(uint*)((int)self + 16), 0U, null, _Count, _Ch);
     }
 
-    internal static unsafe std.ch* csi(std.ch* self, std.ch* _Right, uint _Roff, uint _Count)
+    internal static unsafe std.ch* StringAppend(std.ch* self, std.ch* _Right, uint _Roff, uint _Count)
     {
         uint count = Module1.SubstringCount(_Right, _Roff, _Count);
         return Module1.StringReplace(self, *(uint*)((int)self + 16), 0U, Module1.StringData(_Right) + _Roff, count, 0);
@@ -207,12 +207,12 @@ internal partial class Module1
     /// <summary>
     /// Erases _Count characters from _Off; uint.MaxValue erases to the end.
     /// </summary>
-    internal static unsafe std.ch* ctm(std.ch* self, uint _Off, uint _Count)
+    internal static unsafe std.ch* StringErase(std.ch* self, uint _Off, uint _Count)
     {
         return Module1.StringReplace(self, _Off, _Count, null, 0U, 0);
     }
 
-    internal static unsafe std.ch* fdw(std.ch* self, uint _Off, uint _N0, sbyte* _Ptr, uint _Count)
+    internal static unsafe std.ch* StringReplace(std.ch* self, uint _Off, uint _N0, sbyte* _Ptr, uint _Count)
     {
         return Module1.StringReplace(self, _Off, _N0, _Ptr, _Count, 0);
     }
@@ -221,7 +221,7 @@ internal partial class Module1
     /// Compares the _N0 characters at _Off with _Count characters at _Ptr, bytes unsigned; the
     /// shorter text is less when one starts the other. Gives -1, 0 or 1.
     /// </summary>
-    internal static unsafe int dbc(std.ch* self, uint _Off, uint _N0, sbyte* _Ptr, uint _Count)
+    internal static unsafe int StringCompare(std.ch* self, uint _Off, uint _N0, sbyte* _Ptr, uint _Count)
     {
         uint n0 = Module1.SubstringCount(self, _Off, _N0);
         byte* data = (byte*)Module1.StringData(self) + _Off;
@@ -238,12 +238,12 @@ internal partial class Module1
     /// <summary>
     /// find: the first index from _Off where the _Count characters at _Ptr stand, or uint.MaxValue.
     /// </summary>
-    internal static unsafe uint dax(std.ch* self, sbyte* _Ptr, uint _Off, uint _Count)
+    internal static unsafe uint StringFind(std.ch* self, sbyte* _Ptr, uint _Off, uint _Count)
     {
         uint size = *(uint*)((int)self + 16);
         for (uint i = _Off; i <= size && _Count <= size - i; i++)
         {
-            if (Module1.dbc(self, i, _Count, _Ptr, _Count) == 0)
+            if (Module1.StringCompare(self, i, _Count, _Ptr, _Count) == 0)
             {
                 return i;
             }
@@ -255,7 +255,7 @@ internal partial class Module1
     /// rfind: the last index at or before _Off where the _Count characters at _Ptr stand, or
     /// uint.MaxValue.
     /// </summary>
-    internal static unsafe uint doi(std.ch* self, sbyte* _Ptr, uint _Off, uint _Count)
+    internal static unsafe uint StringRFind(std.ch* self, sbyte* _Ptr, uint _Off, uint _Count)
     {
         uint size = *(uint*)((int)self + 16);
         if (_Count > size)
@@ -264,7 +264,7 @@ internal partial class Module1
         }
         for (uint i = _Off < size - _Count ? _Off : size - _Count; ; i--)
         {
-            if (Module1.dbc(self, i, _Count, _Ptr, _Count) == 0)
+            if (Module1.StringCompare(self, i, _Count, _Ptr, _Count) == 0)
             {
                 return i;
             }
@@ -279,7 +279,7 @@ internal partial class Module1
     /// find_first_of: the first index from _Off whose character is one of the _Count at _Ptr, or
     /// uint.MaxValue.
     /// </summary>
-    internal static unsafe uint doj(std.ch* self, sbyte* _Ptr, uint _Off, uint _Count)
+    internal static unsafe uint StringFindFirstOf(std.ch* self, sbyte* _Ptr, uint _Off, uint _Count)
     {
         uint size = *(uint*)((int)self + 16);
         sbyte* data = Module1.StringData(self);
@@ -295,9 +295,9 @@ internal partial class Module1
 
     // ---- breakpoints: 36 bytes, the string at +0, an int at +28, bytes at +32 and +33 ----
 
-    internal static unsafe CDebugger.BreakPoint* czv(CDebugger.BreakPoint* self, CDebugger.BreakPoint* other)
+    internal static unsafe CDebugger.BreakPoint* CopyConstructBreakPoint(CDebugger.BreakPoint* self, CDebugger.BreakPoint* other)
     {
-        Module1.faj((std.ch*)other, (std.ch*)self);
+        Module1.CopyConstructString((std.ch*)other, (std.ch*)self);
         *(int*)((int)self + 28) = *(int*)((int)other + 28);
         *(byte*)((int)self + 32) = *(byte*)((int)other + 32);
         *(byte*)((int)self + 33) = *(byte*)((int)other + 33);
@@ -308,11 +308,11 @@ internal partial class Module1
     /// Copy-constructs the breakpoints of [_First, _Last) into the raw storage at _Dest and
     /// returns the end of the written range.
     /// </summary>
-    internal static unsafe CDebugger.BreakPoint* dgy(CDebugger.BreakPoint* _First, CDebugger.BreakPoint* _Last, CDebugger.BreakPoint* _Dest, std.hu* _Al, int __unnamed004, std._Nonscalar_ptr_iterator_tag __unnamed005)
+    internal static unsafe CDebugger.BreakPoint* UninitializedCopy(CDebugger.BreakPoint* _First, CDebugger.BreakPoint* _Last, CDebugger.BreakPoint* _Dest, std.hu* _Al, int __unnamed004, std._Nonscalar_ptr_iterator_tag __unnamed005)
     {
         for (; _First != _Last; _First = (CDebugger.BreakPoint*)((int)_First + 36))
         {
-            Module1.dgi(_Al, _Dest, _First);
+            Module1.ConstructElement(_Al, _Dest, _First);
             _Dest = (CDebugger.BreakPoint*)((int)_Dest + 36);
         }
         return _Dest;
@@ -383,20 +383,20 @@ internal partial class Module1
     /// </summary>
     internal static unsafe CScriptBuilder.SMetadataDecl* dmt(CScriptBuilder.SMetadataDecl* self, CScriptBuilder.SMetadataDecl* other)
     {
-        Module1.faj((std.ch*)other, (std.ch*)self);
-        Module1.faj((std.ch*)((int)other + 28), (std.ch*)((int)self + 28));
-        Module1.faj((std.ch*)((int)other + 56), (std.ch*)((int)self + 56));
+        Module1.CopyConstructString((std.ch*)other, (std.ch*)self);
+        Module1.CopyConstructString((std.ch*)((int)other + 28), (std.ch*)((int)self + 28));
+        Module1.CopyConstructString((std.ch*)((int)other + 56), (std.ch*)((int)self + 56));
         *(int*)((int)self + 84) = *(int*)((int)other + 84);
-        Module1.faj((std.ch*)((int)other + 88), (std.ch*)((int)self + 88));
+        Module1.CopyConstructString((std.ch*)((int)other + 88), (std.ch*)((int)self + 88));
         return self;
     }
 
     internal static unsafe void dno(CScriptBuilder.SMetadataDecl* self)
     {
-        Module1.fak((std.ch*)self);
-        Module1.fak((std.ch*)((int)self + 28));
-        Module1.fak((std.ch*)((int)self + 56));
-        Module1.fak((std.ch*)((int)self + 88));
+        Module1.DestructString((std.ch*)self);
+        Module1.DestructString((std.ch*)((int)self + 28));
+        Module1.DestructString((std.ch*)((int)self + 56));
+        Module1.DestructString((std.ch*)((int)self + 88));
     }
 
     /// <summary>
@@ -407,7 +407,7 @@ internal partial class Module1
     {
         Module1.dor((std.ky*)((int)self + 28));
         Module1.dor((std.ky*)((int)self + 40));
-        Module1.fak((std.ch*)self);
+        Module1.DestructString((std.ch*)self);
     }
 
     // ---- red-black trees ----
@@ -421,7 +421,7 @@ internal partial class Module1
     {
         if (kind == 0)
         {
-            return Module1.dbc((std.ch*)left, 0U, uint.MaxValue, Module1.StringData((std.ch*)right), *(uint*)((int)right + 16)) < 0;
+            return Module1.StringCompare((std.ch*)left, 0U, uint.MaxValue, Module1.StringData((std.ch*)right), *(uint*)((int)right + 16)) < 0;
         }
         if (kind == 1)
         {
@@ -645,7 +645,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void ejp(std.ny* _Alval, std.nt* _Pdest, std.nt* _Src)
     {
-        Module1.faj((std.ch*)_Src, (std.ch*)_Pdest);
+        Module1.CopyConstructString((std.ch*)_Src, (std.ch*)_Pdest);
         Module1.memcpy((void*)((int)_Pdest + 32), (void*)((int)_Src + 32), 16U);
     }
 

@@ -583,7 +583,7 @@ internal partial class Module1 {
         *(uint*)((byte*)text + 20) = 15;
         *(uint*)((byte*)text + 16) = 0;
         *(sbyte*)text = 0;
-        csh(text, _Count, _Ch);
+        StringAssign(text, _Count, _Ch);
         return text;
     }
 
@@ -820,7 +820,7 @@ internal partial class Module1 {
             end++;
         }
         int length = (int)(end - _Left);
-        return dbc(_Right, 0u, *(uint*)((byte*)_Right + 16), _Left, (uint)length) != 0;
+        return StringCompare(_Right, 0u, *(uint*)((byte*)_Right + 16), _Left, (uint)length) != 0;
     }
 
     internal unsafe static std.qa* Insert(std.pr* tree, std.qa* result, asIObjectType** _Val) {
@@ -861,7 +861,7 @@ internal partial class Module1 {
             end++;
         }
         int length = (int)(end - _Left);
-        return dbc(_Right, 0u, *(uint*)((byte*)_Right + 16), _Left, (uint)length) == 0;
+        return StringCompare(_Right, 0u, *(uint*)((byte*)_Right + 16), _Left, (uint)length) == 0;
     }
 
     internal unsafe static asIObjectType** AddressOf(asIObjectType** _Arg) {

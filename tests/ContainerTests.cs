@@ -83,7 +83,7 @@ public unsafe class ContainerTests
         foreach (string key in new[] { "beta", "alpha", "a key longer than fifteen", "alpha" })
         {
             std.ch* value = (std.ch*)Module1.@new(48U);
-            Module1.faj(Native.Str(key), value);
+            Module1.CopyConstructString(Native.Str(key), value);
             *(long*)((int)value + 32) = key.Length;
             Module1.Insert(tree, result, (std.nt*)value);
         }
@@ -101,7 +101,7 @@ public unsafe class ContainerTests
         CScriptBuilder.SMetadataDecl* decl = (CScriptBuilder.SMetadataDecl*)Module1.@new(116U);
         foreach (int offset in new[] { 0, 28, 56, 88 })
         {
-            Module1.faj(Native.Str("metadata at " + offset + " of a declaration"), (std.ch*)((int)decl + offset));
+            Module1.CopyConstructString(Native.Str("metadata at " + offset + " of a declaration"), (std.ch*)((int)decl + offset));
         }
         *(int*)((int)decl + 84) = 7;
         Module1.doo(declarations, decl);

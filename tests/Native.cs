@@ -16,8 +16,8 @@ internal static unsafe class Native
     internal static std.ch* Str(string text)
     {
         std.ch* s = (std.ch*)Module1.@new(28U);
-        Module1.fai(s);
-        Module1.fdw(s, 0U, 0U, Text(text));
+        Module1.ConstructString(s);
+        Module1.StringReplace(s, 0U, 0U, Text(text));
         return s;
     }
 

@@ -25,45 +25,45 @@ public unsafe class ValueTests
     public void StringCountsUtf8CharactersAndBytes()
     {
         std.ch* s = Native.Str("a\u4e2d");
-        Assert.Equal(2U, Module1.fbi(s));
-        Assert.Equal(4U, Module1.fbj(s));
-        Assert.Equal(0U, Module1.fbi(Native.Str("")));
+        Assert.Equal(2U, Module1.StringLength(s));
+        Assert.Equal(4U, Module1.StringSize(s));
+        Assert.Equal(0U, Module1.StringLength(Native.Str("")));
     }
 
     [Fact]
     public void StringResizesReplacesAndAssigns()
     {
         std.ch* s = Native.Str("hello");
-        Module1.doh(s, 20U, (sbyte)'x');
+        Module1.StringResize(s, 20U, (sbyte)'x');
         Assert.Equal("helloxxxxxxxxxxxxxxx", Native.Read(s));
-        Module1.doh(s, 3U);
+        Module1.StringResize(s, 3U);
         Assert.Equal("hel", Native.Read(s));
-        Module1.fdw(s, 1U, 1U, Native.Text("EEEEEEEEEEEEEEEEEEEE"));
+        Module1.StringReplace(s, 1U, 1U, Native.Text("EEEEEEEEEEEEEEEEEEEE"));
         Assert.Equal("hEEEEEEEEEEEEEEEEEEEEl", Native.Read(s));
         std.ch* copy = (std.ch*)Module1.@new(28U);
-        Module1.faj(s, copy);
-        Module1.fal(Native.Str("!"), s);
+        Module1.CopyConstructString(s, copy);
+        Module1.AddAssignStringToString(Native.Str("!"), s);
         Assert.Equal("hEEEEEEEEEEEEEEEEEEEEl", Native.Read(copy));
         Assert.Equal("hEEEEEEEEEEEEEEEEEEEEl!", Native.Read(s));
         Module1.ConstructString(copy, 3U, (sbyte)'z');
         Assert.Equal("zzz", Native.Read(copy));
-        Assert.Throws<System.ArgumentOutOfRangeException>(() => Module1.csh(copy, Native.Str("ab"), 3U, 1U));
-        Module1.fak(s);
-        Assert.True(Module1.fam(s));
+        Assert.Throws<System.ArgumentOutOfRangeException>(() => Module1.StringAssign(copy, Native.Str("ab"), 3U, 1U));
+        Module1.DestructString(s);
+        Assert.True(Module1.StringIsEmpty(s));
     }
 
     [Fact]
     public void StringFindsForwardBackwardAndAnyOf()
     {
         std.ch* s = Native.Str("hello world, hello");
-        Assert.Equal(0U, Module1.dax(s, Native.Text("hello"), 0U));
-        Assert.Equal(13U, Module1.dax(s, Native.Text("hello"), 1U));
-        Assert.Equal(13U, Module1.dax(s, Native.Str("hello"), 1U));
-        Assert.Equal(uint.MaxValue, Module1.dax(s, Native.Text("help"), 0U));
-        Assert.Equal(13U, Module1.doi(s, Native.Text("hello"), uint.MaxValue));
-        Assert.Equal(0U, Module1.doi(s, Native.Text("hello"), 12U));
-        Assert.Equal(4U, Module1.doj(s, Native.Text("wo"), 0U));
-        Assert.Equal(uint.MaxValue, Module1.doj(s, Native.Text("xyz"), 0U));
+        Assert.Equal(0U, Module1.StringFind(s, Native.Text("hello"), 0U));
+        Assert.Equal(13U, Module1.StringFind(s, Native.Text("hello"), 1U));
+        Assert.Equal(13U, Module1.StringFind(s, Native.Str("hello"), 1U));
+        Assert.Equal(uint.MaxValue, Module1.StringFind(s, Native.Text("help"), 0U));
+        Assert.Equal(13U, Module1.StringRFind(s, Native.Text("hello"), uint.MaxValue));
+        Assert.Equal(0U, Module1.StringRFind(s, Native.Text("hello"), 12U));
+        Assert.Equal(4U, Module1.StringFindFirstOf(s, Native.Text("wo"), 0U));
+        Assert.Equal(uint.MaxValue, Module1.StringFindFirstOf(s, Native.Text("xyz"), 0U));
     }
 
     [Fact]
@@ -73,14 +73,14 @@ public unsafe class ValueTests
         Assert.True(Module1.StringEquals(Native.Text("abc"), s));
         Assert.False(Module1.StringEquals(Native.Text("ab"), s));
         Assert.True(Module1.StringNotEquals(Native.Text("abd"), s));
-        Assert.True(Module1.dbc(s, 0U, 3U, Native.Text("abcd"), 4U) < 0);
-        Assert.True(Module1.dbc(s, 1U, 2U, Native.Text("b"), 1U) > 0);
+        Assert.True(Module1.StringCompare(s, 0U, 3U, Native.Text("abcd"), 4U) < 0);
+        Assert.True(Module1.StringCompare(s, 1U, 2U, Native.Text("b"), 1U) > 0);
     }
 
     private static CDebugger.BreakPoint* BreakPoint(CDebugger.BreakPoint* at, string section, int line, bool function)
     {
-        Module1.fai((std.ch*)at);
-        Module1.fdw((std.ch*)at, 0U, 0U, Native.Text(section));
+        Module1.ConstructString((std.ch*)at);
+        Module1.StringReplace((std.ch*)at, 0U, 0U, Native.Text(section));
         *(int*)((int)at + 28) = line;
         *(byte*)((int)at + 32) = (byte)(function ? 1 : 0);
         *(byte*)((int)at + 33) = 1;
@@ -95,18 +95,18 @@ public unsafe class ValueTests
         BreakPoint((CDebugger.BreakPoint*)((int)list + 36), "a section name longer than fifteen", 7, true);
         BreakPoint((CDebugger.BreakPoint*)((int)list + 72), "x", 9, false);
         CDebugger.BreakPoint* copy = (CDebugger.BreakPoint*)Module1.@new(3U * 36U);
-        CDebugger.BreakPoint* end = Module1.dgl(list, (CDebugger.BreakPoint*)((int)list + 108), copy, null);
+        CDebugger.BreakPoint* end = Module1.UninitializedCopy(list, (CDebugger.BreakPoint*)((int)list + 108), copy, null);
         Assert.Equal((int)copy + 108, (int)end);
         Assert.Equal("a section name longer than fifteen", Native.Read((std.ch*)((int)copy + 36)));
         Assert.Equal(7, *(int*)((int)copy + 64));
         Assert.Equal(1, *(byte*)((int)copy + 68));
-        Module1.dgs(copy, (CDebugger.BreakPoint*)((int)list + 72));
+        Module1.AssignBreakPoint(copy, (CDebugger.BreakPoint*)((int)list + 72));
         Assert.Equal("x", Native.Read((std.ch*)copy));
         Assert.Equal(9, *(int*)((int)copy + 28));
-        Module1.dfi(list, (CDebugger.BreakPoint*)((int)list + 108), null, default(std._Nonscalar_ptr_iterator_tag));
+        Module1.DestroyBreakPoints(list, (CDebugger.BreakPoint*)((int)list + 108), null, default(std._Nonscalar_ptr_iterator_tag));
         Assert.Equal("", Native.Read((std.ch*)((int)list + 36)));
         Assert.Equal("a section name longer than fifteen", Native.Read((std.ch*)((int)copy + 36)));
-        Module1.dhh((CDebugger.BreakPoint*)((int)copy + 36), 0U);
+        Module1.ScalarDeletingDestructor((CDebugger.BreakPoint*)((int)copy + 36), 0U);
         Assert.Equal(15, *(int*)((int)copy + 56));
     }
 }
