@@ -828,7 +828,7 @@ internal partial class Module1
     /// Frees the pair's string buffer if it is on the heap and resets the string to empty. The key
     /// pointer at offset 0 is left untouched.
     /// </summary>
-    internal unsafe static void fad(
+    internal unsafe static void DestroyPair(
         qz* pair)
     {
         ch* value = (ch*)((byte*)pair + 4);
@@ -841,7 +841,7 @@ internal partial class Module1
         *((sbyte*)value) = (sbyte)0;
     }
 
-    internal unsafe static void fae(
+    internal unsafe static void DestroyPair(
         ra* pair)
     {
         ch* value = (ch*)((byte*)pair + 4);
@@ -858,11 +858,11 @@ internal partial class Module1
     /// Destroys the tree, then frees the object only when bit 0 of flags is set. The pointer is
     /// returned either way, so callers must not use it after a freeing call.
     /// </summary>
-    internal unsafe static void* fag(
+    internal unsafe static void* ScalarDeletingDestructor(
         rb* self,
         uint flags)
     {
-        fdz((rd*)self);
+        Tidy((rd*)self);
         if ((flags & 1u) != 0u)
         {
             delete(self);
@@ -870,10 +870,10 @@ internal partial class Module1
         return self;
     }
 
-    internal unsafe static void fah(
+    internal unsafe static void DestroyTree(
         rb* self)
     {
-        fdz((rd*)self);
+        Tidy((rd*)self);
     }
 
     /// <summary>
@@ -966,7 +966,7 @@ internal partial class Module1
         rc* self)
     {
         rc* container = (rc*)((byte*)self + 80);
-        feh(container);
+        DestroyTree(container);
         gak((dc*)container);
     }
 
@@ -1052,7 +1052,7 @@ internal partial class Module1
     /// <summary>
     /// Copies the head node's link at offset 0 into the iterator.
     /// </summary>
-    internal unsafe static re* fea(
+    internal unsafe static re* Begin(
         rd* self,
         re* result)
     {
@@ -1060,21 +1060,21 @@ internal partial class Module1
         return result;
     }
 
-    internal unsafe static re* fec(
+    internal unsafe static re* ConstructIterator(
         re* iterator)
     {
         *(rj._Node**)iterator = null;
         return iterator;
     }
 
-    internal unsafe static qz* fed(
+    internal unsafe static qz* GetIteratorValue(
         re* iterator)
     {
         return (qz*)((byte*)(*(rj._Node**)iterator) + 12);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool fee(
+    internal unsafe static bool IteratorEquals(
         qx* iterator,
         qx* _Right)
     {
@@ -1082,35 +1082,35 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool fef(
+    internal unsafe static bool IteratorNotEquals(
         qx* iterator,
         qx* _Right)
     {
         return *(rj._Node**)iterator != *(rj._Node**)_Right;
     }
 
-    internal unsafe static re* fel(
+    internal unsafe static re* Find(
         rd* tree,
         re* result,
         sbyte** _Keyval)
     {
-        *(rj._Node**)result = few(tree, _Keyval);
+        *(rj._Node**)result = FindNode(tree, _Keyval);
         return result;
     }
 
-    internal unsafe static void fen(
+    internal unsafe static void FreeHead(
         ri* self)
     {
         delete(*(void**)((byte*)self + 4));
     }
 
-    internal unsafe static sbyte** feo(
+    internal unsafe static sbyte** GetKey(
         rj._Node* _Pnode)
     {
         return (sbyte**)((byte*)_Pnode + 12);
     }
 
-    internal unsafe static rf* fep(
+    internal unsafe static rf* ConstructAllocator(
         rf* self)
     {
         return self;
@@ -1121,7 +1121,7 @@ internal partial class Module1
     /// addresses are different keys, and callers must pass the same pointer to find an entry.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool feq(
+    internal unsafe static bool Less(
         qy* self,
         sbyte** _Left,
         sbyte** _Right)
@@ -1132,7 +1132,7 @@ internal partial class Module1
     /// <summary>
     /// _Plist is not used; only the node pointer is stored.
     /// </summary>
-    internal unsafe static re* fec(
+    internal unsafe static re* ConstructIterator(
         re* iterator,
         rj._Node* _Pnode,
         ri* _Plist)
@@ -1147,27 +1147,27 @@ internal partial class Module1
         return (qz*)((byte*)(*(rj._Node**)iterator) + 12);
     }
 
-    internal unsafe static qx* fes(
+    internal unsafe static qx* ConstructIterator(
         qx* iterator)
     {
         *(rj._Node**)iterator = null;
         return iterator;
     }
 
-    internal unsafe static rj._Node* fet(
+    internal unsafe static rj._Node* GetNode(
         rk* iterator)
     {
         return *(rj._Node**)iterator;
     }
 
-    internal unsafe static qz* fey(
+    internal unsafe static qz* GetValue(
         rj._Node* _Pnode)
     {
         return (qz*)((byte*)_Pnode + 12);
     }
 
     [SpecialName]
-    internal unsafe static rf* fep(
+    internal unsafe static rf* ConstructAllocator(
         rf* self,
         rf* other)
     {
@@ -1177,7 +1177,7 @@ internal partial class Module1
     /// <summary>
     /// Frees the block in one call whatever count is given.
     /// </summary>
-    internal unsafe static void fez(
+    internal unsafe static void DeallocateNode(
         rl* self,
         rj._Node* _Ptr,
         uint count)
@@ -1185,7 +1185,7 @@ internal partial class Module1
         delete(_Ptr);
     }
 
-    internal unsafe static qx* fes(
+    internal unsafe static qx* ConstructIterator(
         qx* iterator,
         rj._Node* _Pnode,
         ri* _Plist)
@@ -1194,20 +1194,20 @@ internal partial class Module1
         return iterator;
     }
 
-    internal unsafe static qz* ffa(
+    internal unsafe static qz* GetIteratorValue(
         qx* iterator)
     {
         return (qz*)((byte*)(*(rj._Node**)iterator) + 12);
     }
 
-    internal unsafe static rk* ffb(
+    internal unsafe static rk* ConstructIterator(
         rk* iterator)
     {
         *(rj._Node**)iterator = null;
         return iterator;
     }
 
-    internal unsafe static rj._Node** ffd(
+    internal unsafe static rj._Node** GetLeftmost(
         rd* self)
     {
         return *(rj._Node***)((byte*)self + 4);
@@ -1216,19 +1216,19 @@ internal partial class Module1
     /// <summary>
     /// Reads the link at offset 4 of the head node that the tree holds at offset 4.
     /// </summary>
-    internal unsafe static rj._Node** ffe(
+    internal unsafe static rj._Node** GetRoot(
         rd* self)
     {
         return (rj._Node**)((byte*)(*(rj._Node***)((byte*)self + 4)) + 4);
     }
 
-    internal unsafe static sbyte* fff(
+    internal unsafe static sbyte* GetColor(
         rj._Node* _Pnode)
     {
         return (sbyte*)((byte*)_Pnode + 44);
     }
 
-    internal unsafe static sbyte* ffg(
+    internal unsafe static sbyte* GetIsNil(
         rj._Node* _Pnode)
     {
         return (sbyte*)((byte*)_Pnode + 45);
@@ -1238,25 +1238,25 @@ internal partial class Module1
     /// Node layout: links at offsets 0, 4 and 8, the key and string pair at 12, and flag bytes at
     /// 44 and 45.
     /// </summary>
-    internal unsafe static rj._Node** ffh(
+    internal unsafe static rj._Node** GetLeft(
         rj._Node* _Pnode)
     {
         return (rj._Node**)_Pnode;
     }
 
-    internal unsafe static rj._Node** ffi(
+    internal unsafe static rj._Node** GetParent(
         rj._Node* _Pnode)
     {
         return (rj._Node**)((byte*)_Pnode + 4);
     }
 
-    internal unsafe static rj._Node** ffj(
+    internal unsafe static rj._Node** GetRight(
         rj._Node* _Pnode)
     {
         return (rj._Node**)((byte*)_Pnode + 8);
     }
 
-    internal unsafe static rj* ffk(
+    internal unsafe static rj* ConstructTreeValue(
         rj* self,
         qy* _Parg,
         rf* _Al)
@@ -1264,14 +1264,14 @@ internal partial class Module1
         return self;
     }
 
-    internal unsafe static rj._Node* ffl(
+    internal unsafe static rj._Node* AllocateNode(
         rl* self,
         uint _Count)
     {
         return fgx(_Count, 0);
     }
 
-    internal unsafe static rk* ffb(
+    internal unsafe static rk* ConstructIterator(
         rk* iterator,
         rj._Node* _Pnode,
         ri* _Plist)
@@ -1285,7 +1285,7 @@ internal partial class Module1
     /// 0 iteratively, so recursion depth follows only one side. A node whose byte at offset 45 is
     /// set ends the walk, and passing such a node frees nothing.
     /// </summary>
-    internal unsafe static void ffn(
+    internal unsafe static void EraseTreeNodes(
         rd* tree,
         rj._Node* _Rootnode)
     {
@@ -1297,7 +1297,7 @@ internal partial class Module1
             {
                 // The child must be handled and the next link read before the node is freed, since
                 // both are read out of the node.
-                ffn(tree, *(rj._Node**)((byte*)next + 8));
+                EraseTreeNodes(tree, *(rj._Node**)((byte*)next + 8));
                 next = *(rj._Node**)next;
                 qz* pair = (qz*)((byte*)_Rootnode + 12);
                 value = (ch*)((byte*)pair + 4);
@@ -1318,23 +1318,23 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static rj._Node** ffp(
+    internal unsafe static rj._Node** GetRightmost(
         rd* self)
     {
         return (rj._Node**)((byte*)(*(rj._Node***)((byte*)self + 4)) + 8);
     }
 
-    internal unsafe static rm* fft(
+    internal unsafe static rm* ConstructValueCompare(
         rm* self,
         qy _Parg)
     {
         return self;
     }
 
-    internal unsafe static qx* ffm(
+    internal unsafe static qx* Decrement(
         qx* iterator)
     {
-        ffu((rk*)iterator);
+        Decrement((rk*)iterator);
         return iterator;
     }
 
@@ -1342,7 +1342,7 @@ internal partial class Module1
     /// Builds a pair with the key pointer at offset 0 and a string at offset 4. The string is made
     /// empty first so that StringAssign starts from a valid object.
     /// </summary>
-    internal unsafe static qz* ffv(
+    internal unsafe static qz* ConstructPair(
         qz* pair,
         sbyte** _Val1,
         ch* _Val2)
@@ -1356,12 +1356,12 @@ internal partial class Module1
         return pair;
     }
 
-    internal unsafe static rn* ffw(
+    internal unsafe static rn* Insert(
         rd* tree,
         rn* result,
         qz* _Val)
     {
-        fgy(tree, result, fhl((ri*)tree, _Val), false);
+        InsertNode(tree, result, BuyNode((ri*)tree, _Val), false);
         return result;
     }
 
@@ -1385,7 +1385,7 @@ internal partial class Module1
         return _Val;
     }
 
-    internal unsafe static void fgv(
+    internal unsafe static void DestroyValue(
         rf* _Alval,
         qz* _Pdest)
     {
@@ -1399,14 +1399,14 @@ internal partial class Module1
         *((sbyte*)value) = (sbyte)0;
     }
 
-    internal unsafe static rl* fgw(
+    internal unsafe static rl* ConstructNodeAllocator(
         rl* self,
         rf* allocator)
     {
         return self;
     }
 
-    internal unsafe static void fgz(
+    internal unsafe static void Destroy(
         rf* allocator,
         qz* _Ptr)
     {
@@ -1420,27 +1420,27 @@ internal partial class Module1
         *((sbyte*)value) = (sbyte)0;
     }
 
-    internal unsafe static re* fhb(
+    internal unsafe static re* Increment(
         re* iterator)
     {
-        fhh((rk*)iterator);
+        Increment((rk*)iterator);
         return iterator;
     }
 
-    internal unsafe static uint fhd(
+    internal unsafe static uint MaxSize(
         rd* self)
     {
         return 0x7FFFFFF;
     }
 
-    internal unsafe static qx* fhe(
+    internal unsafe static qx* Increment(
         qx* iterator)
     {
-        fhh((rk*)iterator);
+        Increment((rk*)iterator);
         return iterator;
     }
 
-    internal unsafe static uint fhg(
+    internal unsafe static uint MaxSize(
         rf* allocator)
     {
         return 0x7FFFFFF;
@@ -1452,7 +1452,7 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal unsafe static ra* fhj(
+    internal unsafe static ra* ConstructPair(
         ra* pair,
         sbyte** _Val1,
         ch* _Val2)
@@ -1517,7 +1517,7 @@ internal partial class Module1
     /// Destroys the pair's string, then frees the pair only when bit 0 of flags is set. The
     /// returned pointer is freed memory in that case.
     /// </summary>
-    internal unsafe static void* fhr(
+    internal unsafe static void* ScalarDeletingDestructor(
         qz* pair,
         uint flags)
     {
@@ -1536,12 +1536,12 @@ internal partial class Module1
         return pair;
     }
 
-    internal unsafe static void fht(
+    internal unsafe static void ConstructValue(
         rf* _Alval,
         qz* _Pdest,
         qz* _Src)
     {
-        fhw(_Alval, _Pdest, _Src);
+        ConstructElement(_Alval, _Pdest, _Src);
     }
 
     internal unsafe static re* fhu(
@@ -1554,7 +1554,7 @@ internal partial class Module1
     /// Copy-constructs a pair into storage from the caller. The key pointer is copied as is, so
     /// both pairs share the same key text.
     /// </summary>
-    internal unsafe static void fhw(
+    internal unsafe static void ConstructElement(
         rf* allocator,
         qz* _Ptr,
         qz* _Val)

@@ -612,14 +612,14 @@ internal partial class Module1
         return (byte)((*_Left == *_Right) ? 1 : 0) != 0;
     }
 
-    internal static unsafe void dmw(std.kp* self)
+    internal static unsafe void DestroyTree(std.kp* self)
     {
-        Module1.dor((std.ky*)self);
+        Module1.Tidy((std.ky*)self);
     }
 
-    internal static unsafe void dmy(std.kq* self)
+    internal static unsafe void DestroyTree(std.kq* self)
     {
-        Module1.dow((std.la*)self);
+        Module1.Tidy((std.la*)self);
     }
 
     internal static unsafe asIScriptModule* GetModule(CScriptBuilder* self)
@@ -664,7 +664,7 @@ internal partial class Module1
     /// <summary>
     /// Releases the string held 4 bytes into the element. The first 4 bytes need no cleanup.
     /// </summary>
-    internal static unsafe void dnq(std.kt* self)
+    internal static unsafe void DestroyPair(std.kt* self)
     {
         std.ch* ptr = (std.ch*)((int)self + 4);
         if (16U <= (uint)(*(int*)((int)ptr + 20)))
@@ -676,12 +676,12 @@ internal partial class Module1
         *(sbyte*)ptr = 0;
     }
 
-    internal static unsafe void dns(std.ku* self)
+    internal static unsafe void DestroyPair(std.ku* self)
     {
-        Module1.dnr((CScriptBuilder.SClassMetadata*)((int)self + 4));
+        Module1.DestroyClassMetadata((CScriptBuilder.SClassMetadata*)((int)self + 4));
     }
 
-    internal static unsafe void dnt(std.kv* self)
+    internal static unsafe void DestroyPair(std.kv* self)
     {
         std.ch* ptr = (std.ch*)((int)self + 4);
         if (16U <= (uint)(*(int*)((int)ptr + 20)))
@@ -693,9 +693,9 @@ internal partial class Module1
         *(sbyte*)ptr = 0;
     }
 
-    internal static unsafe void dnu(std.kw* self)
+    internal static unsafe void DestroyPair(std.kw* self)
     {
-        Module1.dnr((CScriptBuilder.SClassMetadata*)((int)self + 4));
+        Module1.DestroyClassMetadata((CScriptBuilder.SClassMetadata*)((int)self + 4));
     }
 
     /// <summary>
@@ -764,9 +764,9 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// All three pointers null is the empty state, the same one dqd leaves behind.
+    /// All three pointers null is the empty state, the same one Tidy leaves behind.
     /// </summary>
-    internal static unsafe std.kx* dok(std.kx* self)
+    internal static unsafe std.kx* ConstructVector(std.kx* self)
     {
         *(int*)self = 0;
         *(int*)((int)self + 4) = 0;
@@ -774,29 +774,29 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe void dol(std.kx* self)
+    internal static unsafe void DestroyVector(std.kx* self)
     {
-        Module1.dqd(self);
+        Module1.Tidy(self);
     }
 
-    internal static unsafe uint dom(std.kx* self)
+    internal static unsafe uint Size(std.kx* self)
     {
         // The element count is (end - begin) / 116; for example, 348 bytes hold 3 declarations.
         return (uint)((*(int*)((int)self + 4) - *(int*)self) / 116);
     }
 
-    internal static unsafe CScriptBuilder.SMetadataDecl* don(std.kx* self, uint _Pos)
+    internal static unsafe CScriptBuilder.SMetadataDecl* At(std.kx* self, uint _Pos)
     {
         return (CScriptBuilder.SMetadataDecl*)((int)(_Pos * 116U) + *(int*)self);
     }
 
     /// <summary>
     /// Appends a copy of _Val. When _Val points inside this vector's own [begin, end) storage, its
-    /// index is taken before dqc may move the storage, and the source is found again from the new
-    /// begin. For example, _Val at begin+232 is index 2 and is reread at newbegin+232. Elements are
-    /// 116 bytes apart.
+    /// index is taken before Reserve may move the storage, and the source is found again from the
+    /// new begin. For example, _Val at begin+232 is index 2 and is reread at newbegin+232. Elements
+    /// are 116 bytes apart.
     /// </summary>
-    internal static unsafe void doo(std.kx* self, CScriptBuilder.SMetadataDecl* _Val)
+    internal static unsafe void PushBack(std.kx* self, CScriptBuilder.SMetadataDecl* _Val)
     {
         void* ptr;
         CScriptBuilder.SMetadataDecl* ptr2;
@@ -818,19 +818,19 @@ internal partial class Module1
             // so no old element address is used after it.
             if ((int)num == *(int*)((int)self + 8))
             {
-                Module1.dqc(self, 1U);
+                Module1.Reserve(self, 1U);
             }
             CScriptBuilder.SMetadataDecl* ptr4 = (CScriptBuilder.SMetadataDecl*)(num2 * 116 + *(int*)self);
             ptr2 = (CScriptBuilder.SMetadataDecl*)(*(int*)((int)self + 4));
             CScriptBuilder.SMetadataDecl* ptr5 = ptr2;
-            // End advances by 116 only after the copy returns. If dmt throws, the exception skips
-            // the increment and the element count stays unchanged.
+            // End advances by 116 only after the copy returns. If CopyConstructMetadataDecl throws,
+            // the exception skips the increment and the element count stays unchanged.
             bool constructed = false;
             try
             {
                 if (ptr2 != null)
                 {
-                    Module1.dmt(ptr2, ptr4);
+                    Module1.CopyConstructMetadataDecl(ptr2, ptr4);
                 }
                 constructed = true;
             }
@@ -847,7 +847,7 @@ internal partial class Module1
         {
             if ((int)num == *(int*)((int)self + 8))
             {
-                Module1.dqc(self, 1U);
+                Module1.Reserve(self, 1U);
             }
             ptr = (void*)(*(int*)((int)self + 4));
             ptr3 = (CScriptBuilder.SMetadataDecl*)ptr;
@@ -856,7 +856,7 @@ internal partial class Module1
             {
                 if (ptr != null)
                 {
-                    Module1.dmt((CScriptBuilder.SMetadataDecl*)ptr, _Val);
+                    Module1.CopyConstructMetadataDecl((CScriptBuilder.SMetadataDecl*)ptr, _Val);
                 }
                 constructed = true;
             }
@@ -871,30 +871,30 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.kz* dos(std.ky* self, std.kz* result)
+    internal static unsafe std.kz* End(std.ky* self, std.kz* result)
     {
         *(int*)result = *(int*)((int)self + 4);
         return result;
     }
 
-    internal static unsafe std.lb* dox(std.la* self, std.lb* result)
+    internal static unsafe std.lb* End(std.la* self, std.lb* result)
     {
         *(int*)result = *(int*)((int)self + 4);
         return result;
     }
 
-    internal static unsafe std.kl* dpc(std.lc* self, std.kl* result)
+    internal static unsafe std.kl* End(std.lc* self, std.kl* result)
     {
         *(int*)result = *(int*)((int)self + 4);
         return result;
     }
 
-    internal static unsafe uint dpd(std.lc* self)
+    internal static unsafe uint Size(std.lc* self)
     {
         return (uint)(*(int*)((int)self + 8));
     }
 
-    internal static unsafe std.km* dpi(std.ld* self, std.km* result)
+    internal static unsafe std.km* End(std.ld* self, std.km* result)
     {
         *(int*)result = *(int*)((int)self + 4);
         return result;
@@ -903,25 +903,25 @@ internal partial class Module1
     /// <summary>
     /// A node's value starts 12 bytes in.
     /// </summary>
-    internal static unsafe std.ch* dpk(std.kl* self)
+    internal static unsafe std.ch* GetIteratorValue(std.kl* self)
     {
         return (std.ch*)(*(int*)self + 12);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool dpm(std.kl* self, std.kl* _Right)
+    internal static unsafe bool IteratorNotEquals(std.kl* self, std.kl* _Right)
     {
         // True when the two stored node pointers differ.
         return (byte)(((byte)((*(int*)self == *(int*)_Right) ? 1 : 0) == 0) ? 1 : 0) != 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool dpn(std.km* self, std.km* _Right)
+    internal static unsafe bool IteratorEquals(std.km* self, std.km* _Right)
     {
         return (byte)((*(int*)self == *(int*)_Right) ? 1 : 0) != 0;
     }
 
-    internal static unsafe std.le* dpo(std.le* self)
+    internal static unsafe std.le* ConstructVector(std.le* self)
     {
         *(int*)self = 0;
         *(int*)((int)self + 4) = 0;
@@ -929,29 +929,29 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe void dpp(std.le* self)
+    internal static unsafe void DestroyVector(std.le* self)
     {
-        Module1.drx(self);
+        Module1.Tidy(self);
     }
 
     /// <summary>
     /// The element count is (end - begin) / 28; for example, 84 bytes hold 3 strings.
     /// </summary>
-    internal static unsafe uint dpq(std.le* self)
+    internal static unsafe uint Size(std.le* self)
     {
         return (uint)((*(int*)((int)self + 4) - *(int*)self) / 28);
     }
 
-    internal static unsafe std.ch* dpr(std.le* self, uint _Pos)
+    internal static unsafe std.ch* At(std.le* self, uint _Pos)
     {
         return (std.ch*)((int)(_Pos * 28U) + *(int*)self);
     }
 
     /// <summary>
-    /// Same aliasing rule as doo, for 28-byte strings: index first, growth second, source address
-    /// recomputed last.
+    /// Same aliasing rule as the declarations' PushBack, for 28-byte strings: index first, growth
+    /// second, source address recomputed last.
     /// </summary>
-    internal static unsafe void dps(std.le* self, std.ch* _Val)
+    internal static unsafe void PushBack(std.le* self, std.ch* _Val)
     {
         void* ptr;
         std.ch* ptr2;
@@ -971,7 +971,7 @@ internal partial class Module1
             int num2 = ((int)_Val - *(int*)self) / 28;
             if ((int)num == *(int*)((int)self + 8))
             {
-                Module1.drw(self, 1U);
+                Module1.Reserve(self, 1U);
             }
             std.ch* ptr4 = (std.ch*)(num2 * 28 + *(int*)self);
             ptr2 = (std.ch*)(*(int*)((int)self + 4));
@@ -1003,7 +1003,7 @@ internal partial class Module1
         {
             if ((int)num == *(int*)((int)self + 8))
             {
-                Module1.drw(self, 1U);
+                Module1.Reserve(self, 1U);
             }
             ptr = (void*)(*(int*)((int)self + 4));
             ptr3 = (std.ch*)ptr;
@@ -1030,30 +1030,30 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.kt* dpt(std.kz* self)
+    internal static unsafe std.kt* GetIteratorValue(std.kz* self)
     {
         return (std.kt*)(*(int*)self + 12);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool dpu(std.kj* self, std.kj* _Right)
+    internal static unsafe bool IteratorEquals(std.kj* self, std.kj* _Right)
     {
         return (byte)((*(int*)self == *(int*)_Right) ? 1 : 0) != 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool dpv(std.kj* self, std.kj* _Right)
+    internal static unsafe bool IteratorNotEquals(std.kj* self, std.kj* _Right)
     {
         return (byte)(((byte)((*(int*)self == *(int*)_Right) ? 1 : 0) == 0) ? 1 : 0) != 0;
     }
 
-    internal static unsafe std.ku* dpw(std.lb* self)
+    internal static unsafe std.ku* GetIteratorValue(std.lb* self)
     {
         return (std.ku*)(*(int*)self + 12);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool dpx(std.kk* self, std.kk* _Right)
+    internal static unsafe bool IteratorEquals(std.kk* self, std.kk* _Right)
     {
         return (byte)((*(int*)self == *(int*)_Right) ? 1 : 0) != 0;
     }
@@ -1074,13 +1074,13 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.ll* dpy(std.kx* self, std.ll* result)
+    internal static unsafe std.ll* Begin(std.kx* self, std.ll* result)
     {
         *(int*)result = *(int*)self;
         return result;
     }
 
-    internal static unsafe std.ll* dpz(std.kx* self, std.ll* result)
+    internal static unsafe std.ll* End(std.kx* self, std.ll* result)
     {
         *(int*)result = *(int*)((int)self + 4);
         return result;
@@ -1090,7 +1090,7 @@ internal partial class Module1
     /// True only for begin &lt;= _Ptr &lt; end. The end pointer itself counts as outside.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool dqb(std.kx* self, CScriptBuilder.SMetadataDecl* _Ptr)
+    internal static unsafe bool Inside(std.kx* self, CScriptBuilder.SMetadataDecl* _Ptr)
     {
         int result;
         if (!((uint)_Ptr >= (uint)(*(int*)((int)self + 4))) && !((uint)(*(int*)self) > (uint)_Ptr))
@@ -1108,7 +1108,7 @@ internal partial class Module1
     /// With a null begin nothing is destroyed or freed, yet all three pointers are still zeroed.
     /// Otherwise each 116-byte element is destroyed before the block is freed.
     /// </summary>
-    internal static unsafe void dqd(std.kx* self)
+    internal static unsafe void Tidy(std.kx* self)
     {
         if (*(int*)self != 0)
         {
@@ -1119,7 +1119,7 @@ internal partial class Module1
             {
                 do
                 {
-                    Module1.dno(ptr2);
+                    Module1.DestroyMetadataDecl(ptr2);
                     ptr2 = (CScriptBuilder.SMetadataDecl*)((int)ptr2 + 116);
                 }
                 while ((uint)ptr2 != (uint)ptr);
@@ -1147,20 +1147,20 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe std.lf* dqh(std.lf* self)
+    internal static unsafe std.lf* ConstructAllocator(std.lf* self)
     {
         return self;
     }
 
     [SpecialName]
-    internal static unsafe std.lf* dqh(std.lf* self, std.lf* other)
+    internal static unsafe std.lf* ConstructAllocator(std.lf* self, std.lf* other)
     {
         return self;
     }
 
-    internal static unsafe std.kz* dqj(std.ky* self, std.kz* result, int* _Keyval)
+    internal static unsafe std.kz* Find(std.ky* self, std.kz* result, int* _Keyval)
     {
-        *(int*)result = Module1.dsr(self, _Keyval);
+        *(int*)result = Module1.FindNode(self, _Keyval);
         return result;
     }
 
@@ -1170,14 +1170,14 @@ internal partial class Module1
     /// the sentinel, where the walk stops and which is never freed. Each node's string at +16 is
     /// released before the node.
     /// </summary>
-    internal static unsafe void dqk(std.ky* self, std.lq._Node* _Rootnode)
+    internal static unsafe void EraseTreeNodes(std.ky* self, std.lq._Node* _Rootnode)
     {
         std.lq._Node* ptr = _Rootnode;
         if (*(sbyte*)((int)_Rootnode + 45) == 0)
         {
             do
             {
-                Module1.dqk(self, (std.lq._Node*)(*(int*)((int)ptr + 8)));
+                Module1.EraseTreeNodes(self, (std.lq._Node*)(*(int*)((int)ptr + 8)));
                 ptr = (std.lq._Node*)(*(int*)ptr);
                 std.kt* ptr2 = (std.kt*)((int)_Rootnode + 12);
                 std.ch* ptr3 = (std.ch*)((int)ptr2 + 4);
@@ -1195,81 +1195,82 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.lq._Node** dql(std.ky* self)
+    internal static unsafe std.lq._Node** GetLeftmost(std.ky* self)
     {
         return (std.lq._Node**)(*(int*)((int)self + 4));
     }
 
-    internal static unsafe std.lq._Node** dqm(std.ky* self)
+    internal static unsafe std.lq._Node** GetRightmost(std.ky* self)
     {
         return (std.lq._Node**)(*(int*)((int)self + 4) + 8);
     }
 
-    internal static unsafe std.lq._Node** dqn(std.ky* self)
+    internal static unsafe std.lq._Node** GetRoot(std.ky* self)
     {
         return (std.lq._Node**)(*(int*)((int)self + 4) + 4);
     }
 
-    internal static unsafe void dqp(std.lr* self)
+    internal static unsafe void FreeHead(std.lr* self)
     {
         Module1.delete(*(int*)((int)self + 4));
     }
 
-    internal static unsafe int* dqq(std.lq._Node* _Pnode)
+    internal static unsafe int* GetKey(std.lq._Node* _Pnode)
     {
         return (int*)((int)_Pnode + 12);
     }
 
-    internal static unsafe std.ln* dqr(std.ln* self)
+    internal static unsafe std.ln* ConstructAllocator(std.ln* self)
     {
         return self;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool dqs(std.kn* self, int* _Left, int* _Right)
+    internal static unsafe bool Less(std.kn* self, int* _Left, int* _Right)
     {
         // Strict less-than, so equal keys compare false both ways.
         return (byte)((*_Left < *_Right) ? 1 : 0) != 0;
     }
 
-    internal static unsafe std.lb* dqu(std.la* self, std.lb* result, int* _Keyval)
+    internal static unsafe std.lb* Find(std.la* self, std.lb* result, int* _Keyval)
     {
-        *(int*)result = Module1.dtc(self, _Keyval);
+        *(int*)result = Module1.FindNode(self, _Keyval);
         return result;
     }
 
-    internal static unsafe void dqw(std.lv* self)
+    internal static unsafe void FreeHead(std.lv* self)
     {
         Module1.delete(*(int*)((int)self + 4));
     }
 
-    internal static unsafe int* dqx(std.lw._Node* _Pnode)
+    internal static unsafe int* GetKey(std.lw._Node* _Pnode)
     {
         return (int*)((int)_Pnode + 12);
     }
 
-    internal static unsafe std.ls* dqy(std.ls* self)
+    internal static unsafe std.ls* ConstructAllocator(std.ls* self)
     {
         return self;
     }
 
-    internal static unsafe std.kl* dra(std.lc* self, std.kl* result, std.ch* _Keyval)
+    internal static unsafe std.kl* Find(std.lc* self, std.kl* result, std.ch* _Keyval)
     {
-        *(int*)result = Module1.dth(self, _Keyval);
+        *(int*)result = Module1.FindNode(self, _Keyval);
         return result;
     }
 
     /// <summary>
-    /// Same walk as dqk, but the sentinel byte is at +41 and the string at +12.
+    /// Same walk as the int map's EraseTreeNodes, but the sentinel byte is at +41 and the string at
+    /// +12.
     /// </summary>
-    internal static unsafe void drb(std.lc* self, std.lx._Node* _Rootnode)
+    internal static unsafe void EraseTreeNodes(std.lc* self, std.lx._Node* _Rootnode)
     {
         std.lx._Node* ptr = _Rootnode;
         if (*(sbyte*)((int)_Rootnode + 41) == 0)
         {
             do
             {
-                Module1.drb(self, (std.lx._Node*)(*(int*)((int)ptr + 8)));
+                Module1.EraseTreeNodes(self, (std.lx._Node*)(*(int*)((int)ptr + 8)));
                 ptr = (std.lx._Node*)(*(int*)ptr);
                 if (16U <= (uint)(*(int*)((int)_Rootnode + 12 + 20)))
                 {
@@ -1285,32 +1286,32 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.lx._Node** drc(std.lc* self)
+    internal static unsafe std.lx._Node** GetLeftmost(std.lc* self)
     {
         return (std.lx._Node**)(*(int*)((int)self + 4));
     }
 
-    internal static unsafe std.lx._Node** drd(std.lc* self)
+    internal static unsafe std.lx._Node** GetRightmost(std.lc* self)
     {
         return (std.lx._Node**)(*(int*)((int)self + 4) + 8);
     }
 
-    internal static unsafe std.lx._Node** dre(std.lc* self)
+    internal static unsafe std.lx._Node** GetRoot(std.lc* self)
     {
         return (std.lx._Node**)(*(int*)((int)self + 4) + 4);
     }
 
-    internal static unsafe void drg(std.ly* self)
+    internal static unsafe void FreeHead(std.ly* self)
     {
         Module1.delete(*(int*)((int)self + 4));
     }
 
-    internal static unsafe std.ch* drh(std.lx._Node* _Pnode)
+    internal static unsafe std.ch* GetKey(std.lx._Node* _Pnode)
     {
         return (std.ch*)((int)_Pnode + 12);
     }
 
-    internal static unsafe std.ch* dri(std.lx._Node* _Pnode)
+    internal static unsafe std.ch* GetValue(std.lx._Node* _Pnode)
     {
         return (std.ch*)((int)_Pnode + 12);
     }

@@ -642,12 +642,12 @@ internal partial class Module1
     internal static unsafe int StartNewModule(CScriptBuilder* self, asIScriptEngine* engine, sbyte* moduleName)
     {
         *(asIScriptEngine**)self = engine;
-        Module1.dok((std.kx*)((int)self + 8));
+        Module1.ConstructVector((std.kx*)((int)self + 8));
         Module1.TreeConstruct((void*)((int)self + 20), 48U, 44);
         Module1.TreeConstruct((void*)((int)self + 32), 48U, 44);
         Module1.TreeConstruct((void*)((int)self + 44), 72U, 68);
         Module1.TreeConstruct((void*)((int)self + 56), 48U, 44);
-        Module1.dpo((std.le*)((int)self + 68));
+        Module1.ConstructVector((std.le*)((int)self + 68));
         Module1.TreeConstruct((void*)((int)self + 180), 44U, 40);
         asIScriptModule* module = ((delegate* unmanaged[Cdecl]<void*, sbyte*, int, asIScriptModule*>)Module1.Slot(engine, 47))(engine, moduleName, 2);
         *(asIScriptModule**)((int)self + 4) = module;
@@ -659,13 +659,13 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void DestroyBuilder(CScriptBuilder* self)
     {
-        Module1.dqd((std.kx*)((int)self + 8));
-        Module1.dor((std.ky*)((int)self + 20));
-        Module1.dor((std.ky*)((int)self + 32));
-        Module1.dow((std.la*)((int)self + 44));
-        Module1.dor((std.ky*)((int)self + 56));
-        Module1.dpp((std.le*)((int)self + 68));
-        Module1.drb((std.lc*)((int)self + 180), *Module1.dre((std.lc*)((int)self + 180)));
+        Module1.Tidy((std.kx*)((int)self + 8));
+        Module1.Tidy((std.ky*)((int)self + 20));
+        Module1.Tidy((std.ky*)((int)self + 32));
+        Module1.Tidy((std.la*)((int)self + 44));
+        Module1.Tidy((std.ky*)((int)self + 56));
+        Module1.DestroyVector((std.le*)((int)self + 68));
+        Module1.EraseTreeNodes((std.lc*)((int)self + 180), *Module1.GetRoot((std.lc*)((int)self + 180)));
         Module1.delete(*(int*)((int)self + 184));
     }
 
@@ -678,7 +678,7 @@ internal partial class Module1
         byte* name = stackalloc byte[28];
         Module1.ConstructString((std.ch*)name);
         Module1.StringReplace((std.ch*)name, 0U, 0U, sectionName);
-        bool isNew = Module1.dth(included, (std.ch*)name) == *(int*)((int)included + 4);
+        bool isNew = Module1.FindNode(included, (std.ch*)name) == *(int*)((int)included + 4);
         if (isNew)
         {
             void* node = Module1.TreeNode(included, Module1.@new(44U), 40);

@@ -349,21 +349,21 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void dqc(std.kx* self, uint _Count)
+    internal static unsafe void Reserve(std.kx* self, uint _Count)
     {
         Module1.VectorReserve(self, _Count, 116U);
     }
 
-    internal static unsafe void drw(std.le* self, uint _Count)
+    internal static unsafe void Reserve(std.le* self, uint _Count)
     {
         Module1.VectorReserve(self, _Count, 28U);
     }
 
     /// <summary>
-    /// Destroys each 28-byte string, frees the block and leaves the vector empty, as dqd does for
+    /// Destroys each 28-byte string, frees the block and leaves the vector empty, as Tidy does for
     /// declarations.
     /// </summary>
-    internal static unsafe void drx(std.le* self)
+    internal static unsafe void Tidy(std.le* self)
     {
         if (*(int*)self != 0)
         {
@@ -381,7 +381,7 @@ internal partial class Module1
     /// <summary>
     /// A declaration is 116 bytes: strings at +0, +28, +56 and +88, and the type int at +84.
     /// </summary>
-    internal static unsafe CScriptBuilder.SMetadataDecl* dmt(CScriptBuilder.SMetadataDecl* self, CScriptBuilder.SMetadataDecl* other)
+    internal static unsafe CScriptBuilder.SMetadataDecl* CopyConstructMetadataDecl(CScriptBuilder.SMetadataDecl* self, CScriptBuilder.SMetadataDecl* other)
     {
         Module1.CopyConstructString((std.ch*)other, (std.ch*)self);
         Module1.CopyConstructString((std.ch*)((int)other + 28), (std.ch*)((int)self + 28));
@@ -391,7 +391,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe void dno(CScriptBuilder.SMetadataDecl* self)
+    internal static unsafe void DestroyMetadataDecl(CScriptBuilder.SMetadataDecl* self)
     {
         Module1.DestructString((std.ch*)self);
         Module1.DestructString((std.ch*)((int)self + 28));
@@ -403,10 +403,10 @@ internal partial class Module1
     /// A class's metadata is 52 bytes: its name at +0, then the function and the variable maps
     /// (int to string) at +28 and +40.
     /// </summary>
-    internal static unsafe void dnr(CScriptBuilder.SClassMetadata* self)
+    internal static unsafe void DestroyClassMetadata(CScriptBuilder.SClassMetadata* self)
     {
-        Module1.dor((std.ky*)((int)self + 28));
-        Module1.dor((std.ky*)((int)self + 40));
+        Module1.Tidy((std.ky*)((int)self + 28));
+        Module1.Tidy((std.ky*)((int)self + 40));
         Module1.DestructString((std.ch*)self);
     }
 
@@ -425,7 +425,7 @@ internal partial class Module1
         }
         if (kind == 1)
         {
-            return Module1.dqs(null, (int*)left, (int*)right);
+            return Module1.Less(null, (int*)left, (int*)right);
         }
         return Module1.Less(null, (asIObjectType**)left, (asIObjectType**)right);
     }
@@ -631,7 +631,7 @@ internal partial class Module1
         *(std.ob._Node**)iterator = null;
     }
 
-    internal static unsafe void eje(std.nx* iterator)
+    internal static unsafe void DestroyIterator(std.nx* iterator)
     {
     }
 
@@ -649,14 +649,14 @@ internal partial class Module1
         Module1.memcpy((void*)((int)_Pdest + 32), (void*)((int)_Src + 32), 16U);
     }
 
-    internal static unsafe std.ob._Node* ejg(std.oc* tree, std.nt* _Val)
+    internal static unsafe std.ob._Node* BuyNode(std.oc* tree, std.nt* _Val)
     {
         std.ob._Node* node = (std.ob._Node*)Module1.TreeNode(tree, Module1.eiu(1U, null), 64);
         Module1.ejp(null, (std.nt*)((int)node + 16), _Val);
         return node;
     }
 
-    internal static unsafe std.of* eiv(std.nv* tree, std.of* result, std.ob._Node* _Newnode, [MarshalAs(UnmanagedType.U1)] bool _Leftish)
+    internal static unsafe std.of* InsertNode(std.nv* tree, std.of* result, std.ob._Node* _Newnode, [MarshalAs(UnmanagedType.U1)] bool _Leftish)
     {
         if (!Module1.TreeInsert(tree, _Newnode, 16, 64, 0, result))
         {
@@ -668,12 +668,12 @@ internal partial class Module1
 
     // The set of types (std.pr): the pointer key at +12, color at +16, nodes of 20 bytes.
 
-    internal static unsafe void eoi(std.px* iterator)
+    internal static unsafe void ConstructIterator(std.px* iterator)
     {
         *(std.pv._Node**)iterator = null;
     }
 
-    internal static unsafe void epy(std.px* iterator)
+    internal static unsafe void DestroyIterator(std.px* iterator)
     {
     }
 
@@ -682,14 +682,14 @@ internal partial class Module1
         return (std.pv._Node*)Module1.@new(_Count * 20U);
     }
 
-    internal static unsafe std.pv._Node* eqb(std.pw* tree, asIObjectType** _Val)
+    internal static unsafe std.pv._Node* BuyNode(std.pw* tree, asIObjectType** _Val)
     {
         std.pv._Node* node = (std.pv._Node*)Module1.TreeNode(tree, Module1.epq(1U, null), 16);
         *(asIObjectType**)((int)node + 12) = *_Val;
         return node;
     }
 
-    internal static unsafe std.qa* epr(std.pr* tree, std.qa* result, std.pv._Node* _Newnode, [MarshalAs(UnmanagedType.U1)] bool _Leftish)
+    internal static unsafe std.qa* InsertNode(std.pr* tree, std.qa* result, std.pv._Node* _Newnode, [MarshalAs(UnmanagedType.U1)] bool _Leftish)
     {
         if (!Module1.TreeInsert(tree, _Newnode, 12, 16, 2, result))
         {
@@ -698,7 +698,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.pv._Node* eom(std.pr* tree, asIObjectType** _Keyval)
+    internal static unsafe std.pv._Node* FindNode(std.pr* tree, asIObjectType** _Keyval)
     {
         return (std.pv._Node*)Module1.TreeFind(tree, _Keyval, 12, 16, 2);
     }
@@ -711,14 +711,14 @@ internal partial class Module1
         return (std.rj._Node*)Module1.@new(_Count * 48U);
     }
 
-    internal static unsafe std.rj._Node* fhl(std.ri* tree, std.qz* _Val)
+    internal static unsafe std.rj._Node* BuyNode(std.ri* tree, std.qz* _Val)
     {
         std.rj._Node* node = (std.rj._Node*)Module1.TreeNode(tree, Module1.fgx(1U, 0), 44);
-        Module1.fhw(null, (std.qz*)((int)node + 12), _Val);
+        Module1.ConstructElement(null, (std.qz*)((int)node + 12), _Val);
         return node;
     }
 
-    internal static unsafe std.rn* fgy(std.rd* tree, std.rn* result, std.rj._Node* _Newnode, [MarshalAs(UnmanagedType.U1)] bool _Leftish)
+    internal static unsafe std.rn* InsertNode(std.rd* tree, std.rn* result, std.rj._Node* _Newnode, [MarshalAs(UnmanagedType.U1)] bool _Leftish)
     {
         if (!Module1.TreeInsert(tree, _Newnode, 12, 44, 2, result))
         {
@@ -728,7 +728,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.rj._Node* few(std.rd* tree, sbyte** _Keyval)
+    internal static unsafe std.rj._Node* FindNode(std.rd* tree, sbyte** _Keyval)
     {
         return (std.rj._Node*)Module1.TreeFind(tree, _Keyval, 12, 44, 2);
     }
@@ -736,7 +736,7 @@ internal partial class Module1
     /// <summary>
     /// Steps the iterator back to the node before.
     /// </summary>
-    internal static unsafe void ffu(std.rk* iterator)
+    internal static unsafe void Decrement(std.rk* iterator)
     {
         *(void**)iterator = Module1.TreeStep(*(void**)iterator, 44, false);
     }
@@ -744,7 +744,7 @@ internal partial class Module1
     /// <summary>
     /// Steps the iterator on to the next node.
     /// </summary>
-    internal static unsafe void fhh(std.rk* iterator)
+    internal static unsafe void Increment(std.rk* iterator)
     {
         *(void**)iterator = Module1.TreeStep(*(void**)iterator, 44, true);
     }
@@ -752,47 +752,47 @@ internal partial class Module1
     /// <summary>
     /// Frees every node and the head, and leaves the tree without a head.
     /// </summary>
-    internal static unsafe void fdz(std.rd* self)
+    internal static unsafe void Tidy(std.rd* self)
     {
-        Module1.ffn(self, *Module1.ffe(self));
+        Module1.EraseTreeNodes(self, *Module1.GetRoot(self));
         Module1.delete(*(void**)((int)self + 4));
         *(int*)((int)self + 4) = 0;
         *(int*)((int)self + 8) = 0;
     }
 
-    internal static unsafe void feh(std.rc* self)
+    internal static unsafe void DestroyTree(std.rc* self)
     {
-        Module1.fdz((std.rd*)self);
+        Module1.Tidy((std.rd*)self);
     }
 
     // The builder's maps: int to string (std.ky, color at +44), int to class metadata (std.la,
     // color at +68) and the set of strings (std.lc, color at +40); keys at +12.
 
-    internal static unsafe int dsr(std.ky* self, int* _Keyval)
+    internal static unsafe int FindNode(std.ky* self, int* _Keyval)
     {
         return (int)Module1.TreeFind(self, _Keyval, 12, 44, 1);
     }
 
-    internal static unsafe int dtc(std.la* self, int* _Keyval)
+    internal static unsafe int FindNode(std.la* self, int* _Keyval)
     {
         return (int)Module1.TreeFind(self, _Keyval, 12, 68, 1);
     }
 
-    internal static unsafe int dth(std.lc* self, std.ch* _Keyval)
+    internal static unsafe int FindNode(std.lc* self, std.ch* _Keyval)
     {
         return (int)Module1.TreeFind(self, _Keyval, 12, 40, 0);
     }
 
-    internal static unsafe void dor(std.ky* self)
+    internal static unsafe void Tidy(std.ky* self)
     {
-        Module1.dqk(self, *Module1.dqn(self));
+        Module1.EraseTreeNodes(self, *Module1.GetRoot(self));
         Module1.delete(*(int*)((int)self + 4));
         *(int*)((int)self + 4) = 0;
         *(int*)((int)self + 8) = 0;
     }
 
     /// <summary>
-    /// Frees a subtree of class metadata nodes, each metadata destroyed first (dns).
+    /// Frees a subtree of class metadata nodes, each metadata destroyed first (DestroyPair).
     /// </summary>
     internal static unsafe void EraseClassNodes(std.la* self, int node)
     {
@@ -800,13 +800,13 @@ internal partial class Module1
         {
             Module1.EraseClassNodes(self, *(int*)(node + 8));
             int next = *(int*)node;
-            Module1.dns((std.ku*)(node + 12));
+            Module1.DestroyPair((std.ku*)(node + 12));
             Module1.delete(node);
             node = next;
         }
     }
 
-    internal static unsafe void dow(std.la* self)
+    internal static unsafe void Tidy(std.la* self)
     {
         Module1.EraseClassNodes(self, *(int*)(*(int*)((int)self + 4) + 4));
         Module1.delete(*(int*)((int)self + 4));

@@ -140,7 +140,7 @@ internal partial class Module1 {
     }
 
     internal unsafe static std.of* Insert(std.nv* tree, std.of* result, std.nt* _Val) {
-        eiv(tree, result, ejg((std.oc*)tree, _Val), false);
+        InsertNode(tree, result, BuyNode((std.oc*)tree, _Val), false);
         return result;
     }
 
@@ -169,7 +169,7 @@ internal partial class Module1 {
     }
 
     internal unsafe static std.nw* DestroyIterator(std.nw* iterator) {
-        eje((std.nx*)iterator);
+        DestroyIterator((std.nx*)iterator);
         return iterator;
     }
 
@@ -178,7 +178,7 @@ internal partial class Module1 {
     }
 
     internal unsafe static std.mz* DestroyIterator(std.mz* iterator) {
-        eje((std.nx*)iterator);
+        DestroyIterator((std.nx*)iterator);
         return iterator;
     }
 
@@ -567,7 +567,7 @@ internal partial class Module1 {
     }
 
     internal unsafe static std.pm* ConstructIterator(std.pm* iterator) {
-        eoi((std.px*)iterator);
+        ConstructIterator((std.px*)iterator);
         return iterator;
     }
 
@@ -676,7 +676,7 @@ internal partial class Module1 {
     }
 
     internal unsafe static std.pm* Find(std.pr* tree, std.pm* result, asIObjectType** _Keyval) {
-        *(std.pv._Node**)result = eom(tree, _Keyval);
+        *(std.pv._Node**)result = FindNode(tree, _Keyval);
         return result;
     }
 
@@ -824,7 +824,7 @@ internal partial class Module1 {
     }
 
     internal unsafe static std.qa* Insert(std.pr* tree, std.qa* result, asIObjectType** _Val) {
-        epr(tree, result, eqb((std.pw*)tree, _Val), false);
+        InsertNode(tree, result, BuyNode((std.pw*)tree, _Val), false);
         return result;
     }
 
@@ -843,7 +843,7 @@ internal partial class Module1 {
     }
 
     internal unsafe static std.pm* DestroyIterator(std.pm* iterator) {
-        epy((std.px*)iterator);
+        DestroyIterator((std.px*)iterator);
         return iterator;
     }
 

@@ -52,26 +52,26 @@ public unsafe class ContainerTests
         foreach (int key in Keys)
         {
             sbyte* text = (sbyte*)(key * 8);
-            Module1.ffv(pair, &text, Native.Str("value " + key));
-            Module1.ffw(map, result, pair);
-            Module1.fhr(pair, 0U);
+            Module1.ConstructPair(pair, &text, Native.Str("value " + key));
+            Module1.Insert(map, result, pair);
+            Module1.ScalarDeletingDestructor(pair, 0U);
         }
         sbyte* lookup = (sbyte*)(35 * 8);
-        std.re* it = Module1.fel(map, (std.re*)Module1.@new(4U), &lookup);
-        Assert.Equal("value 35", Native.Read((std.ch*)((int)Module1.fed(it) + 4)));
-        std.qx* end = Module1.fes((std.qx*)Module1.@new(4U), *(std.rj._Node**)((int)map + 4), null);
+        std.re* it = Module1.Find(map, (std.re*)Module1.@new(4U), &lookup);
+        Assert.Equal("value 35", Native.Read((std.ch*)((int)Module1.GetIteratorValue(it) + 4)));
+        std.qx* end = Module1.ConstructIterator((std.qx*)Module1.@new(4U), *(std.rj._Node**)((int)map + 4), null);
         int previous = 0, count = 0;
-        for (Module1.fea(map, it); Module1.fef((std.qx*)it, end); Module1.fhb(it))
+        for (Module1.Begin(map, it); Module1.IteratorNotEquals((std.qx*)it, end); Module1.Increment(it))
         {
-            int key = *(int*)Module1.fed(it);
+            int key = *(int*)Module1.GetIteratorValue(it);
             Assert.True(key > previous);
             previous = key;
             count++;
         }
         Assert.Equal(Keys.Length, count);
-        Module1.ffm((std.qx*)it);
-        Assert.Equal(95 * 8, *(int*)Module1.fed(it));
-        Module1.fag((std.rb*)map, 1U);
+        Module1.Decrement((std.qx*)it);
+        Assert.Equal(95 * 8, *(int*)Module1.GetIteratorValue(it));
+        Module1.ScalarDeletingDestructor((std.rb*)map, 1U);
     }
 
     [Fact]
@@ -97,33 +97,33 @@ public unsafe class ContainerTests
     [Fact]
     public void BuilderVectorsGrowAndCopyTheirOwnElements()
     {
-        std.kx* declarations = Module1.dok((std.kx*)Module1.@new(12U));
+        std.kx* declarations = Module1.ConstructVector((std.kx*)Module1.@new(12U));
         CScriptBuilder.SMetadataDecl* decl = (CScriptBuilder.SMetadataDecl*)Module1.@new(116U);
         foreach (int offset in new[] { 0, 28, 56, 88 })
         {
             Module1.CopyConstructString(Native.Str("metadata at " + offset + " of a declaration"), (std.ch*)((int)decl + offset));
         }
         *(int*)((int)decl + 84) = 7;
-        Module1.doo(declarations, decl);
+        Module1.PushBack(declarations, decl);
         for (int i = 0; i < 9; i++)
         {
-            Module1.doo(declarations, Module1.don(declarations, 0U));
+            Module1.PushBack(declarations, Module1.At(declarations, 0U));
         }
-        Assert.Equal(10U, Module1.dom(declarations));
-        Assert.Equal("metadata at 88 of a declaration", Native.Read((std.ch*)((int)Module1.don(declarations, 9U) + 88)));
-        Assert.Equal(7, *(int*)((int)Module1.don(declarations, 9U) + 84));
-        Module1.dqd(declarations);
-        Assert.Equal(0U, Module1.dom(declarations));
+        Assert.Equal(10U, Module1.Size(declarations));
+        Assert.Equal("metadata at 88 of a declaration", Native.Read((std.ch*)((int)Module1.At(declarations, 9U) + 88)));
+        Assert.Equal(7, *(int*)((int)Module1.At(declarations, 9U) + 84));
+        Module1.Tidy(declarations);
+        Assert.Equal(0U, Module1.Size(declarations));
 
-        std.le* strings = Module1.dpo((std.le*)Module1.@new(12U));
-        Module1.dps(strings, Native.Str("first string, on the heap"));
+        std.le* strings = Module1.ConstructVector((std.le*)Module1.@new(12U));
+        Module1.PushBack(strings, Native.Str("first string, on the heap"));
         for (int i = 0; i < 20; i++)
         {
-            Module1.dps(strings, Module1.dpr(strings, (uint)i));
+            Module1.PushBack(strings, Module1.At(strings, (uint)i));
         }
-        Assert.Equal(21U, Module1.dpq(strings));
-        Assert.Equal("first string, on the heap", Native.Read(Module1.dpr(strings, 20U)));
-        Module1.dpp(strings);
-        Assert.Equal(0U, Module1.dpq(strings));
+        Assert.Equal(21U, Module1.Size(strings));
+        Assert.Equal("first string, on the heap", Native.Read(Module1.At(strings, 20U)));
+        Module1.DestroyVector(strings);
+        Assert.Equal(0U, Module1.Size(strings));
     }
 }
