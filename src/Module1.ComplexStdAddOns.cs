@@ -1268,7 +1268,7 @@ internal partial class Module1
         rl* self,
         uint _Count)
     {
-        return fgx(_Count, 0);
+        return AllocateTextNode(_Count, 0);
     }
 
     internal unsafe static rk* ConstructIterator(
@@ -1583,7 +1583,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static qz* fhx(
+    internal unsafe static qz* ConstructPair(
         qz* pair,
         qz* _Right)
     {

@@ -607,7 +607,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool dms(sbyte* _Left, sbyte* _Right)
+    internal static unsafe bool CharEquals(sbyte* _Left, sbyte* _Right)
     {
         return (byte)((*_Left == *_Right) ? 1 : 0) != 0;
     }

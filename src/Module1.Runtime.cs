@@ -24,7 +24,7 @@ internal partial class Module1
     /// <summary>
     /// The destructor of the base facet. It holds nothing to release.
     /// </summary>
-    internal static unsafe void fzi(std.locale.facet* p0)
+    internal static unsafe void DestructBaseFacet(std.locale.facet* p0)
     {
     }
 
@@ -33,7 +33,7 @@ internal partial class Module1
     /// flushing the FILE is all that is left.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool enu(std.pq* fileBuffer)
+    internal static unsafe bool EndWrite(std.pq* fileBuffer)
     {
         return *(int*)((int)fileBuffer + 68) == 0 || Module1.fflush(*(_iobuf**)((int)fileBuffer + 84)) == 0;
     }
@@ -42,7 +42,7 @@ internal partial class Module1
     /// The char-to-char converter of a locale. This build registers no converter facet with any
     /// locale, so there is none to give, and the file buffer reads and writes bytes unchanged.
     /// </summary>
-    internal static unsafe std.ct* epm(std.locale* _Loc)
+    internal static unsafe std.ct* GetCodeConverter(std.locale* _Loc)
     {
         return null;
     }
@@ -635,7 +635,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe std.ob._Node* eiu(uint _Count, void* __unnamed001)
+    internal static unsafe std.ob._Node* AllocateDictionaryNode(uint _Count, void* __unnamed001)
     {
         return (std.ob._Node*)Module1.@new(_Count * 72U);
     }
@@ -643,7 +643,7 @@ internal partial class Module1
     /// <summary>
     /// Copies the pair: the string at +0 and the 16-byte value at +32.
     /// </summary>
-    internal static unsafe void ejp(std.ny* _Alval, std.nt* _Pdest, std.nt* _Src)
+    internal static unsafe void CopyDictionaryPair(std.ny* _Alval, std.nt* _Pdest, std.nt* _Src)
     {
         Module1.CopyConstructString((std.ch*)_Src, (std.ch*)_Pdest);
         Module1.memcpy((void*)((int)_Pdest + 32), (void*)((int)_Src + 32), 16U);
@@ -651,8 +651,8 @@ internal partial class Module1
 
     internal static unsafe std.ob._Node* BuyNode(std.oc* tree, std.nt* _Val)
     {
-        std.ob._Node* node = (std.ob._Node*)Module1.TreeNode(tree, Module1.eiu(1U, null), 64);
-        Module1.ejp(null, (std.nt*)((int)node + 16), _Val);
+        std.ob._Node* node = (std.ob._Node*)Module1.TreeNode(tree, Module1.AllocateDictionaryNode(1U, null), 64);
+        Module1.CopyDictionaryPair(null, (std.nt*)((int)node + 16), _Val);
         return node;
     }
 
@@ -677,14 +677,14 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe std.pv._Node* epq(uint _Count, void* __unnamed001)
+    internal static unsafe std.pv._Node* AllocateTypeNode(uint _Count, void* __unnamed001)
     {
         return (std.pv._Node*)Module1.@new(_Count * 20U);
     }
 
     internal static unsafe std.pv._Node* BuyNode(std.pw* tree, asIObjectType** _Val)
     {
-        std.pv._Node* node = (std.pv._Node*)Module1.TreeNode(tree, Module1.epq(1U, null), 16);
+        std.pv._Node* node = (std.pv._Node*)Module1.TreeNode(tree, Module1.AllocateTypeNode(1U, null), 16);
         *(asIObjectType**)((int)node + 12) = *_Val;
         return node;
     }
@@ -706,14 +706,14 @@ internal partial class Module1
     // The map of text pointers to strings (rd): the key pointer at +12, its string at +16, color
     // at +44, nodes of 48 bytes.
 
-    internal static unsafe std.rj._Node* fgx(uint _Count, int __unnamed001)
+    internal static unsafe std.rj._Node* AllocateTextNode(uint _Count, int __unnamed001)
     {
         return (std.rj._Node*)Module1.@new(_Count * 48U);
     }
 
     internal static unsafe std.rj._Node* BuyNode(std.ri* tree, std.qz* _Val)
     {
-        std.rj._Node* node = (std.rj._Node*)Module1.TreeNode(tree, Module1.fgx(1U, 0), 44);
+        std.rj._Node* node = (std.rj._Node*)Module1.TreeNode(tree, Module1.AllocateTextNode(1U, 0), 44);
         Module1.ConstructElement(null, (std.qz*)((int)node + 12), _Val);
         return node;
     }

@@ -132,7 +132,7 @@ internal partial class Module1 {
     }
 
     internal unsafe static std.ob._Node* AllocateNode(std.od* allocator, uint _Count) {
-        return eiu(_Count, null);
+        return AllocateDictionaryNode(_Count, null);
     }
 
     internal unsafe static std.oe* ConstructValueCompare(std.oe* compare, std.ko _Parg) {
@@ -220,7 +220,7 @@ internal partial class Module1 {
     }
 
     internal unsafe static void ConstructValue(std.ny* _Alval, std.nt* _Pdest, std.nt* _Src) {
-        ejp(_Alval, _Pdest, _Src);
+        CopyDictionaryPair(_Alval, _Pdest, _Src);
     }
 
     internal unsafe static std.nw* Forward(std.nw* _Arg) {
@@ -456,7 +456,7 @@ internal partial class Module1 {
     }
 
     internal unsafe static void DestroyFacet(std.locale.facet* facet) {
-        fzi(facet);
+        DestructBaseFacet(facet);
     }
 
     /// <summary>
@@ -545,7 +545,7 @@ internal partial class Module1 {
     internal unsafe static void ImbueLocale(std.pq* fileBuffer, std.locale* _Loc) {
         // When gbn is true for the converter, +68 stays null. That null is what lets PutBackFail
         // fall back to ungetc.
-        std.ct* converter = epm(_Loc);
+        std.ct* converter = GetCodeConverter(_Loc);
         if (gbn((std.codecvt_base*)converter)) {
             *(std.ct**)((byte*)fileBuffer + 68) = null;
         } else {
@@ -605,9 +605,9 @@ internal partial class Module1 {
         if (*(_iobuf**)((byte*)fileBuffer + 84) == null) {
             result = null;
         } else {
-            // fclose runs even when enu fails, so the FILE is always released. Either failure
+            // fclose runs even when EndWrite fails, so the FILE is always released. Either failure
             // makes the result null.
-            if (!enu(fileBuffer)) {
+            if (!EndWrite(fileBuffer)) {
                 result = null;
             }
             if (fclose(*(_iobuf**)((byte*)fileBuffer + 84)) != 0) {
@@ -780,7 +780,7 @@ internal partial class Module1 {
     }
 
     internal unsafe static std.pv._Node* AllocateNode(std.pz* allocator, uint _Count) {
-        return epq(_Count, null);
+        return AllocateTypeNode(_Count, null);
     }
 
     internal unsafe static std.bj* ConstructIterator(std.bj* iterator, sbyte* _Parg, std._Container_base0* _Pstring) {
