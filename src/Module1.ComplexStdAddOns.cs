@@ -1,4 +1,3 @@
-using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using std;
@@ -599,30 +598,30 @@ internal partial class Module1
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool eui(
-        ch* dbPath,
-        ch* sql)
+        String* dbPath,
+        String* sql)
     {
         return true;
     }
 
     internal unsafe static int eum(
-        ch* dbName,
-        ch* tableName)
+        String* dbName,
+        String* tableName)
     {
         return 0;
     }
 
     internal unsafe static int eun(
-        ch* dbName,
-        ch* tableName)
+        String* dbName,
+        String* tableName)
     {
         return 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool euo(
-        ch* path,
-        ch* dbName,
+        String* path,
+        String* dbName,
         [MarshalAs(UnmanagedType.U1)] bool bFalse)
     {
         return true;
@@ -630,25 +629,25 @@ internal partial class Module1
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool eup(
-        ch* outPath,
-        ch* dbName,
-        ch* tableName)
+        String* outPath,
+        String* dbName,
+        String* tableName)
     {
         return true;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool euq(
-        ch* dbName,
-        ch* tableName)
+        String* dbName,
+        String* tableName)
     {
         return true;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool eur(
-        ch* dbName,
-        ch* tableName)
+        String* dbName,
+        String* tableName)
     {
         return true;
     }
@@ -829,9 +828,9 @@ internal partial class Module1
     /// pointer at offset 0 is left untouched.
     /// </summary>
     internal unsafe static void DestroyPair(
-        qz* pair)
+        TextPair* pair)
     {
-        ch* value = (ch*)((byte*)pair + 4);
+        String* value = (String*)((byte*)pair + 4);
         if (16u <= *(uint*)((byte*)value + 20))
         {
             delete(*(void**)value);
@@ -844,7 +843,7 @@ internal partial class Module1
     internal unsafe static void DestroyPair(
         ra* pair)
     {
-        ch* value = (ch*)((byte*)pair + 4);
+        String* value = (String*)((byte*)pair + 4);
         if (16u <= *(uint*)((byte*)value + 20))
         {
             delete(*(void**)value);
@@ -862,7 +861,7 @@ internal partial class Module1
         rb* self,
         uint flags)
     {
-        Tidy((rd*)self);
+        Tidy((TextMap*)self);
         if ((flags & 1u) != 0u)
         {
             delete(self);
@@ -873,7 +872,7 @@ internal partial class Module1
     internal unsafe static void DestroyTree(
         rb* self)
     {
-        Tidy((rd*)self);
+        Tidy((TextMap*)self);
     }
 
     /// <summary>
@@ -881,9 +880,9 @@ internal partial class Module1
     /// Every later assignment starts from this state.
     /// </summary>
     internal unsafe static void ConstructString(
-        ch* thisPointer)
+        String* thisPointer)
     {
-        ch* memory = thisPointer;
+        String* memory = thisPointer;
         bool constructed = false;
         try
         {
@@ -905,10 +904,10 @@ internal partial class Module1
     }
 
     internal unsafe static void CopyConstructString(
-        ch* other,
-        ch* thisPointer)
+        String* other,
+        String* thisPointer)
     {
-        ch* memory = thisPointer;
+        String* memory = thisPointer;
         bool constructed = false;
         try
         {
@@ -933,7 +932,7 @@ internal partial class Module1
     }
 
     internal unsafe static void DestructString(
-        ch* thisPointer)
+        String* thisPointer)
     {
         if (16u <= *(uint*)((byte*)thisPointer + 20))
         {
@@ -944,9 +943,9 @@ internal partial class Module1
         *((sbyte*)thisPointer) = (sbyte)0;
     }
 
-    internal unsafe static ch* AddAssignStringToString(
-        ch* str,
-        ch* dest)
+    internal unsafe static String* AddAssignStringToString(
+        String* str,
+        String* dest)
     {
         StringAppend(dest, str, 0u, uint.MaxValue);
         return dest;
@@ -957,7 +956,7 @@ internal partial class Module1
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool StringIsEmpty(
-        ch* str)
+        String* str)
     {
         return (byte)(*(int*)((byte*)str + 16) == 0 ? 1 : 0) != 0;
     }
@@ -977,7 +976,7 @@ internal partial class Module1
     /// empty string gives 0.
     /// </summary>
     internal unsafe static uint StringLength(
-        ch* str)
+        String* str)
     {
         uint index;
         uint count;
@@ -1014,7 +1013,7 @@ internal partial class Module1
     /// Returns the size in bytes, not characters; see StringLength for a character count.
     /// </summary>
     internal unsafe static uint StringSize(
-        ch* str)
+        String* str)
     {
         return *(uint*)((byte*)str + 16);
     }
@@ -1023,8 +1022,8 @@ internal partial class Module1
     /// Measures the zero-terminated text before forwarding it with an explicit length. A text that
     /// starts with a zero byte gives length 0.
     /// </summary>
-    internal unsafe static ch* StringReplace(
-        ch* self,
+    internal unsafe static String* StringReplace(
+        String* self,
         uint _Off,
         uint _N0,
         sbyte* _Ptr)
@@ -1044,7 +1043,7 @@ internal partial class Module1
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool fdx(
-        ch* str)
+        String* str)
     {
         return (byte)(*(int*)((byte*)str + 16) == 0 ? 1 : 0) != 0;
     }
@@ -1052,25 +1051,25 @@ internal partial class Module1
     /// <summary>
     /// Copies the head node's link at offset 0 into the iterator.
     /// </summary>
-    internal unsafe static re* Begin(
-        rd* self,
-        re* result)
+    internal unsafe static TextMapIterator* Begin(
+        TextMap* self,
+        TextMapIterator* result)
     {
         *(sbyte***)result = **(sbyte****)((byte*)self + 4);
         return result;
     }
 
-    internal unsafe static re* ConstructIterator(
-        re* iterator)
+    internal unsafe static TextMapIterator* ConstructIterator(
+        TextMapIterator* iterator)
     {
-        *(rj._Node**)iterator = null;
+        *(TextMapTree._Node**)iterator = null;
         return iterator;
     }
 
-    internal unsafe static qz* GetIteratorValue(
-        re* iterator)
+    internal unsafe static TextPair* GetIteratorValue(
+        TextMapIterator* iterator)
     {
-        return (qz*)((byte*)(*(rj._Node**)iterator) + 12);
+        return (TextPair*)((byte*)(*(TextMapTree._Node**)iterator) + 12);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -1078,7 +1077,7 @@ internal partial class Module1
         qx* iterator,
         qx* _Right)
     {
-        return *(rj._Node**)iterator == *(rj._Node**)_Right;
+        return *(TextMapTree._Node**)iterator == *(TextMapTree._Node**)_Right;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -1086,15 +1085,15 @@ internal partial class Module1
         qx* iterator,
         qx* _Right)
     {
-        return *(rj._Node**)iterator != *(rj._Node**)_Right;
+        return *(TextMapTree._Node**)iterator != *(TextMapTree._Node**)_Right;
     }
 
-    internal unsafe static re* Find(
-        rd* tree,
-        re* result,
+    internal unsafe static TextMapIterator* Find(
+        TextMap* tree,
+        TextMapIterator* result,
         sbyte** _Keyval)
     {
-        *(rj._Node**)result = FindNode(tree, _Keyval);
+        *(TextMapTree._Node**)result = FindNode(tree, _Keyval);
         return result;
     }
 
@@ -1105,7 +1104,7 @@ internal partial class Module1
     }
 
     internal unsafe static sbyte** GetKey(
-        rj._Node* _Pnode)
+        TextMapTree._Node* _Pnode)
     {
         return (sbyte**)((byte*)_Pnode + 12);
     }
@@ -1132,38 +1131,38 @@ internal partial class Module1
     /// <summary>
     /// _Plist is not used; only the node pointer is stored.
     /// </summary>
-    internal unsafe static re* ConstructIterator(
-        re* iterator,
-        rj._Node* _Pnode,
+    internal unsafe static TextMapIterator* ConstructIterator(
+        TextMapIterator* iterator,
+        TextMapTree._Node* _Pnode,
         ri* _Plist)
     {
-        *(rj._Node**)iterator = _Pnode;
+        *(TextMapTree._Node**)iterator = _Pnode;
         return iterator;
     }
 
-    internal unsafe static qz* fer(
-        re* iterator)
+    internal unsafe static TextPair* fer(
+        TextMapIterator* iterator)
     {
-        return (qz*)((byte*)(*(rj._Node**)iterator) + 12);
+        return (TextPair*)((byte*)(*(TextMapTree._Node**)iterator) + 12);
     }
 
     internal unsafe static qx* ConstructIterator(
         qx* iterator)
     {
-        *(rj._Node**)iterator = null;
+        *(TextMapTree._Node**)iterator = null;
         return iterator;
     }
 
-    internal unsafe static rj._Node* GetNode(
+    internal unsafe static TextMapTree._Node* GetNode(
         rk* iterator)
     {
-        return *(rj._Node**)iterator;
+        return *(TextMapTree._Node**)iterator;
     }
 
-    internal unsafe static qz* GetValue(
-        rj._Node* _Pnode)
+    internal unsafe static TextPair* GetValue(
+        TextMapTree._Node* _Pnode)
     {
-        return (qz*)((byte*)_Pnode + 12);
+        return (TextPair*)((byte*)_Pnode + 12);
     }
 
     [SpecialName]
@@ -1179,7 +1178,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void DeallocateNode(
         rl* self,
-        rj._Node* _Ptr,
+        TextMapTree._Node* _Ptr,
         uint count)
     {
         delete(_Ptr);
@@ -1187,49 +1186,49 @@ internal partial class Module1
 
     internal unsafe static qx* ConstructIterator(
         qx* iterator,
-        rj._Node* _Pnode,
+        TextMapTree._Node* _Pnode,
         ri* _Plist)
     {
-        *(rj._Node**)iterator = _Pnode;
+        *(TextMapTree._Node**)iterator = _Pnode;
         return iterator;
     }
 
-    internal unsafe static qz* GetIteratorValue(
+    internal unsafe static TextPair* GetIteratorValue(
         qx* iterator)
     {
-        return (qz*)((byte*)(*(rj._Node**)iterator) + 12);
+        return (TextPair*)((byte*)(*(TextMapTree._Node**)iterator) + 12);
     }
 
     internal unsafe static rk* ConstructIterator(
         rk* iterator)
     {
-        *(rj._Node**)iterator = null;
+        *(TextMapTree._Node**)iterator = null;
         return iterator;
     }
 
-    internal unsafe static rj._Node** GetLeftmost(
-        rd* self)
+    internal unsafe static TextMapTree._Node** GetLeftmost(
+        TextMap* self)
     {
-        return *(rj._Node***)((byte*)self + 4);
+        return *(TextMapTree._Node***)((byte*)self + 4);
     }
 
     /// <summary>
     /// Reads the link at offset 4 of the head node that the tree holds at offset 4.
     /// </summary>
-    internal unsafe static rj._Node** GetRoot(
-        rd* self)
+    internal unsafe static TextMapTree._Node** GetRoot(
+        TextMap* self)
     {
-        return (rj._Node**)((byte*)(*(rj._Node***)((byte*)self + 4)) + 4);
+        return (TextMapTree._Node**)((byte*)(*(TextMapTree._Node***)((byte*)self + 4)) + 4);
     }
 
     internal unsafe static sbyte* GetColor(
-        rj._Node* _Pnode)
+        TextMapTree._Node* _Pnode)
     {
         return (sbyte*)((byte*)_Pnode + 44);
     }
 
     internal unsafe static sbyte* GetIsNil(
-        rj._Node* _Pnode)
+        TextMapTree._Node* _Pnode)
     {
         return (sbyte*)((byte*)_Pnode + 45);
     }
@@ -1238,33 +1237,33 @@ internal partial class Module1
     /// Node layout: links at offsets 0, 4 and 8, the key and string pair at 12, and flag bytes at
     /// 44 and 45.
     /// </summary>
-    internal unsafe static rj._Node** GetLeft(
-        rj._Node* _Pnode)
+    internal unsafe static TextMapTree._Node** GetLeft(
+        TextMapTree._Node* _Pnode)
     {
-        return (rj._Node**)_Pnode;
+        return (TextMapTree._Node**)_Pnode;
     }
 
-    internal unsafe static rj._Node** GetParent(
-        rj._Node* _Pnode)
+    internal unsafe static TextMapTree._Node** GetParent(
+        TextMapTree._Node* _Pnode)
     {
-        return (rj._Node**)((byte*)_Pnode + 4);
+        return (TextMapTree._Node**)((byte*)_Pnode + 4);
     }
 
-    internal unsafe static rj._Node** GetRight(
-        rj._Node* _Pnode)
+    internal unsafe static TextMapTree._Node** GetRight(
+        TextMapTree._Node* _Pnode)
     {
-        return (rj._Node**)((byte*)_Pnode + 8);
+        return (TextMapTree._Node**)((byte*)_Pnode + 8);
     }
 
-    internal unsafe static rj* ConstructTreeValue(
-        rj* self,
+    internal unsafe static TextMapTree* ConstructTreeValue(
+        TextMapTree* self,
         qy* _Parg,
         rf* _Al)
     {
         return self;
     }
 
-    internal unsafe static rj._Node* AllocateNode(
+    internal unsafe static TextMapTree._Node* AllocateNode(
         rl* self,
         uint _Count)
     {
@@ -1273,10 +1272,10 @@ internal partial class Module1
 
     internal unsafe static rk* ConstructIterator(
         rk* iterator,
-        rj._Node* _Pnode,
+        TextMapTree._Node* _Pnode,
         ri* _Plist)
     {
-        *(rj._Node**)iterator = _Pnode;
+        *(TextMapTree._Node**)iterator = _Pnode;
         return iterator;
     }
 
@@ -1286,21 +1285,21 @@ internal partial class Module1
     /// set ends the walk, and passing such a node frees nothing.
     /// </summary>
     internal unsafe static void EraseTreeNodes(
-        rd* tree,
-        rj._Node* _Rootnode)
+        TextMap* tree,
+        TextMapTree._Node* _Rootnode)
     {
-        ch* value;
-        rj._Node* next = _Rootnode;
+        String* value;
+        TextMapTree._Node* next = _Rootnode;
         if (*(sbyte*)((byte*)_Rootnode + 45) == 0)
         {
             do
             {
                 // The child must be handled and the next link read before the node is freed, since
                 // both are read out of the node.
-                EraseTreeNodes(tree, *(rj._Node**)((byte*)next + 8));
-                next = *(rj._Node**)next;
-                qz* pair = (qz*)((byte*)_Rootnode + 12);
-                value = (ch*)((byte*)pair + 4);
+                EraseTreeNodes(tree, *(TextMapTree._Node**)((byte*)next + 8));
+                next = *(TextMapTree._Node**)next;
+                TextPair* pair = (TextPair*)((byte*)_Rootnode + 12);
+                value = (String*)((byte*)pair + 4);
                 // Strings store their data pointer or an inline buffer at offset 0, the size at 16
                 // and the capacity at 20. A capacity of 16 or more means the buffer is on the heap
                 // and must be freed.
@@ -1318,10 +1317,10 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static rj._Node** GetRightmost(
-        rd* self)
+    internal unsafe static TextMapTree._Node** GetRightmost(
+        TextMap* self)
     {
-        return (rj._Node**)((byte*)(*(rj._Node***)((byte*)self + 4)) + 8);
+        return (TextMapTree._Node**)((byte*)(*(TextMapTree._Node***)((byte*)self + 4)) + 8);
     }
 
     internal unsafe static rm* ConstructValueCompare(
@@ -1342,13 +1341,13 @@ internal partial class Module1
     /// Builds a pair with the key pointer at offset 0 and a string at offset 4. The string is made
     /// empty first so that StringAssign starts from a valid object.
     /// </summary>
-    internal unsafe static qz* ConstructPair(
-        qz* pair,
+    internal unsafe static TextPair* ConstructPair(
+        TextPair* pair,
         sbyte** _Val1,
-        ch* _Val2)
+        String* _Val2)
     {
         *(sbyte**)pair = *_Val1;
-        ch* value = (ch*)((byte*)pair + 4);
+        String* value = (String*)((byte*)pair + 4);
         *(int*)((byte*)value + 20) = 15;
         *(int*)((byte*)value + 16) = 0;
         *((sbyte*)value) = (sbyte)0;
@@ -1357,16 +1356,16 @@ internal partial class Module1
     }
 
     internal unsafe static rn* Insert(
-        rd* tree,
+        TextMap* tree,
         rn* result,
-        qz* _Val)
+        TextPair* _Val)
     {
         InsertNode(tree, result, BuyNode((ri*)tree, _Val), false);
         return result;
     }
 
-    internal unsafe static ch* StringAppend(
-        ch* self,
+    internal unsafe static String* StringAppend(
+        String* self,
         int _First,
         int _Last)
     {
@@ -1374,22 +1373,22 @@ internal partial class Module1
     }
 
     internal unsafe static sbyte** fgt(
-        qz* _Val)
+        TextPair* _Val)
     {
         return (sbyte**)_Val;
     }
 
-    internal unsafe static qz* fgu(
-        qz* _Val)
+    internal unsafe static TextPair* fgu(
+        TextPair* _Val)
     {
         return _Val;
     }
 
     internal unsafe static void DestroyValue(
         rf* _Alval,
-        qz* _Pdest)
+        TextPair* _Pdest)
     {
-        ch* value = (ch*)((byte*)_Pdest + 4);
+        String* value = (String*)((byte*)_Pdest + 4);
         if (16u <= *(uint*)((byte*)value + 20))
         {
             delete(*(void**)value);
@@ -1408,9 +1407,9 @@ internal partial class Module1
 
     internal unsafe static void Destroy(
         rf* allocator,
-        qz* _Ptr)
+        TextPair* _Ptr)
     {
-        ch* value = (ch*)((byte*)_Ptr + 4);
+        String* value = (String*)((byte*)_Ptr + 4);
         if (16u <= *(uint*)((byte*)value + 20))
         {
             delete(*(void**)value);
@@ -1420,15 +1419,15 @@ internal partial class Module1
         *((sbyte*)value) = (sbyte)0;
     }
 
-    internal unsafe static re* Increment(
-        re* iterator)
+    internal unsafe static TextMapIterator* Increment(
+        TextMapIterator* iterator)
     {
         Increment((rk*)iterator);
         return iterator;
     }
 
     internal unsafe static uint MaxSize(
-        rd* self)
+        TextMap* self)
     {
         return 0x7FFFFFF;
     }
@@ -1455,10 +1454,10 @@ internal partial class Module1
     internal unsafe static ra* ConstructPair(
         ra* pair,
         sbyte** _Val1,
-        ch* _Val2)
+        String* _Val2)
     {
         *(sbyte**)pair = *_Val1;
-        ch* value = (ch*)((byte*)pair + 4);
+        String* value = (String*)((byte*)pair + 4);
         *(int*)((byte*)value + 20) = 15;
         *(int*)((byte*)value + 16) = 0;
         *((sbyte*)value) = (sbyte)0;
@@ -1466,8 +1465,8 @@ internal partial class Module1
         return pair;
     }
 
-    internal unsafe static qz* fhk(
-        qz* _Arg)
+    internal unsafe static TextPair* fhk(
+        TextPair* _Arg)
     {
         return _Arg;
     }
@@ -1485,8 +1484,8 @@ internal partial class Module1
     /// <summary>
     /// Assigns _Count copies of the character, narrowed to a signed byte.
     /// </summary>
-    internal unsafe static ch* StringAppend(
-        ch* self,
+    internal unsafe static String* StringAppend(
+        String* self,
         int _Count,
         int _Ch,
         _Int_iterator_tag tag)
@@ -1495,9 +1494,9 @@ internal partial class Module1
     }
 
     internal unsafe static void fhp(
-        qz* _Ptr)
+        TextPair* _Ptr)
     {
-        ch* value = (ch*)((byte*)_Ptr + 4);
+        String* value = (String*)((byte*)_Ptr + 4);
         if (16u <= *(uint*)((byte*)value + 20))
         {
             delete(*(void**)value);
@@ -1507,8 +1506,8 @@ internal partial class Module1
         *((sbyte*)value) = (sbyte)0;
     }
 
-    internal unsafe static re* fhq(
-        re* _Arg)
+    internal unsafe static TextMapIterator* fhq(
+        TextMapIterator* _Arg)
     {
         return _Arg;
     }
@@ -1518,10 +1517,10 @@ internal partial class Module1
     /// returned pointer is freed memory in that case.
     /// </summary>
     internal unsafe static void* ScalarDeletingDestructor(
-        qz* pair,
+        TextPair* pair,
         uint flags)
     {
-        ch* value = (ch*)((byte*)pair + 4);
+        String* value = (String*)((byte*)pair + 4);
         if (16u <= *(uint*)((byte*)value + 20))
         {
             delete(*(void**)value);
@@ -1538,14 +1537,14 @@ internal partial class Module1
 
     internal unsafe static void ConstructValue(
         rf* _Alval,
-        qz* _Pdest,
-        qz* _Src)
+        TextPair* _Pdest,
+        TextPair* _Src)
     {
         ConstructElement(_Alval, _Pdest, _Src);
     }
 
-    internal unsafe static re* fhu(
-        re* _Arg)
+    internal unsafe static TextMapIterator* fhu(
+        TextMapIterator* _Arg)
     {
         return _Arg;
     }
@@ -1556,21 +1555,21 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void ConstructElement(
         rf* allocator,
-        qz* _Ptr,
-        qz* _Val)
+        TextPair* _Ptr,
+        TextPair* _Val)
     {
-        qz* memory = _Ptr;
+        TextPair* memory = _Ptr;
         bool constructed = false;
         try
         {
             if (_Ptr != null)
             {
                 *(sbyte**)_Ptr = *(sbyte**)_Val;
-                ch* value = (ch*)((byte*)_Ptr + 4);
+                String* value = (String*)((byte*)_Ptr + 4);
                 *(int*)((byte*)value + 20) = 15;
                 *(int*)((byte*)value + 16) = 0;
                 *((sbyte*)value) = (sbyte)0;
-                StringAssign(value, (ch*)((byte*)_Val + 4));
+                StringAssign(value, (String*)((byte*)_Val + 4));
             }
             constructed = true;
         }
@@ -1583,26 +1582,26 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static qz* ConstructPair(
-        qz* pair,
-        qz* _Right)
+    internal unsafe static TextPair* ConstructPair(
+        TextPair* pair,
+        TextPair* _Right)
     {
         *(sbyte**)pair = *(sbyte**)_Right;
-        ch* value = (ch*)((byte*)pair + 4);
+        String* value = (String*)((byte*)pair + 4);
         *(int*)((byte*)value + 20) = 15;
         *(int*)((byte*)value + 16) = 0;
         *((sbyte*)value) = (sbyte)0;
-        StringAssign(value, (ch*)((byte*)_Right + 4));
+        StringAssign(value, (String*)((byte*)_Right + 4));
         return pair;
     }
 
     internal unsafe static ra* fhy(
         ra* pair,
         sbyte** _Val1,
-        ch* _Val2)
+        String* _Val2)
     {
         *(sbyte**)pair = *_Val1;
-        ch* value = (ch*)((byte*)pair + 4);
+        String* value = (String*)((byte*)pair + 4);
         *(int*)((byte*)value + 20) = 15;
         *(int*)((byte*)value + 16) = 0;
         *((sbyte*)value) = (sbyte)0;
@@ -1627,8 +1626,8 @@ internal partial class Module1
     /// forwards it with the byte length.
     /// </summary>
     internal unsafe static uint StringFind(
-        ch* self,
-        ch* _Right,
+        String* self,
+        String* _Right,
         uint _Off)
     {
         sbyte* data;

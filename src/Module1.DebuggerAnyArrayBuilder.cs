@@ -79,7 +79,7 @@ internal partial class Module1
             CDebugger.BreakPoint* ptr = (CDebugger.BreakPoint*)((int)_First + 32);
             do
             {
-                Module1.StringAssign((std.ch*)_Dest, (std.ch*)((int)ptr - 32), 0U, uint.MaxValue);
+                Module1.StringAssign((std.String*)_Dest, (std.String*)((int)ptr - 32), 0U, uint.MaxValue);
                 *(int*)((int)_Dest + 28) = *(int*)((int)ptr - 4);
                 *(byte*)((int)_Dest + 32) = *(byte*)ptr;
                 *(byte*)((int)_Dest + 33) = *(byte*)((int)ptr + 1);
@@ -168,7 +168,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe CDebugger.BreakPoint* AssignBreakPoint(CDebugger.BreakPoint* self, CDebugger.BreakPoint* other)
     {
-        Module1.StringAssign((std.ch*)self, (std.ch*)other, 0U, uint.MaxValue);
+        Module1.StringAssign((std.String*)self, (std.String*)other, 0U, uint.MaxValue);
         *(int*)((int)self + 28) = *(int*)((int)other + 28);
         *(byte*)((int)self + 32) = *(byte*)((int)other + 32);
         *(byte*)((int)self + 33) = *(byte*)((int)other + 33);
@@ -614,12 +614,12 @@ internal partial class Module1
 
     internal static unsafe void DestroyTree(std.kp* self)
     {
-        Module1.Tidy((std.ky*)self);
+        Module1.Tidy((std.IntStringMap*)self);
     }
 
     internal static unsafe void DestroyTree(std.kq* self)
     {
-        Module1.Tidy((std.la*)self);
+        Module1.Tidy((std.IntClassMap*)self);
     }
 
     internal static unsafe asIScriptModule* GetModule(CScriptBuilder* self)
@@ -664,9 +664,9 @@ internal partial class Module1
     /// <summary>
     /// Releases the string held 4 bytes into the element. The first 4 bytes need no cleanup.
     /// </summary>
-    internal static unsafe void DestroyPair(std.kt* self)
+    internal static unsafe void DestroyPair(std.IntStringPair* self)
     {
-        std.ch* ptr = (std.ch*)((int)self + 4);
+        std.String* ptr = (std.String*)((int)self + 4);
         if (16U <= (uint)(*(int*)((int)ptr + 20)))
         {
             Module1.delete(*(int*)ptr);
@@ -676,14 +676,14 @@ internal partial class Module1
         *(sbyte*)ptr = 0;
     }
 
-    internal static unsafe void DestroyPair(std.ku* self)
+    internal static unsafe void DestroyPair(std.IntClassPair* self)
     {
         Module1.DestroyClassMetadata((CScriptBuilder.SClassMetadata*)((int)self + 4));
     }
 
     internal static unsafe void DestroyPair(std.kv* self)
     {
-        std.ch* ptr = (std.ch*)((int)self + 4);
+        std.String* ptr = (std.String*)((int)self + 4);
         if (16U <= (uint)(*(int*)((int)ptr + 20)))
         {
             Module1.delete(*(int*)ptr);
@@ -702,7 +702,7 @@ internal partial class Module1
     /// Shrinks by erasing from _Newsize to the end, or grows by appending zero characters. For
     /// example, size 5 resized to 8 appends 3.
     /// </summary>
-    internal static unsafe void StringResize(std.ch* self, uint _Newsize)
+    internal static unsafe void StringResize(std.String* self, uint _Newsize)
     {
         uint num = (uint)(*(int*)((int)self + 16));
         if (_Newsize <= num)
@@ -718,7 +718,7 @@ internal partial class Module1
     /// <summary>
     /// Measures _Ptr up to its terminating zero, which must exist. An empty string gives length 0.
     /// </summary>
-    internal static unsafe uint StringFind(std.ch* self, sbyte* _Ptr, uint _Off)
+    internal static unsafe uint StringFind(std.String* self, sbyte* _Ptr, uint _Off)
     {
         sbyte* ptr = _Ptr;
         if (*_Ptr != 0)
@@ -733,7 +733,7 @@ internal partial class Module1
         return Module1.StringFind(self, _Ptr, _Off, (uint)num);
     }
 
-    internal static unsafe uint StringRFind(std.ch* self, sbyte* _Ptr, uint _Off)
+    internal static unsafe uint StringRFind(std.String* self, sbyte* _Ptr, uint _Off)
     {
         sbyte* ptr = _Ptr;
         if (*_Ptr != 0)
@@ -748,7 +748,7 @@ internal partial class Module1
         return Module1.StringRFind(self, _Ptr, _Off, (uint)num);
     }
 
-    internal static unsafe uint StringFindFirstOf(std.ch* self, sbyte* _Ptr, uint _Off)
+    internal static unsafe uint StringFindFirstOf(std.String* self, sbyte* _Ptr, uint _Off)
     {
         sbyte* ptr = _Ptr;
         if (*_Ptr != 0)
@@ -766,7 +766,7 @@ internal partial class Module1
     /// <summary>
     /// All three pointers null is the empty state, the same one Tidy leaves behind.
     /// </summary>
-    internal static unsafe std.kx* ConstructVector(std.kx* self)
+    internal static unsafe std.MetadataDeclVector* ConstructVector(std.MetadataDeclVector* self)
     {
         *(int*)self = 0;
         *(int*)((int)self + 4) = 0;
@@ -774,18 +774,18 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe void DestroyVector(std.kx* self)
+    internal static unsafe void DestroyVector(std.MetadataDeclVector* self)
     {
         Module1.Tidy(self);
     }
 
-    internal static unsafe uint Size(std.kx* self)
+    internal static unsafe uint Size(std.MetadataDeclVector* self)
     {
         // The element count is (end - begin) / 116; for example, 348 bytes hold 3 declarations.
         return (uint)((*(int*)((int)self + 4) - *(int*)self) / 116);
     }
 
-    internal static unsafe CScriptBuilder.SMetadataDecl* At(std.kx* self, uint _Pos)
+    internal static unsafe CScriptBuilder.SMetadataDecl* At(std.MetadataDeclVector* self, uint _Pos)
     {
         return (CScriptBuilder.SMetadataDecl*)((int)(_Pos * 116U) + *(int*)self);
     }
@@ -796,7 +796,7 @@ internal partial class Module1
     /// new begin. For example, _Val at begin+232 is index 2 and is reread at newbegin+232. Elements
     /// are 116 bytes apart.
     /// </summary>
-    internal static unsafe void PushBack(std.kx* self, CScriptBuilder.SMetadataDecl* _Val)
+    internal static unsafe void PushBack(std.MetadataDeclVector* self, CScriptBuilder.SMetadataDecl* _Val)
     {
         void* ptr;
         CScriptBuilder.SMetadataDecl* ptr2;
@@ -871,25 +871,25 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.kz* End(std.ky* self, std.kz* result)
+    internal static unsafe std.IntStringMapIterator* End(std.IntStringMap* self, std.IntStringMapIterator* result)
     {
         *(int*)result = *(int*)((int)self + 4);
         return result;
     }
 
-    internal static unsafe std.lb* End(std.la* self, std.lb* result)
+    internal static unsafe std.IntClassMapIterator* End(std.IntClassMap* self, std.IntClassMapIterator* result)
     {
         *(int*)result = *(int*)((int)self + 4);
         return result;
     }
 
-    internal static unsafe std.kl* End(std.lc* self, std.kl* result)
+    internal static unsafe std.StringSetIterator* End(std.StringSet* self, std.StringSetIterator* result)
     {
         *(int*)result = *(int*)((int)self + 4);
         return result;
     }
 
-    internal static unsafe uint Size(std.lc* self)
+    internal static unsafe uint Size(std.StringSet* self)
     {
         return (uint)(*(int*)((int)self + 8));
     }
@@ -903,13 +903,13 @@ internal partial class Module1
     /// <summary>
     /// A node's value starts 12 bytes in.
     /// </summary>
-    internal static unsafe std.ch* GetIteratorValue(std.kl* self)
+    internal static unsafe std.String* GetIteratorValue(std.StringSetIterator* self)
     {
-        return (std.ch*)(*(int*)self + 12);
+        return (std.String*)(*(int*)self + 12);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IteratorNotEquals(std.kl* self, std.kl* _Right)
+    internal static unsafe bool IteratorNotEquals(std.StringSetIterator* self, std.StringSetIterator* _Right)
     {
         // True when the two stored node pointers differ.
         return (byte)(((byte)((*(int*)self == *(int*)_Right) ? 1 : 0) == 0) ? 1 : 0) != 0;
@@ -921,7 +921,7 @@ internal partial class Module1
         return (byte)((*(int*)self == *(int*)_Right) ? 1 : 0) != 0;
     }
 
-    internal static unsafe std.le* ConstructVector(std.le* self)
+    internal static unsafe std.StringVector* ConstructVector(std.StringVector* self)
     {
         *(int*)self = 0;
         *(int*)((int)self + 4) = 0;
@@ -929,7 +929,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe void DestroyVector(std.le* self)
+    internal static unsafe void DestroyVector(std.StringVector* self)
     {
         Module1.Tidy(self);
     }
@@ -937,24 +937,24 @@ internal partial class Module1
     /// <summary>
     /// The element count is (end - begin) / 28; for example, 84 bytes hold 3 strings.
     /// </summary>
-    internal static unsafe uint Size(std.le* self)
+    internal static unsafe uint Size(std.StringVector* self)
     {
         return (uint)((*(int*)((int)self + 4) - *(int*)self) / 28);
     }
 
-    internal static unsafe std.ch* At(std.le* self, uint _Pos)
+    internal static unsafe std.String* At(std.StringVector* self, uint _Pos)
     {
-        return (std.ch*)((int)(_Pos * 28U) + *(int*)self);
+        return (std.String*)((int)(_Pos * 28U) + *(int*)self);
     }
 
     /// <summary>
     /// Same aliasing rule as the declarations' PushBack, for 28-byte strings: index first, growth
     /// second, source address recomputed last.
     /// </summary>
-    internal static unsafe void PushBack(std.le* self, std.ch* _Val)
+    internal static unsafe void PushBack(std.StringVector* self, std.String* _Val)
     {
         void* ptr;
-        std.ch* ptr2;
+        std.String* ptr2;
         uint num = (uint)(*(int*)((int)self + 4));
         int result;
         if (!((uint)_Val >= num) && !((uint)(*(int*)self) > (uint)_Val))
@@ -965,7 +965,7 @@ internal partial class Module1
         {
             result = 0;
         }
-        std.ch* ptr3;
+        std.String* ptr3;
         if ((byte)result != 0)
         {
             int num2 = ((int)_Val - *(int*)self) / 28;
@@ -973,9 +973,9 @@ internal partial class Module1
             {
                 Module1.Reserve(self, 1U);
             }
-            std.ch* ptr4 = (std.ch*)(num2 * 28 + *(int*)self);
-            ptr2 = (std.ch*)(*(int*)((int)self + 4));
-            std.ch* ptr5 = ptr2;
+            std.String* ptr4 = (std.String*)(num2 * 28 + *(int*)self);
+            ptr2 = (std.String*)(*(int*)((int)self + 4));
+            std.String* ptr5 = ptr2;
             bool constructed = false;
             try
             {
@@ -1006,7 +1006,7 @@ internal partial class Module1
                 Module1.Reserve(self, 1U);
             }
             ptr = (void*)(*(int*)((int)self + 4));
-            ptr3 = (std.ch*)ptr;
+            ptr3 = (std.String*)ptr;
             bool constructed = false;
             try
             {
@@ -1015,7 +1015,7 @@ internal partial class Module1
                     *(int*)((int)ptr + 20) = 15;
                     *(int*)((int)ptr + 16) = 0;
                     *(sbyte*)ptr = 0;
-                    Module1.StringAssign((std.ch*)ptr, _Val, 0U, uint.MaxValue);
+                    Module1.StringAssign((std.String*)ptr, _Val, 0U, uint.MaxValue);
                 }
                 constructed = true;
             }
@@ -1030,9 +1030,9 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.kt* GetIteratorValue(std.kz* self)
+    internal static unsafe std.IntStringPair* GetIteratorValue(std.IntStringMapIterator* self)
     {
-        return (std.kt*)(*(int*)self + 12);
+        return (std.IntStringPair*)(*(int*)self + 12);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -1047,9 +1047,9 @@ internal partial class Module1
         return (byte)(((byte)((*(int*)self == *(int*)_Right) ? 1 : 0) == 0) ? 1 : 0) != 0;
     }
 
-    internal static unsafe std.ku* GetIteratorValue(std.lb* self)
+    internal static unsafe std.IntClassPair* GetIteratorValue(std.IntClassMapIterator* self)
     {
-        return (std.ku*)(*(int*)self + 12);
+        return (std.IntClassPair*)(*(int*)self + 12);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -1061,7 +1061,7 @@ internal partial class Module1
     /// <summary>
     /// Same as the other StringResize, but growth fills with _Ch.
     /// </summary>
-    internal static unsafe void StringResize(std.ch* self, uint _Newsize, sbyte _Ch)
+    internal static unsafe void StringResize(std.String* self, uint _Newsize, sbyte _Ch)
     {
         uint num = (uint)(*(int*)((int)self + 16));
         if (_Newsize <= num)
@@ -1074,13 +1074,13 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.ll* Begin(std.kx* self, std.ll* result)
+    internal static unsafe std.ll* Begin(std.MetadataDeclVector* self, std.ll* result)
     {
         *(int*)result = *(int*)self;
         return result;
     }
 
-    internal static unsafe std.ll* End(std.kx* self, std.ll* result)
+    internal static unsafe std.ll* End(std.MetadataDeclVector* self, std.ll* result)
     {
         *(int*)result = *(int*)((int)self + 4);
         return result;
@@ -1090,7 +1090,7 @@ internal partial class Module1
     /// True only for begin &lt;= _Ptr &lt; end. The end pointer itself counts as outside.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool Inside(std.kx* self, CScriptBuilder.SMetadataDecl* _Ptr)
+    internal static unsafe bool Inside(std.MetadataDeclVector* self, CScriptBuilder.SMetadataDecl* _Ptr)
     {
         int result;
         if (!((uint)_Ptr >= (uint)(*(int*)((int)self + 4))) && !((uint)(*(int*)self) > (uint)_Ptr))
@@ -1108,7 +1108,7 @@ internal partial class Module1
     /// With a null begin nothing is destroyed or freed, yet all three pointers are still zeroed.
     /// Otherwise each 116-byte element is destroyed before the block is freed.
     /// </summary>
-    internal static unsafe void Tidy(std.kx* self)
+    internal static unsafe void Tidy(std.MetadataDeclVector* self)
     {
         if (*(int*)self != 0)
         {
@@ -1131,7 +1131,7 @@ internal partial class Module1
         *(int*)((int)self + 8) = 0;
     }
 
-    internal static unsafe void dqe(std.kx* self, CScriptBuilder.SMetadataDecl* first, CScriptBuilder.SMetadataDecl* last)
+    internal static unsafe void dqe(std.MetadataDeclVector* self, CScriptBuilder.SMetadataDecl* first, CScriptBuilder.SMetadataDecl* last)
     {
     }
 
@@ -1158,7 +1158,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe std.kz* Find(std.ky* self, std.kz* result, int* _Keyval)
+    internal static unsafe std.IntStringMapIterator* Find(std.IntStringMap* self, std.IntStringMapIterator* result, int* _Keyval)
     {
         *(int*)result = Module1.FindNode(self, _Keyval);
         return result;
@@ -1170,17 +1170,17 @@ internal partial class Module1
     /// the sentinel, where the walk stops and which is never freed. Each node's string at +16 is
     /// released before the node.
     /// </summary>
-    internal static unsafe void EraseTreeNodes(std.ky* self, std.lq._Node* _Rootnode)
+    internal static unsafe void EraseTreeNodes(std.IntStringMap* self, std.IntStringTree._Node* _Rootnode)
     {
-        std.lq._Node* ptr = _Rootnode;
+        std.IntStringTree._Node* ptr = _Rootnode;
         if (*(sbyte*)((int)_Rootnode + 45) == 0)
         {
             do
             {
-                Module1.EraseTreeNodes(self, (std.lq._Node*)(*(int*)((int)ptr + 8)));
-                ptr = (std.lq._Node*)(*(int*)ptr);
-                std.kt* ptr2 = (std.kt*)((int)_Rootnode + 12);
-                std.ch* ptr3 = (std.ch*)((int)ptr2 + 4);
+                Module1.EraseTreeNodes(self, (std.IntStringTree._Node*)(*(int*)((int)ptr + 8)));
+                ptr = (std.IntStringTree._Node*)(*(int*)ptr);
+                std.IntStringPair* ptr2 = (std.IntStringPair*)((int)_Rootnode + 12);
+                std.String* ptr3 = (std.String*)((int)ptr2 + 4);
                 if (16U <= (uint)(*(int*)((int)ptr3 + 20)))
                 {
                     Module1.delete(*(int*)ptr3);
@@ -1195,19 +1195,19 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.lq._Node** GetLeftmost(std.ky* self)
+    internal static unsafe std.IntStringTree._Node** GetLeftmost(std.IntStringMap* self)
     {
-        return (std.lq._Node**)(*(int*)((int)self + 4));
+        return (std.IntStringTree._Node**)(*(int*)((int)self + 4));
     }
 
-    internal static unsafe std.lq._Node** GetRightmost(std.ky* self)
+    internal static unsafe std.IntStringTree._Node** GetRightmost(std.IntStringMap* self)
     {
-        return (std.lq._Node**)(*(int*)((int)self + 4) + 8);
+        return (std.IntStringTree._Node**)(*(int*)((int)self + 4) + 8);
     }
 
-    internal static unsafe std.lq._Node** GetRoot(std.ky* self)
+    internal static unsafe std.IntStringTree._Node** GetRoot(std.IntStringMap* self)
     {
-        return (std.lq._Node**)(*(int*)((int)self + 4) + 4);
+        return (std.IntStringTree._Node**)(*(int*)((int)self + 4) + 4);
     }
 
     internal static unsafe void FreeHead(std.lr* self)
@@ -1215,7 +1215,7 @@ internal partial class Module1
         Module1.delete(*(int*)((int)self + 4));
     }
 
-    internal static unsafe int* GetKey(std.lq._Node* _Pnode)
+    internal static unsafe int* GetKey(std.IntStringTree._Node* _Pnode)
     {
         return (int*)((int)_Pnode + 12);
     }
@@ -1232,7 +1232,7 @@ internal partial class Module1
         return (byte)((*_Left < *_Right) ? 1 : 0) != 0;
     }
 
-    internal static unsafe std.lb* Find(std.la* self, std.lb* result, int* _Keyval)
+    internal static unsafe std.IntClassMapIterator* Find(std.IntClassMap* self, std.IntClassMapIterator* result, int* _Keyval)
     {
         *(int*)result = Module1.FindNode(self, _Keyval);
         return result;
@@ -1253,7 +1253,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe std.kl* Find(std.lc* self, std.kl* result, std.ch* _Keyval)
+    internal static unsafe std.StringSetIterator* Find(std.StringSet* self, std.StringSetIterator* result, std.String* _Keyval)
     {
         *(int*)result = Module1.FindNode(self, _Keyval);
         return result;
@@ -1263,15 +1263,15 @@ internal partial class Module1
     /// Same walk as the int map's EraseTreeNodes, but the sentinel byte is at +41 and the string at
     /// +12.
     /// </summary>
-    internal static unsafe void EraseTreeNodes(std.lc* self, std.lx._Node* _Rootnode)
+    internal static unsafe void EraseTreeNodes(std.StringSet* self, std.StringSetTree._Node* _Rootnode)
     {
-        std.lx._Node* ptr = _Rootnode;
+        std.StringSetTree._Node* ptr = _Rootnode;
         if (*(sbyte*)((int)_Rootnode + 41) == 0)
         {
             do
             {
-                Module1.EraseTreeNodes(self, (std.lx._Node*)(*(int*)((int)ptr + 8)));
-                ptr = (std.lx._Node*)(*(int*)ptr);
+                Module1.EraseTreeNodes(self, (std.StringSetTree._Node*)(*(int*)((int)ptr + 8)));
+                ptr = (std.StringSetTree._Node*)(*(int*)ptr);
                 if (16U <= (uint)(*(int*)((int)_Rootnode + 12 + 20)))
                 {
                     Module1.delete(*(int*)((int)_Rootnode + 12));
@@ -1286,19 +1286,19 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.lx._Node** GetLeftmost(std.lc* self)
+    internal static unsafe std.StringSetTree._Node** GetLeftmost(std.StringSet* self)
     {
-        return (std.lx._Node**)(*(int*)((int)self + 4));
+        return (std.StringSetTree._Node**)(*(int*)((int)self + 4));
     }
 
-    internal static unsafe std.lx._Node** GetRightmost(std.lc* self)
+    internal static unsafe std.StringSetTree._Node** GetRightmost(std.StringSet* self)
     {
-        return (std.lx._Node**)(*(int*)((int)self + 4) + 8);
+        return (std.StringSetTree._Node**)(*(int*)((int)self + 4) + 8);
     }
 
-    internal static unsafe std.lx._Node** GetRoot(std.lc* self)
+    internal static unsafe std.StringSetTree._Node** GetRoot(std.StringSet* self)
     {
-        return (std.lx._Node**)(*(int*)((int)self + 4) + 4);
+        return (std.StringSetTree._Node**)(*(int*)((int)self + 4) + 4);
     }
 
     internal static unsafe void FreeHead(std.ly* self)
@@ -1306,13 +1306,13 @@ internal partial class Module1
         Module1.delete(*(int*)((int)self + 4));
     }
 
-    internal static unsafe std.ch* GetKey(std.lx._Node* _Pnode)
+    internal static unsafe std.String* GetKey(std.StringSetTree._Node* _Pnode)
     {
-        return (std.ch*)((int)_Pnode + 12);
+        return (std.String*)((int)_Pnode + 12);
     }
 
-    internal static unsafe std.ch* GetValue(std.lx._Node* _Pnode)
+    internal static unsafe std.String* GetValue(std.StringSetTree._Node* _Pnode)
     {
-        return (std.ch*)((int)_Pnode + 12);
+        return (std.String*)((int)_Pnode + 12);
     }
 }

@@ -630,10 +630,11 @@ internal partial class Module1
     }
 
     // ---- script builder: 192 bytes. The engine at +0, the module at +4, the found declarations
-    // (std.kx) at +8, the type, function and variable metadata maps (std.ky) at +20, +32 and +56,
-    // the class metadata map (std.la) at +44, the metadata strings (std.le) at +68 and the set of
-    // included section names (std.lc) at +180, whose size at +188 counts the sections. The bytes
-    // from +80 to +180 are not used by these files. ----
+    // (std.MetadataDeclVector) at +8, the type, function and variable metadata maps
+    // (std.IntStringMap) at +20, +32 and +56, the class metadata map (std.IntClassMap) at +44, the
+    // metadata strings (std.StringVector) at +68 and the set of included section names
+    // (std.StringSet) at +180, whose size at +188 counts the sections. The bytes from +80 to +180
+    // are not used by these files. ----
 
     /// <summary>
     /// Readies the raw storage at self as a builder for the module moduleName, which the engine
@@ -642,12 +643,12 @@ internal partial class Module1
     internal static unsafe int StartNewModule(CScriptBuilder* self, asIScriptEngine* engine, sbyte* moduleName)
     {
         *(asIScriptEngine**)self = engine;
-        Module1.ConstructVector((std.kx*)((int)self + 8));
+        Module1.ConstructVector((std.MetadataDeclVector*)((int)self + 8));
         Module1.TreeConstruct((void*)((int)self + 20), 48U, 44);
         Module1.TreeConstruct((void*)((int)self + 32), 48U, 44);
         Module1.TreeConstruct((void*)((int)self + 44), 72U, 68);
         Module1.TreeConstruct((void*)((int)self + 56), 48U, 44);
-        Module1.ConstructVector((std.le*)((int)self + 68));
+        Module1.ConstructVector((std.StringVector*)((int)self + 68));
         Module1.TreeConstruct((void*)((int)self + 180), 44U, 40);
         asIScriptModule* module = ((delegate* unmanaged[Cdecl]<void*, sbyte*, int, asIScriptModule*>)Module1.Slot(engine, 47))(engine, moduleName, 2);
         *(asIScriptModule**)((int)self + 4) = module;
@@ -659,13 +660,13 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void DestroyBuilder(CScriptBuilder* self)
     {
-        Module1.Tidy((std.kx*)((int)self + 8));
-        Module1.Tidy((std.ky*)((int)self + 20));
-        Module1.Tidy((std.ky*)((int)self + 32));
-        Module1.Tidy((std.la*)((int)self + 44));
-        Module1.Tidy((std.ky*)((int)self + 56));
-        Module1.DestroyVector((std.le*)((int)self + 68));
-        Module1.EraseTreeNodes((std.lc*)((int)self + 180), *Module1.GetRoot((std.lc*)((int)self + 180)));
+        Module1.Tidy((std.MetadataDeclVector*)((int)self + 8));
+        Module1.Tidy((std.IntStringMap*)((int)self + 20));
+        Module1.Tidy((std.IntStringMap*)((int)self + 32));
+        Module1.Tidy((std.IntClassMap*)((int)self + 44));
+        Module1.Tidy((std.IntStringMap*)((int)self + 56));
+        Module1.DestroyVector((std.StringVector*)((int)self + 68));
+        Module1.EraseTreeNodes((std.StringSet*)((int)self + 180), *Module1.GetRoot((std.StringSet*)((int)self + 180)));
         Module1.delete(*(int*)((int)self + 184));
     }
 
@@ -674,18 +675,18 @@ internal partial class Module1
     /// </summary>
     internal static unsafe bool IncludeIfNotAlreadyIncluded(CScriptBuilder* self, sbyte* sectionName)
     {
-        std.lc* included = (std.lc*)((int)self + 180);
+        std.StringSet* included = (std.StringSet*)((int)self + 180);
         byte* name = stackalloc byte[28];
-        Module1.ConstructString((std.ch*)name);
-        Module1.StringReplace((std.ch*)name, 0U, 0U, sectionName);
-        bool isNew = Module1.FindNode(included, (std.ch*)name) == *(int*)((int)included + 4);
+        Module1.ConstructString((std.String*)name);
+        Module1.StringReplace((std.String*)name, 0U, 0U, sectionName);
+        bool isNew = Module1.FindNode(included, (std.String*)name) == *(int*)((int)included + 4);
         if (isNew)
         {
             void* node = Module1.TreeNode(included, Module1.@new(44U), 40);
-            Module1.CopyConstructString((std.ch*)name, (std.ch*)((int)node + 12));
+            Module1.CopyConstructString((std.String*)name, (std.String*)((int)node + 12));
             Module1.TreeInsert(included, node, 12, 40, 0, null);
         }
-        Module1.DestructString((std.ch*)name);
+        Module1.DestructString((std.String*)name);
         return isNew;
     }
 

@@ -105,18 +105,18 @@ internal partial class Module1
     /// <summary>
     /// The text of a string, read the way StringBegin reads it.
     /// </summary>
-    internal static unsafe sbyte* StringData(std.ch* self)
+    internal static unsafe sbyte* StringData(std.String* self)
     {
         std.dr it;
         return Module1.GetPointer(Module1.StringBegin(self, &it));
     }
 
     /// <summary>
-    /// Replaces the n0 characters at off with count characters: from ptr, or count copies of ch
+    /// Replaces the n0 characters at off with count characters: from ptr, or count copies of _Ch
     /// when ptr is null. The new text is built aside first, so ptr may point into self. The heap
     /// block is kept while the text fits its capacity.
     /// </summary>
-    internal static unsafe std.ch* StringReplace(std.ch* self, uint off, uint n0, sbyte* ptr, uint count, sbyte ch)
+    internal static unsafe std.String* StringReplace(std.String* self, uint off, uint n0, sbyte* ptr, uint count, sbyte _Ch)
     {
         uint size = *(uint*)((int)self + 16);
         if (off > size)
@@ -141,7 +141,7 @@ internal partial class Module1
         {
             for (uint i = 0U; i < count; i++)
             {
-                text[off + i] = ch;
+                text[off + i] = _Ch;
             }
         }
         Module1.memcpy(text + off + count, data + off + n0, size - off - n0);
@@ -167,7 +167,7 @@ internal partial class Module1
     /// <summary>
     /// The count characters of _Right that start at _Roff; fewer when it ends first.
     /// </summary>
-    internal static unsafe uint SubstringCount(std.ch* _Right, uint _Roff, uint _Count)
+    internal static unsafe uint SubstringCount(std.String* _Right, uint _Roff, uint _Count)
     {
         uint size = *(uint*)((int)_Right + 16);
         if (_Roff > size)
@@ -177,28 +177,28 @@ internal partial class Module1
         return _Count < size - _Roff ? _Count : size - _Roff;
     }
 
-    internal static unsafe std.ch* StringAssign(std.ch* self, std.ch* _Right, uint _Roff, uint _Count)
+    internal static unsafe std.String* StringAssign(std.String* self, std.String* _Right, uint _Roff, uint _Count)
     {
         uint count = Module1.SubstringCount(_Right, _Roff, _Count);
         return Module1.StringReplace(self, 0U, uint.MaxValue, Module1.StringData(_Right) + _Roff, count, 0);
     }
 
-    internal static unsafe std.ch* StringAssign(std.ch* self, std.ch* _Right)
+    internal static unsafe std.String* StringAssign(std.String* self, std.String* _Right)
     {
         return Module1.StringAssign(self, _Right, 0U, uint.MaxValue);
     }
 
-    internal static unsafe std.ch* StringAssign(std.ch* self, uint _Count, sbyte _Ch)
+    internal static unsafe std.String* StringAssign(std.String* self, uint _Count, sbyte _Ch)
     {
         return Module1.StringReplace(self, 0U, uint.MaxValue, null, _Count, _Ch);
     }
 
-    internal static unsafe std.ch* StringAppend(std.ch* self, uint _Count, sbyte _Ch)
+    internal static unsafe std.String* StringAppend(std.String* self, uint _Count, sbyte _Ch)
     {
         return Module1.StringReplace(self, *(uint*)((int)self + 16), 0U, null, _Count, _Ch);
     }
 
-    internal static unsafe std.ch* StringAppend(std.ch* self, std.ch* _Right, uint _Roff, uint _Count)
+    internal static unsafe std.String* StringAppend(std.String* self, std.String* _Right, uint _Roff, uint _Count)
     {
         uint count = Module1.SubstringCount(_Right, _Roff, _Count);
         return Module1.StringReplace(self, *(uint*)((int)self + 16), 0U, Module1.StringData(_Right) + _Roff, count, 0);
@@ -207,12 +207,12 @@ internal partial class Module1
     /// <summary>
     /// Erases _Count characters from _Off; uint.MaxValue erases to the end.
     /// </summary>
-    internal static unsafe std.ch* StringErase(std.ch* self, uint _Off, uint _Count)
+    internal static unsafe std.String* StringErase(std.String* self, uint _Off, uint _Count)
     {
         return Module1.StringReplace(self, _Off, _Count, null, 0U, 0);
     }
 
-    internal static unsafe std.ch* StringReplace(std.ch* self, uint _Off, uint _N0, sbyte* _Ptr, uint _Count)
+    internal static unsafe std.String* StringReplace(std.String* self, uint _Off, uint _N0, sbyte* _Ptr, uint _Count)
     {
         return Module1.StringReplace(self, _Off, _N0, _Ptr, _Count, 0);
     }
@@ -221,7 +221,7 @@ internal partial class Module1
     /// Compares the _N0 characters at _Off with _Count characters at _Ptr, bytes unsigned; the
     /// shorter text is less when one starts the other. Gives -1, 0 or 1.
     /// </summary>
-    internal static unsafe int StringCompare(std.ch* self, uint _Off, uint _N0, sbyte* _Ptr, uint _Count)
+    internal static unsafe int StringCompare(std.String* self, uint _Off, uint _N0, sbyte* _Ptr, uint _Count)
     {
         uint n0 = Module1.SubstringCount(self, _Off, _N0);
         byte* data = (byte*)Module1.StringData(self) + _Off;
@@ -238,7 +238,7 @@ internal partial class Module1
     /// <summary>
     /// find: the first index from _Off where the _Count characters at _Ptr stand, or uint.MaxValue.
     /// </summary>
-    internal static unsafe uint StringFind(std.ch* self, sbyte* _Ptr, uint _Off, uint _Count)
+    internal static unsafe uint StringFind(std.String* self, sbyte* _Ptr, uint _Off, uint _Count)
     {
         uint size = *(uint*)((int)self + 16);
         for (uint i = _Off; i <= size && _Count <= size - i; i++)
@@ -255,7 +255,7 @@ internal partial class Module1
     /// rfind: the last index at or before _Off where the _Count characters at _Ptr stand, or
     /// uint.MaxValue.
     /// </summary>
-    internal static unsafe uint StringRFind(std.ch* self, sbyte* _Ptr, uint _Off, uint _Count)
+    internal static unsafe uint StringRFind(std.String* self, sbyte* _Ptr, uint _Off, uint _Count)
     {
         uint size = *(uint*)((int)self + 16);
         if (_Count > size)
@@ -279,7 +279,7 @@ internal partial class Module1
     /// find_first_of: the first index from _Off whose character is one of the _Count at _Ptr, or
     /// uint.MaxValue.
     /// </summary>
-    internal static unsafe uint StringFindFirstOf(std.ch* self, sbyte* _Ptr, uint _Off, uint _Count)
+    internal static unsafe uint StringFindFirstOf(std.String* self, sbyte* _Ptr, uint _Off, uint _Count)
     {
         uint size = *(uint*)((int)self + 16);
         sbyte* data = Module1.StringData(self);
@@ -297,7 +297,7 @@ internal partial class Module1
 
     internal static unsafe CDebugger.BreakPoint* CopyConstructBreakPoint(CDebugger.BreakPoint* self, CDebugger.BreakPoint* other)
     {
-        Module1.CopyConstructString((std.ch*)other, (std.ch*)self);
+        Module1.CopyConstructString((std.String*)other, (std.String*)self);
         *(int*)((int)self + 28) = *(int*)((int)other + 28);
         *(byte*)((int)self + 32) = *(byte*)((int)other + 32);
         *(byte*)((int)self + 33) = *(byte*)((int)other + 33);
@@ -349,12 +349,12 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void Reserve(std.kx* self, uint _Count)
+    internal static unsafe void Reserve(std.MetadataDeclVector* self, uint _Count)
     {
         Module1.VectorReserve(self, _Count, 116U);
     }
 
-    internal static unsafe void Reserve(std.le* self, uint _Count)
+    internal static unsafe void Reserve(std.StringVector* self, uint _Count)
     {
         Module1.VectorReserve(self, _Count, 28U);
     }
@@ -363,13 +363,13 @@ internal partial class Module1
     /// Destroys each 28-byte string, frees the block and leaves the vector empty, as Tidy does for
     /// declarations.
     /// </summary>
-    internal static unsafe void Tidy(std.le* self)
+    internal static unsafe void Tidy(std.StringVector* self)
     {
         if (*(int*)self != 0)
         {
             for (int p = *(int*)self; p != *(int*)((int)self + 4); p += 28)
             {
-                Module1.DestroyString((std.nt*)p);
+                Module1.DestroyString((std.DictionaryPair*)p);
             }
             Module1.delete(*(int*)self);
         }
@@ -383,20 +383,20 @@ internal partial class Module1
     /// </summary>
     internal static unsafe CScriptBuilder.SMetadataDecl* CopyConstructMetadataDecl(CScriptBuilder.SMetadataDecl* self, CScriptBuilder.SMetadataDecl* other)
     {
-        Module1.CopyConstructString((std.ch*)other, (std.ch*)self);
-        Module1.CopyConstructString((std.ch*)((int)other + 28), (std.ch*)((int)self + 28));
-        Module1.CopyConstructString((std.ch*)((int)other + 56), (std.ch*)((int)self + 56));
+        Module1.CopyConstructString((std.String*)other, (std.String*)self);
+        Module1.CopyConstructString((std.String*)((int)other + 28), (std.String*)((int)self + 28));
+        Module1.CopyConstructString((std.String*)((int)other + 56), (std.String*)((int)self + 56));
         *(int*)((int)self + 84) = *(int*)((int)other + 84);
-        Module1.CopyConstructString((std.ch*)((int)other + 88), (std.ch*)((int)self + 88));
+        Module1.CopyConstructString((std.String*)((int)other + 88), (std.String*)((int)self + 88));
         return self;
     }
 
     internal static unsafe void DestroyMetadataDecl(CScriptBuilder.SMetadataDecl* self)
     {
-        Module1.DestructString((std.ch*)self);
-        Module1.DestructString((std.ch*)((int)self + 28));
-        Module1.DestructString((std.ch*)((int)self + 56));
-        Module1.DestructString((std.ch*)((int)self + 88));
+        Module1.DestructString((std.String*)self);
+        Module1.DestructString((std.String*)((int)self + 28));
+        Module1.DestructString((std.String*)((int)self + 56));
+        Module1.DestructString((std.String*)((int)self + 88));
     }
 
     /// <summary>
@@ -405,9 +405,9 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void DestroyClassMetadata(CScriptBuilder.SClassMetadata* self)
     {
-        Module1.Tidy((std.ky*)((int)self + 28));
-        Module1.Tidy((std.ky*)((int)self + 40));
-        Module1.DestructString((std.ch*)self);
+        Module1.Tidy((std.IntStringMap*)((int)self + 28));
+        Module1.Tidy((std.IntStringMap*)((int)self + 40));
+        Module1.DestructString((std.String*)self);
     }
 
     // ---- red-black trees ----
@@ -421,7 +421,7 @@ internal partial class Module1
     {
         if (kind == 0)
         {
-            return Module1.StringCompare((std.ch*)left, 0U, uint.MaxValue, Module1.StringData((std.ch*)right), *(uint*)((int)right + 16)) < 0;
+            return Module1.StringCompare((std.String*)left, 0U, uint.MaxValue, Module1.StringData((std.String*)right), *(uint*)((int)right + 16)) < 0;
         }
         if (kind == 1)
         {
@@ -624,72 +624,73 @@ internal partial class Module1
         return true;
     }
 
-    // The dictionary's tree (std.nv): the string key at +16, color at +64, nodes of 72 bytes.
+    // The dictionary's tree (std.DictionaryMap): the string key at +16, color at +64, nodes of 72
+    // bytes.
 
     internal static unsafe void eht(std.nx* iterator)
     {
-        *(std.ob._Node**)iterator = null;
+        *(std.DictionaryTree._Node**)iterator = null;
     }
 
     internal static unsafe void DestroyIterator(std.nx* iterator)
     {
     }
 
-    internal static unsafe std.ob._Node* AllocateDictionaryNode(uint _Count, void* __unnamed001)
+    internal static unsafe std.DictionaryTree._Node* AllocateDictionaryNode(uint _Count, void* __unnamed001)
     {
-        return (std.ob._Node*)Module1.@new(_Count * 72U);
+        return (std.DictionaryTree._Node*)Module1.@new(_Count * 72U);
     }
 
     /// <summary>
     /// Copies the pair: the string at +0 and the 16-byte value at +32.
     /// </summary>
-    internal static unsafe void CopyDictionaryPair(std.ny* _Alval, std.nt* _Pdest, std.nt* _Src)
+    internal static unsafe void CopyDictionaryPair(std.ny* _Alval, std.DictionaryPair* _Pdest, std.DictionaryPair* _Src)
     {
-        Module1.CopyConstructString((std.ch*)_Src, (std.ch*)_Pdest);
+        Module1.CopyConstructString((std.String*)_Src, (std.String*)_Pdest);
         Module1.memcpy((void*)((int)_Pdest + 32), (void*)((int)_Src + 32), 16U);
     }
 
-    internal static unsafe std.ob._Node* BuyNode(std.oc* tree, std.nt* _Val)
+    internal static unsafe std.DictionaryTree._Node* BuyNode(std.oc* tree, std.DictionaryPair* _Val)
     {
-        std.ob._Node* node = (std.ob._Node*)Module1.TreeNode(tree, Module1.AllocateDictionaryNode(1U, null), 64);
-        Module1.CopyDictionaryPair(null, (std.nt*)((int)node + 16), _Val);
+        std.DictionaryTree._Node* node = (std.DictionaryTree._Node*)Module1.TreeNode(tree, Module1.AllocateDictionaryNode(1U, null), 64);
+        Module1.CopyDictionaryPair(null, (std.DictionaryPair*)((int)node + 16), _Val);
         return node;
     }
 
-    internal static unsafe std.of* InsertNode(std.nv* tree, std.of* result, std.ob._Node* _Newnode, [MarshalAs(UnmanagedType.U1)] bool _Leftish)
+    internal static unsafe std.of* InsertNode(std.DictionaryMap* tree, std.of* result, std.DictionaryTree._Node* _Newnode, [MarshalAs(UnmanagedType.U1)] bool _Leftish)
     {
         if (!Module1.TreeInsert(tree, _Newnode, 16, 64, 0, result))
         {
-            Module1.DestroyString((std.nt*)((int)_Newnode + 16));
+            Module1.DestroyString((std.DictionaryPair*)((int)_Newnode + 16));
             Module1.delete(_Newnode);
         }
         return result;
     }
 
-    // The set of types (std.pr): the pointer key at +12, color at +16, nodes of 20 bytes.
+    // The set of types (std.TypeSet): the pointer key at +12, color at +16, nodes of 20 bytes.
 
     internal static unsafe void ConstructIterator(std.px* iterator)
     {
-        *(std.pv._Node**)iterator = null;
+        *(std.TypeSetTree._Node**)iterator = null;
     }
 
     internal static unsafe void DestroyIterator(std.px* iterator)
     {
     }
 
-    internal static unsafe std.pv._Node* AllocateTypeNode(uint _Count, void* __unnamed001)
+    internal static unsafe std.TypeSetTree._Node* AllocateTypeNode(uint _Count, void* __unnamed001)
     {
-        return (std.pv._Node*)Module1.@new(_Count * 20U);
+        return (std.TypeSetTree._Node*)Module1.@new(_Count * 20U);
     }
 
-    internal static unsafe std.pv._Node* BuyNode(std.pw* tree, asIObjectType** _Val)
+    internal static unsafe std.TypeSetTree._Node* BuyNode(std.pw* tree, asIObjectType** _Val)
     {
-        std.pv._Node* node = (std.pv._Node*)Module1.TreeNode(tree, Module1.AllocateTypeNode(1U, null), 16);
+        std.TypeSetTree._Node* node = (std.TypeSetTree._Node*)Module1.TreeNode(tree, Module1.AllocateTypeNode(1U, null), 16);
         *(asIObjectType**)((int)node + 12) = *_Val;
         return node;
     }
 
-    internal static unsafe std.qa* InsertNode(std.pr* tree, std.qa* result, std.pv._Node* _Newnode, [MarshalAs(UnmanagedType.U1)] bool _Leftish)
+    internal static unsafe std.qa* InsertNode(std.TypeSet* tree, std.qa* result, std.TypeSetTree._Node* _Newnode, [MarshalAs(UnmanagedType.U1)] bool _Leftish)
     {
         if (!Module1.TreeInsert(tree, _Newnode, 12, 16, 2, result))
         {
@@ -698,39 +699,39 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.pv._Node* FindNode(std.pr* tree, asIObjectType** _Keyval)
+    internal static unsafe std.TypeSetTree._Node* FindNode(std.TypeSet* tree, asIObjectType** _Keyval)
     {
-        return (std.pv._Node*)Module1.TreeFind(tree, _Keyval, 12, 16, 2);
+        return (std.TypeSetTree._Node*)Module1.TreeFind(tree, _Keyval, 12, 16, 2);
     }
 
-    // The map of text pointers to strings (rd): the key pointer at +12, its string at +16, color
-    // at +44, nodes of 48 bytes.
+    // The map of text pointers to strings (std.TextMap): the key pointer at +12, its string at +16,
+    // color at +44, nodes of 48 bytes.
 
-    internal static unsafe std.rj._Node* AllocateTextNode(uint _Count, int __unnamed001)
+    internal static unsafe std.TextMapTree._Node* AllocateTextNode(uint _Count, int __unnamed001)
     {
-        return (std.rj._Node*)Module1.@new(_Count * 48U);
+        return (std.TextMapTree._Node*)Module1.@new(_Count * 48U);
     }
 
-    internal static unsafe std.rj._Node* BuyNode(std.ri* tree, std.qz* _Val)
+    internal static unsafe std.TextMapTree._Node* BuyNode(std.ri* tree, std.TextPair* _Val)
     {
-        std.rj._Node* node = (std.rj._Node*)Module1.TreeNode(tree, Module1.AllocateTextNode(1U, 0), 44);
-        Module1.ConstructElement(null, (std.qz*)((int)node + 12), _Val);
+        std.TextMapTree._Node* node = (std.TextMapTree._Node*)Module1.TreeNode(tree, Module1.AllocateTextNode(1U, 0), 44);
+        Module1.ConstructElement(null, (std.TextPair*)((int)node + 12), _Val);
         return node;
     }
 
-    internal static unsafe std.rn* InsertNode(std.rd* tree, std.rn* result, std.rj._Node* _Newnode, [MarshalAs(UnmanagedType.U1)] bool _Leftish)
+    internal static unsafe std.rn* InsertNode(std.TextMap* tree, std.rn* result, std.TextMapTree._Node* _Newnode, [MarshalAs(UnmanagedType.U1)] bool _Leftish)
     {
         if (!Module1.TreeInsert(tree, _Newnode, 12, 44, 2, result))
         {
-            Module1.fhp((std.qz*)((int)_Newnode + 12));
+            Module1.fhp((std.TextPair*)((int)_Newnode + 12));
             Module1.delete(_Newnode);
         }
         return result;
     }
 
-    internal static unsafe std.rj._Node* FindNode(std.rd* tree, sbyte** _Keyval)
+    internal static unsafe std.TextMapTree._Node* FindNode(std.TextMap* tree, sbyte** _Keyval)
     {
-        return (std.rj._Node*)Module1.TreeFind(tree, _Keyval, 12, 44, 2);
+        return (std.TextMapTree._Node*)Module1.TreeFind(tree, _Keyval, 12, 44, 2);
     }
 
     /// <summary>
@@ -752,7 +753,7 @@ internal partial class Module1
     /// <summary>
     /// Frees every node and the head, and leaves the tree without a head.
     /// </summary>
-    internal static unsafe void Tidy(std.rd* self)
+    internal static unsafe void Tidy(std.TextMap* self)
     {
         Module1.EraseTreeNodes(self, *Module1.GetRoot(self));
         Module1.delete(*(void**)((int)self + 4));
@@ -762,28 +763,29 @@ internal partial class Module1
 
     internal static unsafe void DestroyTree(std.rc* self)
     {
-        Module1.Tidy((std.rd*)self);
+        Module1.Tidy((std.TextMap*)self);
     }
 
-    // The builder's maps: int to string (std.ky, color at +44), int to class metadata (std.la,
-    // color at +68) and the set of strings (std.lc, color at +40); keys at +12.
+    // The builder's maps: int to string (std.IntStringMap, color at +44), int to class metadata
+    // (std.IntClassMap, color at +68) and the set of strings (std.StringSet, color at +40); keys at
+    // +12.
 
-    internal static unsafe int FindNode(std.ky* self, int* _Keyval)
+    internal static unsafe int FindNode(std.IntStringMap* self, int* _Keyval)
     {
         return (int)Module1.TreeFind(self, _Keyval, 12, 44, 1);
     }
 
-    internal static unsafe int FindNode(std.la* self, int* _Keyval)
+    internal static unsafe int FindNode(std.IntClassMap* self, int* _Keyval)
     {
         return (int)Module1.TreeFind(self, _Keyval, 12, 68, 1);
     }
 
-    internal static unsafe int FindNode(std.lc* self, std.ch* _Keyval)
+    internal static unsafe int FindNode(std.StringSet* self, std.String* _Keyval)
     {
         return (int)Module1.TreeFind(self, _Keyval, 12, 40, 0);
     }
 
-    internal static unsafe void Tidy(std.ky* self)
+    internal static unsafe void Tidy(std.IntStringMap* self)
     {
         Module1.EraseTreeNodes(self, *Module1.GetRoot(self));
         Module1.delete(*(int*)((int)self + 4));
@@ -794,19 +796,19 @@ internal partial class Module1
     /// <summary>
     /// Frees a subtree of class metadata nodes, each metadata destroyed first (DestroyPair).
     /// </summary>
-    internal static unsafe void EraseClassNodes(std.la* self, int node)
+    internal static unsafe void EraseClassNodes(std.IntClassMap* self, int node)
     {
         while (*(sbyte*)(node + 69) == 0)
         {
             Module1.EraseClassNodes(self, *(int*)(node + 8));
             int next = *(int*)node;
-            Module1.DestroyPair((std.ku*)(node + 12));
+            Module1.DestroyPair((std.IntClassPair*)(node + 12));
             Module1.delete(node);
             node = next;
         }
     }
 
-    internal static unsafe void Tidy(std.la* self)
+    internal static unsafe void Tidy(std.IntClassMap* self)
     {
         Module1.EraseClassNodes(self, *(int*)(*(int*)((int)self + 4) + 4));
         Module1.delete(*(int*)((int)self + 4));

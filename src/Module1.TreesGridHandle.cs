@@ -4,15 +4,15 @@ internal partial class Module1 {
     /// becomes the next loop node. The isnil byte at +65 marks the head sentinel, where the walk
     /// stops.
     /// </summary>
-    internal unsafe static void EraseTreeNodes(std.nv* tree, std.ob._Node* _Rootnode) {
-        std.ob._Node* next = _Rootnode;
+    internal unsafe static void EraseTreeNodes(std.DictionaryMap* tree, std.DictionaryTree._Node* _Rootnode) {
+        std.DictionaryTree._Node* next = _Rootnode;
         while (*((sbyte*)next + 65) == 0) {
-            EraseTreeNodes(tree, *(std.ob._Node**)((byte*)next + 8));
+            EraseTreeNodes(tree, *(std.DictionaryTree._Node**)((byte*)next + 8));
             // The left child must be read before the node is freed.
-            next = *(std.ob._Node**)next;
+            next = *(std.DictionaryTree._Node**)next;
             // The string at +16 owns heap memory, so it is destroyed before the node itself is
             // deleted.
-            DestroyString((std.nt*)((byte*)_Rootnode + 16));
+            DestroyString((std.DictionaryPair*)((byte*)_Rootnode + 16));
             delete((void*)_Rootnode);
             _Rootnode = next;
         }
@@ -23,27 +23,27 @@ internal partial class Module1 {
     /// address doubles as the address of the leftmost link. The root link is at head+4 and the
     /// rightmost link at head+8.
     /// </summary>
-    internal unsafe static std.ob._Node** GetLeftmost(std.nv* tree) {
-        return (std.ob._Node**)*(std.ob._Node**)((byte*)tree + 4);
+    internal unsafe static std.DictionaryTree._Node** GetLeftmost(std.DictionaryMap* tree) {
+        return (std.DictionaryTree._Node**)*(std.DictionaryTree._Node**)((byte*)tree + 4);
     }
 
-    internal unsafe static std.ob._Node** GetRightmost(std.nv* tree) {
-        return (std.ob._Node**)((byte*)*(std.ob._Node**)((byte*)tree + 4) + 8);
+    internal unsafe static std.DictionaryTree._Node** GetRightmost(std.DictionaryMap* tree) {
+        return (std.DictionaryTree._Node**)((byte*)*(std.DictionaryTree._Node**)((byte*)tree + 4) + 8);
     }
 
-    internal unsafe static std.ob._Node** GetRoot(std.nv* tree) {
-        return (std.ob._Node**)((byte*)*(std.ob._Node**)((byte*)tree + 4) + 4);
+    internal unsafe static std.DictionaryTree._Node** GetRoot(std.DictionaryMap* tree) {
+        return (std.DictionaryTree._Node**)((byte*)*(std.DictionaryTree._Node**)((byte*)tree + 4) + 4);
     }
 
     internal unsafe static void FreeHead(std.oc* list) {
         delete(*(void**)((byte*)list + 4));
     }
 
-    internal unsafe static sbyte* GetColor(std.ob._Node* _Pnode) {
+    internal unsafe static sbyte* GetColor(std.DictionaryTree._Node* _Pnode) {
         return (sbyte*)((byte*)_Pnode + 64);
     }
 
-    internal unsafe static sbyte* GetIsNil(std.ob._Node* _Pnode) {
+    internal unsafe static sbyte* GetIsNil(std.DictionaryTree._Node* _Pnode) {
         return (sbyte*)((byte*)_Pnode + 65);
     }
 
@@ -51,24 +51,24 @@ internal partial class Module1 {
     /// The key and the value start at the same offset, +16, so GetKey and GetValue return the same
     /// address.
     /// </summary>
-    internal unsafe static std.ch* GetKey(std.ob._Node* _Pnode) {
-        return (std.ch*)((byte*)_Pnode + 16);
+    internal unsafe static std.String* GetKey(std.DictionaryTree._Node* _Pnode) {
+        return (std.String*)((byte*)_Pnode + 16);
     }
 
-    internal unsafe static std.ob._Node** GetLeft(std.ob._Node* _Pnode) {
-        return (std.ob._Node**)_Pnode;
+    internal unsafe static std.DictionaryTree._Node** GetLeft(std.DictionaryTree._Node* _Pnode) {
+        return (std.DictionaryTree._Node**)_Pnode;
     }
 
-    internal unsafe static std.ob._Node** GetParent(std.ob._Node* _Pnode) {
-        return (std.ob._Node**)((byte*)_Pnode + 4);
+    internal unsafe static std.DictionaryTree._Node** GetParent(std.DictionaryTree._Node* _Pnode) {
+        return (std.DictionaryTree._Node**)((byte*)_Pnode + 4);
     }
 
-    internal unsafe static std.ob._Node** GetRight(std.ob._Node* _Pnode) {
-        return (std.ob._Node**)((byte*)_Pnode + 8);
+    internal unsafe static std.DictionaryTree._Node** GetRight(std.DictionaryTree._Node* _Pnode) {
+        return (std.DictionaryTree._Node**)((byte*)_Pnode + 8);
     }
 
-    internal unsafe static std.nt* GetValue(std.ob._Node* _Pnode) {
-        return (std.nt*)((byte*)_Pnode + 16);
+    internal unsafe static std.DictionaryPair* GetValue(std.DictionaryTree._Node* _Pnode) {
+        return (std.DictionaryPair*)((byte*)_Pnode + 16);
     }
 
     internal unsafe static std.ny* ConstructAllocator(std.ny* allocator) {
@@ -78,35 +78,35 @@ internal partial class Module1 {
     /// <summary>
     /// Nodes are freed one at a time, and count is ignored.
     /// </summary>
-    internal unsafe static void DeallocateNode(std.od* allocator, std.ob._Node* _Ptr, uint count) {
+    internal unsafe static void DeallocateNode(std.od* allocator, std.DictionaryTree._Node* _Ptr, uint count) {
         delete((void*)_Ptr);
     }
 
-    internal unsafe static std.mz* ConstructIterator(std.mz* iterator, std.ob._Node* _Pnode, std.oc* _Plist) {
-        *(std.ob._Node**)iterator = _Pnode;
+    internal unsafe static std.mz* ConstructIterator(std.mz* iterator, std.DictionaryTree._Node* _Pnode, std.oc* _Plist) {
+        *(std.DictionaryTree._Node**)iterator = _Pnode;
         return iterator;
     }
 
     internal unsafe static std.nx* ConstructIterator(std.nx* iterator) {
-        *(std.ob._Node**)iterator = null;
+        *(std.DictionaryTree._Node**)iterator = null;
         return iterator;
     }
 
-    internal unsafe static std.nt* GetIteratorValue(std.nx* iterator) {
-        return (std.nt*)(*(byte**)iterator + 16);
+    internal unsafe static std.DictionaryPair* GetIteratorValue(std.nx* iterator) {
+        return (std.DictionaryPair*)(*(byte**)iterator + 16);
     }
 
-    internal unsafe static std.ob._Node* GetNode(std.nx* iterator) {
-        return *(std.ob._Node**)iterator;
+    internal unsafe static std.DictionaryTree._Node* GetNode(std.nx* iterator) {
+        return *(std.DictionaryTree._Node**)iterator;
     }
 
-    internal unsafe static std.nw* ConstructIterator(std.nw* iterator, std.ob._Node* _Pnode, std.oc* _Plist) {
-        *(std.ob._Node**)iterator = _Pnode;
+    internal unsafe static std.nw* ConstructIterator(std.nw* iterator, std.DictionaryTree._Node* _Pnode, std.oc* _Plist) {
+        *(std.DictionaryTree._Node**)iterator = _Pnode;
         return iterator;
     }
 
-    internal unsafe static std.nt* GetIteratorValue(std.nw* iterator) {
-        return (std.nt*)(*(byte**)iterator + 16);
+    internal unsafe static std.DictionaryPair* GetIteratorValue(std.nw* iterator) {
+        return (std.DictionaryPair*)(*(byte**)iterator + 16);
     }
 
     internal unsafe static std.nw* ConstructIterator(std.nw* iterator) {
@@ -118,20 +118,20 @@ internal partial class Module1 {
         return allocator;
     }
 
-    internal unsafe static std.nt* GetIteratorValue(std.mz* iterator) {
-        return (std.nt*)(*(byte**)iterator + 16);
+    internal unsafe static std.DictionaryPair* GetIteratorValue(std.mz* iterator) {
+        return (std.DictionaryPair*)(*(byte**)iterator + 16);
     }
 
-    internal unsafe static std.nx* ConstructIterator(std.nx* iterator, std.ob._Node* _Pnode, std.oc* _Plist) {
-        *(std.ob._Node**)iterator = _Pnode;
+    internal unsafe static std.nx* ConstructIterator(std.nx* iterator, std.DictionaryTree._Node* _Pnode, std.oc* _Plist) {
+        *(std.DictionaryTree._Node**)iterator = _Pnode;
         return iterator;
     }
 
-    internal unsafe static std.ob* ConstructTreeValue(std.ob* treeValue, std.ko* _Parg, std.ny* _Al) {
+    internal unsafe static std.DictionaryTree* ConstructTreeValue(std.DictionaryTree* treeValue, std.ko* _Parg, std.ny* _Al) {
         return treeValue;
     }
 
-    internal unsafe static std.ob._Node* AllocateNode(std.od* allocator, uint _Count) {
+    internal unsafe static std.DictionaryTree._Node* AllocateNode(std.od* allocator, uint _Count) {
         return AllocateDictionaryNode(_Count, null);
     }
 
@@ -139,16 +139,16 @@ internal partial class Module1 {
         return compare;
     }
 
-    internal unsafe static std.of* Insert(std.nv* tree, std.of* result, std.nt* _Val) {
+    internal unsafe static std.of* Insert(std.DictionaryMap* tree, std.of* result, std.DictionaryPair* _Val) {
         InsertNode(tree, result, BuyNode((std.oc*)tree, _Val), false);
         return result;
     }
 
-    internal unsafe static std.nt* Forward(std.nt* _Val) {
+    internal unsafe static std.DictionaryPair* Forward(std.DictionaryPair* _Val) {
         return _Val;
     }
 
-    internal unsafe static void DestroyValue(std.ny* _Alval, std.nt* _Pdest) {
+    internal unsafe static void DestroyValue(std.ny* _Alval, std.DictionaryPair* _Pdest) {
         DestroyString(_Pdest);
     }
 
@@ -156,15 +156,15 @@ internal partial class Module1 {
         return _Arg;
     }
 
-    internal unsafe static std.ch* AsString(std.nt* _Val) {
-        return (std.ch*)_Val;
+    internal unsafe static std.String* AsString(std.DictionaryPair* _Val) {
+        return (std.String*)_Val;
     }
 
     internal unsafe static std.od* ConstructNodeAllocator(std.od* allocator, std.ny* other) {
         return allocator;
     }
 
-    internal unsafe static void Destroy(std.ny* allocator, std.nt* _Ptr) {
+    internal unsafe static void Destroy(std.ny* allocator, std.DictionaryPair* _Ptr) {
         DestroyString(_Ptr);
     }
 
@@ -173,7 +173,7 @@ internal partial class Module1 {
         return iterator;
     }
 
-    internal unsafe static uint MaxSize(std.nv* tree) {
+    internal unsafe static uint MaxSize(std.DictionaryMap* tree) {
         return 89478485u;
     }
 
@@ -186,7 +186,7 @@ internal partial class Module1 {
         return 89478485u;
     }
 
-    internal unsafe static std.nt* AddressOf(std.nt* _Arg) {
+    internal unsafe static std.DictionaryPair* AddressOf(std.DictionaryPair* _Arg) {
         return _Arg;
     }
 
@@ -194,7 +194,7 @@ internal partial class Module1 {
     /// Capacity is at +20 and length at +16. A capacity of 16 or more means +0 holds a heap
     /// pointer; otherwise the characters sit inline at +0.
     /// </summary>
-    internal unsafe static void DestroyString(std.nt* _Ptr) {
+    internal unsafe static void DestroyString(std.DictionaryPair* _Ptr) {
         uint* capacity = (uint*)((byte*)_Ptr + 20);
         if (16u <= *capacity) {
             delete(*(void**)_Ptr);
@@ -211,7 +211,7 @@ internal partial class Module1 {
     /// <summary>
     /// Bit 0 of flags decides whether the memory is freed as well as the contents destroyed.
     /// </summary>
-    internal unsafe static void* ScalarDeletingDestructor(std.nt* text, uint flags) {
+    internal unsafe static void* ScalarDeletingDestructor(std.DictionaryPair* text, uint flags) {
         DestroyString(text);
         if ((flags & 1u) != 0u) {
             delete((void*)text);
@@ -219,7 +219,7 @@ internal partial class Module1 {
         return (void*)text;
     }
 
-    internal unsafe static void ConstructValue(std.ny* _Alval, std.nt* _Pdest, std.nt* _Src) {
+    internal unsafe static void ConstructValue(std.ny* _Alval, std.DictionaryPair* _Pdest, std.DictionaryPair* _Src) {
         CopyDictionaryPair(_Alval, _Pdest, _Src);
     }
 
@@ -227,7 +227,7 @@ internal partial class Module1 {
         return _Arg;
     }
 
-    internal unsafe static std.ch* AddressOf(std.ch* _Arg) {
+    internal unsafe static std.String* AddressOf(std.String* _Arg) {
         return _Arg;
     }
 
@@ -235,7 +235,7 @@ internal partial class Module1 {
         return _Arg;
     }
 
-    internal unsafe static std.ch* Forward(std.ch* _Arg) {
+    internal unsafe static std.String* Forward(std.String* _Arg) {
         return _Arg;
     }
 
@@ -396,7 +396,7 @@ internal partial class Module1 {
 
     /// <summary>
     /// Both fields of other are read before the old reference is released. When the reference
-    /// pointers already match, nothing is released or re-added, and the stored type stays as it
+    /// pointers already match, nothing is released or added again, and the stored type stays as it
     /// was.
     /// </summary>
     internal unsafe static CScriptHandle* AssignHandle(CScriptHandle* handle, CScriptHandle* other) {
@@ -557,29 +557,29 @@ internal partial class Module1 {
     /// <summary>
     /// The end iterator is the head sentinel itself.
     /// </summary>
-    internal unsafe static std.pm* End(std.pr* tree, std.pm* result) {
-        *(std.pv._Node**)result = *(std.pv._Node**)((byte*)tree + 4);
+    internal unsafe static std.TypeSetIterator* End(std.TypeSet* tree, std.TypeSetIterator* result) {
+        *(std.TypeSetTree._Node**)result = *(std.TypeSetTree._Node**)((byte*)tree + 4);
         return result;
     }
 
-    internal unsafe static asIObjectType** GetIteratorValue(std.pm* iterator) {
+    internal unsafe static asIObjectType** GetIteratorValue(std.TypeSetIterator* iterator) {
         return (asIObjectType**)(*(byte**)iterator + 12);
     }
 
-    internal unsafe static std.pm* ConstructIterator(std.pm* iterator) {
+    internal unsafe static std.TypeSetIterator* ConstructIterator(std.TypeSetIterator* iterator) {
         ConstructIterator((std.px*)iterator);
         return iterator;
     }
 
-    internal unsafe static bool IteratorEquals(std.pm* iterator, std.pm* _Right) {
+    internal unsafe static bool IteratorEquals(std.TypeSetIterator* iterator, std.TypeSetIterator* _Right) {
         return *(void**)iterator == *(void**)_Right;
     }
 
-    internal unsafe static bool IteratorNotEquals(std.pm* iterator, std.pm* _Right) {
+    internal unsafe static bool IteratorNotEquals(std.TypeSetIterator* iterator, std.TypeSetIterator* _Right) {
         return *(void**)iterator != *(void**)_Right;
     }
 
-    internal unsafe static std.ch* ConstructString(std.ch* text, uint _Count, sbyte _Ch) {
+    internal unsafe static std.String* ConstructString(std.String* text, uint _Count, sbyte _Ch) {
         *(uint*)((byte*)text + 20) = 15;
         *(uint*)((byte*)text + 16) = 0;
         *(sbyte*)text = 0;
@@ -587,7 +587,7 @@ internal partial class Module1 {
         return text;
     }
 
-    internal unsafe static std.dr* StringBegin(std.ch* text, std.dr* result) {
+    internal unsafe static std.dr* StringBegin(std.String* text, std.dr* result) {
         sbyte* data;
         // Uses the same capacity rule as DestroyString to choose between the heap pointer and the
         // inline characters.
@@ -675,24 +675,24 @@ internal partial class Module1 {
         gay((std.cu*)fileBuffer, back, back, (sbyte*)((byte*)fileBuffer + 73));
     }
 
-    internal unsafe static std.pm* Find(std.pr* tree, std.pm* result, asIObjectType** _Keyval) {
-        *(std.pv._Node**)result = FindNode(tree, _Keyval);
+    internal unsafe static std.TypeSetIterator* Find(std.TypeSet* tree, std.TypeSetIterator* result, asIObjectType** _Keyval) {
+        *(std.TypeSetTree._Node**)result = FindNode(tree, _Keyval);
         return result;
     }
 
-    internal unsafe static std.pv._Node** GetLeftmost(std.pr* tree) {
-        return (std.pv._Node**)*(std.pv._Node**)((byte*)tree + 4);
+    internal unsafe static std.TypeSetTree._Node** GetLeftmost(std.TypeSet* tree) {
+        return (std.TypeSetTree._Node**)*(std.TypeSetTree._Node**)((byte*)tree + 4);
     }
 
     internal unsafe static void FreeHead(std.pw* list) {
         delete(*(void**)((byte*)list + 4));
     }
 
-    internal unsafe static asIObjectType** GetKey(std.pv._Node* _Pnode) {
+    internal unsafe static asIObjectType** GetKey(std.TypeSetTree._Node* _Pnode) {
         return (asIObjectType**)((byte*)_Pnode + 12);
     }
 
-    internal unsafe static asIObjectType** GetValue(std.pv._Node* _Pnode) {
+    internal unsafe static asIObjectType** GetValue(std.TypeSetTree._Node* _Pnode) {
         return (asIObjectType**)((byte*)_Pnode + 12);
     }
 
@@ -708,13 +708,13 @@ internal partial class Module1 {
         return *_Left < *_Right;
     }
 
-    internal unsafe static std.pm* ConstructIterator(std.pm* iterator, std.pv._Node* _Pnode, std.pw* _Plist) {
-        *(std.pv._Node**)iterator = _Pnode;
+    internal unsafe static std.TypeSetIterator* ConstructIterator(std.TypeSetIterator* iterator, std.TypeSetTree._Node* _Pnode, std.pw* _Plist) {
+        *(std.TypeSetTree._Node**)iterator = _Pnode;
         return iterator;
     }
 
-    internal unsafe static std.pv._Node* GetNode(std.px* iterator) {
-        return *(std.pv._Node**)iterator;
+    internal unsafe static std.TypeSetTree._Node* GetNode(std.px* iterator) {
+        return *(std.TypeSetTree._Node**)iterator;
     }
 
     internal unsafe static sbyte* GetPointer(std.dr* iterator) {
@@ -725,20 +725,20 @@ internal partial class Module1 {
     /// In this node layout, the color byte is at +16, the isnil byte at +17, and the key (which is
     /// also the value) at +12.
     /// </summary>
-    internal unsafe static sbyte* GetIsNil(std.pv._Node* _Pnode) {
+    internal unsafe static sbyte* GetIsNil(std.TypeSetTree._Node* _Pnode) {
         return (sbyte*)((byte*)_Pnode + 17);
     }
 
-    internal unsafe static std.pv._Node** GetLeft(std.pv._Node* _Pnode) {
-        return (std.pv._Node**)_Pnode;
+    internal unsafe static std.TypeSetTree._Node** GetLeft(std.TypeSetTree._Node* _Pnode) {
+        return (std.TypeSetTree._Node**)_Pnode;
     }
 
-    internal unsafe static std.pv._Node** GetParent(std.pv._Node* _Pnode) {
-        return (std.pv._Node**)((byte*)_Pnode + 4);
+    internal unsafe static std.TypeSetTree._Node** GetParent(std.TypeSetTree._Node* _Pnode) {
+        return (std.TypeSetTree._Node**)((byte*)_Pnode + 4);
     }
 
-    internal unsafe static std.pv._Node** GetRight(std.pv._Node* _Pnode) {
-        return (std.pv._Node**)((byte*)_Pnode + 8);
+    internal unsafe static std.TypeSetTree._Node** GetRight(std.TypeSetTree._Node* _Pnode) {
+        return (std.TypeSetTree._Node**)((byte*)_Pnode + 8);
     }
 
     internal unsafe static asIObjectType** Forward(asIObjectType** _Val) {
@@ -749,12 +749,12 @@ internal partial class Module1 {
         return allocator;
     }
 
-    internal unsafe static void DeallocateNode(std.pz* allocator, std.pv._Node* _Ptr, uint count) {
+    internal unsafe static void DeallocateNode(std.pz* allocator, std.TypeSetTree._Node* _Ptr, uint count) {
         delete((void*)_Ptr);
     }
 
-    internal unsafe static std.px* ConstructIterator(std.px* iterator, std.pv._Node* _Pnode, std.pw* _Plist) {
-        *(std.pv._Node**)iterator = _Pnode;
+    internal unsafe static std.px* ConstructIterator(std.px* iterator, std.TypeSetTree._Node* _Pnode, std.pw* _Plist) {
+        *(std.TypeSetTree._Node**)iterator = _Pnode;
         return iterator;
     }
 
@@ -767,19 +767,19 @@ internal partial class Module1 {
         return iterator;
     }
 
-    internal unsafe static std.pv._Node** GetRoot(std.pr* tree) {
-        return (std.pv._Node**)((byte*)*(std.pv._Node**)((byte*)tree + 4) + 4);
+    internal unsafe static std.TypeSetTree._Node** GetRoot(std.TypeSet* tree) {
+        return (std.TypeSetTree._Node**)((byte*)*(std.TypeSetTree._Node**)((byte*)tree + 4) + 4);
     }
 
-    internal unsafe static sbyte* GetColor(std.pv._Node* _Pnode) {
+    internal unsafe static sbyte* GetColor(std.TypeSetTree._Node* _Pnode) {
         return (sbyte*)((byte*)_Pnode + 16);
     }
 
-    internal unsafe static std.pv* ConstructTreeValue(std.pv* treeValue, std.pn* _Parg, std.ps* _Al) {
+    internal unsafe static std.TypeSetTree* ConstructTreeValue(std.TypeSetTree* treeValue, std.pn* _Parg, std.ps* _Al) {
         return treeValue;
     }
 
-    internal unsafe static std.pv._Node* AllocateNode(std.pz* allocator, uint _Count) {
+    internal unsafe static std.TypeSetTree._Node* AllocateNode(std.pz* allocator, uint _Count) {
         return AllocateTypeNode(_Count, null);
     }
 
@@ -792,18 +792,18 @@ internal partial class Module1 {
     /// Same walk as the other EraseTreeNodes. Nodes here hold only a pointer, so nothing is
     /// destroyed before delete.
     /// </summary>
-    internal unsafe static void EraseTreeNodes(std.pr* tree, std.pv._Node* _Rootnode) {
-        std.pv._Node* next = _Rootnode;
+    internal unsafe static void EraseTreeNodes(std.TypeSet* tree, std.TypeSetTree._Node* _Rootnode) {
+        std.TypeSetTree._Node* next = _Rootnode;
         while (*((sbyte*)next + 17) == 0) {
-            EraseTreeNodes(tree, *(std.pv._Node**)((byte*)next + 8));
-            next = *(std.pv._Node**)next;
+            EraseTreeNodes(tree, *(std.TypeSetTree._Node**)((byte*)next + 8));
+            next = *(std.TypeSetTree._Node**)next;
             delete((void*)_Rootnode);
             _Rootnode = next;
         }
     }
 
-    internal unsafe static std.pv._Node** GetRightmost(std.pr* tree) {
-        return (std.pv._Node**)((byte*)*(std.pv._Node**)((byte*)tree + 4) + 8);
+    internal unsafe static std.TypeSetTree._Node** GetRightmost(std.TypeSet* tree) {
+        return (std.TypeSetTree._Node**)((byte*)*(std.TypeSetTree._Node**)((byte*)tree + 4) + 8);
     }
 
     internal unsafe static std.py* ConstructValueCompare(std.py* compare, std.pn _Parg) {
@@ -814,7 +814,7 @@ internal partial class Module1 {
     /// The length of _Left comes from its terminating zero, so _Left must be non-null. The whole of
     /// _Right, up to its length at +16, is compared against it.
     /// </summary>
-    internal unsafe static bool StringNotEquals(sbyte* _Left, std.ch* _Right) {
+    internal unsafe static bool StringNotEquals(sbyte* _Left, std.String* _Right) {
         sbyte* end = _Left;
         while (*end != 0) {
             end++;
@@ -823,7 +823,7 @@ internal partial class Module1 {
         return StringCompare(_Right, 0u, *(uint*)((byte*)_Right + 16), _Left, (uint)length) != 0;
     }
 
-    internal unsafe static std.qa* Insert(std.pr* tree, std.qa* result, asIObjectType** _Val) {
+    internal unsafe static std.qa* Insert(std.TypeSet* tree, std.qa* result, asIObjectType** _Val) {
         InsertNode(tree, result, BuyNode((std.pw*)tree, _Val), false);
         return result;
     }
@@ -842,12 +842,12 @@ internal partial class Module1 {
     internal unsafe static void Destroy(std.ps* allocator, asIObjectType** _Ptr) {
     }
 
-    internal unsafe static std.pm* DestroyIterator(std.pm* iterator) {
+    internal unsafe static std.TypeSetIterator* DestroyIterator(std.TypeSetIterator* iterator) {
         DestroyIterator((std.px*)iterator);
         return iterator;
     }
 
-    internal unsafe static uint MaxSize(std.pr* tree) {
+    internal unsafe static uint MaxSize(std.TypeSet* tree) {
         return 1073741823u;
     }
 
@@ -855,7 +855,7 @@ internal partial class Module1 {
         return 1073741823u;
     }
 
-    internal unsafe static bool StringEquals(sbyte* _Left, std.ch* _Right) {
+    internal unsafe static bool StringEquals(sbyte* _Left, std.String* _Right) {
         sbyte* end = _Left;
         while (*end != 0) {
             end++;
@@ -871,7 +871,7 @@ internal partial class Module1 {
     internal unsafe static void DestroyPointer(asIObjectType** _Ptr) {
     }
 
-    internal unsafe static std.pm* AddressOf(std.pm* _Arg) {
+    internal unsafe static std.TypeSetIterator* AddressOf(std.TypeSetIterator* _Arg) {
         return _Arg;
     }
 
@@ -882,7 +882,7 @@ internal partial class Module1 {
         }
     }
 
-    internal unsafe static std.pm* Forward(std.pm* _Arg) {
+    internal unsafe static std.TypeSetIterator* Forward(std.TypeSetIterator* _Arg) {
         return _Arg;
     }
 

@@ -4,7 +4,7 @@ namespace std
 {
     internal struct bad_cast { }
     internal struct bj { }
-    internal struct ch { }
+    internal struct String { }
     internal struct co { }
     internal struct codecvt_base { }
     internal struct _Container_base0 { }
@@ -24,55 +24,55 @@ namespace std
     internal struct ios_base { }
     internal struct kj { }
     internal struct kk { }
-    internal struct kl { }
+    internal struct StringSetIterator { }
     internal struct km { }
     internal struct kn { }
     internal struct ko { }
     internal struct kp { }
     internal struct kq { }
-    internal struct kt { }
-    internal struct ku { }
+    internal struct IntStringPair { }
+    internal struct IntClassPair { }
     internal struct kv { }
     internal struct kw { }
-    internal struct kx { }
-    internal struct ky { }
-    internal struct kz { }
-    internal struct la { }
-    internal struct lb { }
-    internal struct lc { }
+    internal struct MetadataDeclVector { }
+    internal struct IntStringMap { }
+    internal struct IntStringMapIterator { }
+    internal struct IntClassMap { }
+    internal struct IntClassMapIterator { }
+    internal struct StringSet { }
     internal struct ld { }
-    internal struct le { }
+    internal struct StringVector { }
     internal struct lf { }
     internal struct ll { }
     internal struct lm { }
     internal struct ln { }
     internal struct locale { internal struct facet { } internal struct id { } internal struct _Locimp { } }
-    internal struct lq { internal struct _Node { } }
+    internal struct IntStringTree { internal struct _Node { } }
     internal struct lr { }
     internal struct ls { }
     internal struct lv { }
     internal struct lw { internal struct _Node { } }
-    internal struct lx { internal struct _Node { } }
+    internal struct StringSetTree { internal struct _Node { } }
     internal struct ly { }
     internal struct mz { }
     internal struct _Nonscalar_ptr_iterator_tag { }
     internal struct nothrow_t { }
-    internal struct nt { }
-    internal struct nv { }
+    internal struct DictionaryPair { }
+    internal struct DictionaryMap { }
     internal struct nw { }
     internal struct nx { }
     internal struct ny { }
-    internal struct ob { internal struct _Node { } }
+    internal struct DictionaryTree { internal struct _Node { } }
     internal struct oc { }
     internal struct od { }
     internal struct oe { }
     internal struct of { }
-    internal struct pm { }
+    internal struct TypeSetIterator { }
     internal struct pn { }
     internal struct pq { internal enum _Initfl { _Openfl } }
-    internal struct pr { }
+    internal struct TypeSet { }
     internal struct ps { }
-    internal struct pv { internal struct _Node { } }
+    internal struct TypeSetTree { internal struct _Node { } }
     internal struct pw { }
     internal struct px { }
     internal struct py { }
@@ -80,15 +80,15 @@ namespace std
     internal struct qa { }
     internal struct qx { }
     internal struct qy { }
-    internal struct qz { }
+    internal struct TextPair { }
     internal struct ra { }
     internal struct rb { }
     internal struct rc { }
-    internal struct rd { }
-    internal struct re { }
+    internal struct TextMap { }
+    internal struct TextMapIterator { }
     internal struct rf { }
     internal struct ri { }
-    internal struct rj { internal struct _Node { } }
+    internal struct TextMapTree { internal struct _Node { } }
     internal struct rk { }
     internal struct rl { }
     internal struct rm { }

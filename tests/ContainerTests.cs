@@ -11,7 +11,7 @@ public unsafe class ContainerTests
     [Fact]
     public void TypeSetInsertsFindsOnceAndErases()
     {
-        std.pr* tree = (std.pr*)Module1.@new(12U);
+        std.TypeSet* tree = (std.TypeSet*)Module1.@new(12U);
         Module1.TreeConstruct(tree, 20U, 16);
         std.qa* inserted = (std.qa*)Module1.@new(8U);
         foreach (int key in Keys)
@@ -24,8 +24,8 @@ public unsafe class ContainerTests
         Module1.Insert(tree, inserted, &again);
         Assert.Equal(0, *(byte*)((int)inserted + 4));
         Assert.Equal(Keys.Length, *(int*)((int)tree + 8));
-        std.pm* found = (std.pm*)Module1.@new(4U);
-        std.pm* end = Module1.End(tree, (std.pm*)Module1.@new(4U));
+        std.TypeSetIterator* found = (std.TypeSetIterator*)Module1.@new(4U);
+        std.TypeSetIterator* end = Module1.End(tree, (std.TypeSetIterator*)Module1.@new(4U));
         foreach (int key in Keys)
         {
             asIObjectType* type = (asIObjectType*)(key * 4);
@@ -45,9 +45,9 @@ public unsafe class ContainerTests
     [Fact]
     public void TextMapIteratesInKeyOrderAndDestroys()
     {
-        std.rd* map = (std.rd*)Module1.@new(12U);
+        std.TextMap* map = (std.TextMap*)Module1.@new(12U);
         Module1.TreeConstruct(map, 48U, 44);
-        std.qz* pair = (std.qz*)Module1.@new(32U);
+        std.TextPair* pair = (std.TextPair*)Module1.@new(32U);
         std.rn* result = (std.rn*)Module1.@new(8U);
         foreach (int key in Keys)
         {
@@ -57,9 +57,9 @@ public unsafe class ContainerTests
             Module1.ScalarDeletingDestructor(pair, 0U);
         }
         sbyte* lookup = (sbyte*)(35 * 8);
-        std.re* it = Module1.Find(map, (std.re*)Module1.@new(4U), &lookup);
-        Assert.Equal("value 35", Native.Read((std.ch*)((int)Module1.GetIteratorValue(it) + 4)));
-        std.qx* end = Module1.ConstructIterator((std.qx*)Module1.@new(4U), *(std.rj._Node**)((int)map + 4), null);
+        std.TextMapIterator* it = Module1.Find(map, (std.TextMapIterator*)Module1.@new(4U), &lookup);
+        Assert.Equal("value 35", Native.Read((std.String*)((int)Module1.GetIteratorValue(it) + 4)));
+        std.qx* end = Module1.ConstructIterator((std.qx*)Module1.@new(4U), *(std.TextMapTree._Node**)((int)map + 4), null);
         int previous = 0, count = 0;
         for (Module1.Begin(map, it); Module1.IteratorNotEquals((std.qx*)it, end); Module1.Increment(it))
         {
@@ -77,15 +77,15 @@ public unsafe class ContainerTests
     [Fact]
     public void DictionaryTreeKeepsOneNodePerStringKey()
     {
-        std.nv* tree = (std.nv*)Module1.@new(12U);
+        std.DictionaryMap* tree = (std.DictionaryMap*)Module1.@new(12U);
         Module1.TreeConstruct(tree, 72U, 64);
         std.of* result = (std.of*)Module1.@new(8U);
         foreach (string key in new[] { "beta", "alpha", "a key longer than fifteen", "alpha" })
         {
-            std.ch* value = (std.ch*)Module1.@new(48U);
+            std.String* value = (std.String*)Module1.@new(48U);
             Module1.CopyConstructString(Native.Str(key), value);
             *(long*)((int)value + 32) = key.Length;
-            Module1.Insert(tree, result, (std.nt*)value);
+            Module1.Insert(tree, result, (std.DictionaryPair*)value);
         }
         Assert.Equal(0, *(byte*)((int)result + 4));
         Assert.Equal(3, *(int*)((int)tree + 8));
@@ -97,11 +97,11 @@ public unsafe class ContainerTests
     [Fact]
     public void BuilderVectorsGrowAndCopyTheirOwnElements()
     {
-        std.kx* declarations = Module1.ConstructVector((std.kx*)Module1.@new(12U));
+        std.MetadataDeclVector* declarations = Module1.ConstructVector((std.MetadataDeclVector*)Module1.@new(12U));
         CScriptBuilder.SMetadataDecl* decl = (CScriptBuilder.SMetadataDecl*)Module1.@new(116U);
         foreach (int offset in new[] { 0, 28, 56, 88 })
         {
-            Module1.CopyConstructString(Native.Str("metadata at " + offset + " of a declaration"), (std.ch*)((int)decl + offset));
+            Module1.CopyConstructString(Native.Str("metadata at " + offset + " of a declaration"), (std.String*)((int)decl + offset));
         }
         *(int*)((int)decl + 84) = 7;
         Module1.PushBack(declarations, decl);
@@ -110,12 +110,12 @@ public unsafe class ContainerTests
             Module1.PushBack(declarations, Module1.At(declarations, 0U));
         }
         Assert.Equal(10U, Module1.Size(declarations));
-        Assert.Equal("metadata at 88 of a declaration", Native.Read((std.ch*)((int)Module1.At(declarations, 9U) + 88)));
+        Assert.Equal("metadata at 88 of a declaration", Native.Read((std.String*)((int)Module1.At(declarations, 9U) + 88)));
         Assert.Equal(7, *(int*)((int)Module1.At(declarations, 9U) + 84));
         Module1.Tidy(declarations);
         Assert.Equal(0U, Module1.Size(declarations));
 
-        std.le* strings = Module1.ConstructVector((std.le*)Module1.@new(12U));
+        std.StringVector* strings = Module1.ConstructVector((std.StringVector*)Module1.@new(12U));
         Module1.PushBack(strings, Native.Str("first string, on the heap"));
         for (int i = 0; i < 20; i++)
         {

@@ -13,15 +13,15 @@ internal static unsafe class Native
     /// <summary>
     /// A string object on memory from the mapped operator new.
     /// </summary>
-    internal static std.ch* Str(string text)
+    internal static std.String* Str(string text)
     {
-        std.ch* s = (std.ch*)Module1.@new(28U);
+        std.String* s = (std.String*)Module1.@new(28U);
         Module1.ConstructString(s);
         Module1.StringReplace(s, 0U, 0U, Text(text));
         return s;
     }
 
-    internal static string Read(std.ch* s)
+    internal static string Read(std.String* s)
     {
         return new string(Module1.StringData(s), 0, *(int*)((int)s + 16));
     }

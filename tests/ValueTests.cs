@@ -24,7 +24,7 @@ public unsafe class ValueTests
     [Fact]
     public void StringCountsUtf8CharactersAndBytes()
     {
-        std.ch* s = Native.Str("a\u4e2d");
+        std.String* s = Native.Str("a\u4e2d");
         Assert.Equal(2U, Module1.StringLength(s));
         Assert.Equal(4U, Module1.StringSize(s));
         Assert.Equal(0U, Module1.StringLength(Native.Str("")));
@@ -33,14 +33,14 @@ public unsafe class ValueTests
     [Fact]
     public void StringResizesReplacesAndAssigns()
     {
-        std.ch* s = Native.Str("hello");
+        std.String* s = Native.Str("hello");
         Module1.StringResize(s, 20U, (sbyte)'x');
         Assert.Equal("helloxxxxxxxxxxxxxxx", Native.Read(s));
         Module1.StringResize(s, 3U);
         Assert.Equal("hel", Native.Read(s));
         Module1.StringReplace(s, 1U, 1U, Native.Text("EEEEEEEEEEEEEEEEEEEE"));
         Assert.Equal("hEEEEEEEEEEEEEEEEEEEEl", Native.Read(s));
-        std.ch* copy = (std.ch*)Module1.@new(28U);
+        std.String* copy = (std.String*)Module1.@new(28U);
         Module1.CopyConstructString(s, copy);
         Module1.AddAssignStringToString(Native.Str("!"), s);
         Assert.Equal("hEEEEEEEEEEEEEEEEEEEEl", Native.Read(copy));
@@ -55,7 +55,7 @@ public unsafe class ValueTests
     [Fact]
     public void StringFindsForwardBackwardAndAnyOf()
     {
-        std.ch* s = Native.Str("hello world, hello");
+        std.String* s = Native.Str("hello world, hello");
         Assert.Equal(0U, Module1.StringFind(s, Native.Text("hello"), 0U));
         Assert.Equal(13U, Module1.StringFind(s, Native.Text("hello"), 1U));
         Assert.Equal(13U, Module1.StringFind(s, Native.Str("hello"), 1U));
@@ -69,7 +69,7 @@ public unsafe class ValueTests
     [Fact]
     public void StringEqualityComparesWholeText()
     {
-        std.ch* s = Native.Str("abc");
+        std.String* s = Native.Str("abc");
         Assert.True(Module1.StringEquals(Native.Text("abc"), s));
         Assert.False(Module1.StringEquals(Native.Text("ab"), s));
         Assert.True(Module1.StringNotEquals(Native.Text("abd"), s));
@@ -79,8 +79,8 @@ public unsafe class ValueTests
 
     private static CDebugger.BreakPoint* BreakPoint(CDebugger.BreakPoint* at, string section, int line, bool function)
     {
-        Module1.ConstructString((std.ch*)at);
-        Module1.StringReplace((std.ch*)at, 0U, 0U, Native.Text(section));
+        Module1.ConstructString((std.String*)at);
+        Module1.StringReplace((std.String*)at, 0U, 0U, Native.Text(section));
         *(int*)((int)at + 28) = line;
         *(byte*)((int)at + 32) = (byte)(function ? 1 : 0);
         *(byte*)((int)at + 33) = 1;
@@ -97,15 +97,15 @@ public unsafe class ValueTests
         CDebugger.BreakPoint* copy = (CDebugger.BreakPoint*)Module1.@new(3U * 36U);
         CDebugger.BreakPoint* end = Module1.UninitializedCopy(list, (CDebugger.BreakPoint*)((int)list + 108), copy, null);
         Assert.Equal((int)copy + 108, (int)end);
-        Assert.Equal("a section name longer than fifteen", Native.Read((std.ch*)((int)copy + 36)));
+        Assert.Equal("a section name longer than fifteen", Native.Read((std.String*)((int)copy + 36)));
         Assert.Equal(7, *(int*)((int)copy + 64));
         Assert.Equal(1, *(byte*)((int)copy + 68));
         Module1.AssignBreakPoint(copy, (CDebugger.BreakPoint*)((int)list + 72));
-        Assert.Equal("x", Native.Read((std.ch*)copy));
+        Assert.Equal("x", Native.Read((std.String*)copy));
         Assert.Equal(9, *(int*)((int)copy + 28));
         Module1.DestroyBreakPoints(list, (CDebugger.BreakPoint*)((int)list + 108), null, default(std._Nonscalar_ptr_iterator_tag));
-        Assert.Equal("", Native.Read((std.ch*)((int)list + 36)));
-        Assert.Equal("a section name longer than fifteen", Native.Read((std.ch*)((int)copy + 36)));
+        Assert.Equal("", Native.Read((std.String*)((int)list + 36)));
+        Assert.Equal("a section name longer than fifteen", Native.Read((std.String*)((int)copy + 36)));
         Module1.ScalarDeletingDestructor((CDebugger.BreakPoint*)((int)copy + 36), 0U);
         Assert.Equal(15, *(int*)((int)copy + 56));
     }
