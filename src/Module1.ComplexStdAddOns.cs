@@ -63,9 +63,8 @@ internal partial class Module1
     internal unsafe static float ComplexSquaredLength(
         Complex* self)
     {
-        double real;
+        double real = *(float*)self;
         double imag = *(float*)((nint)self + 4);
-        real = *(float*)self;
         return (float)(real * real + imag * imag);
     }
 
@@ -76,10 +75,9 @@ internal partial class Module1
     internal unsafe static float ComplexLength(
         Complex* self)
     {
-        double real;
+        double real = *(float*)self;
         double imag = *(float*)((nint)self + 4);
-        real = *(float*)self;
-        return (float)global::System.Math.Sqrt((double)(float)(real * real + imag * imag));
+        return (float)global::System.Math.Sqrt((float)(real * real + imag * imag));
     }
 
     /// <summary>
@@ -131,11 +129,9 @@ internal partial class Module1
         Complex* result,
         Complex* other)
     {
-        float normSquared;
-        double otherReal;
+        double otherReal = *(float*)other;
         double otherImag = *(float*)((nint)other + 4);
-        otherReal = *(float*)other;
-        normSquared = (float)(otherReal * otherReal + otherImag * otherImag);
+        float normSquared = (float)(otherReal * otherReal + otherImag * otherImag);
         // A zero divisor gives 0+0i rather than infinities or NaN. The test uses the norm after
         // narrowing to float, so a divisor whose squared norm underflows to zero in float also
         // takes this branch.
@@ -166,9 +162,8 @@ internal partial class Module1
         Complex* self,
         Complex* result)
     {
-        float imag;
         float real = *(float*)self;
-        imag = *(float*)((nint)self + 4);
+        float imag = *(float*)((nint)self + 4);
         *(float*)result = real;
         *(float*)((nint)result + 4) = imag;
         return result;
@@ -958,7 +953,7 @@ internal partial class Module1
     internal unsafe static bool StringIsEmpty(
         String* str)
     {
-        return (byte)(*(int*)((byte*)str + 16) == 0 ? 1 : 0) != 0;
+        return *(int*)((byte*)str + 16) == 0;
     }
 
     internal unsafe static void fao(
@@ -1045,7 +1040,7 @@ internal partial class Module1
     internal unsafe static bool fdx(
         String* str)
     {
-        return (byte)(*(int*)((byte*)str + 16) == 0 ? 1 : 0) != 0;
+        return *(int*)((byte*)str + 16) == 0;
     }
 
     /// <summary>
@@ -1477,8 +1472,7 @@ internal partial class Module1
     internal unsafe static _Int_iterator_tag fhm(
         int* first)
     {
-        _Int_iterator_tag tag = default(_Int_iterator_tag);
-        return tag;
+        return default(_Int_iterator_tag);
     }
 
     /// <summary>

@@ -60,8 +60,7 @@ internal partial class Module1
 
     internal static unsafe std._Nonscalar_ptr_iterator_tag dgk(CDebugger.BreakPoint* first, CDebugger.BreakPoint* last)
     {
-        std._Nonscalar_ptr_iterator_tag result = default(std._Nonscalar_ptr_iterator_tag);
-        return result;
+        return default(std._Nonscalar_ptr_iterator_tag);
     }
 
     /// <summary>
@@ -404,15 +403,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int CopyFrom(CScriptAny* self, CScriptAny* other)
     {
-        int result;
         if (other == null)
         {
-            result = -5;
-            return result;
+            return -5;
         }
         Module1.AssignAny(self, other);
-        result = 0;
-        return result;
+        return 0;
     }
 
     /// <summary>
@@ -485,24 +481,19 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool CheckMaxSize(CScriptArray* self, uint numElements)
     {
-        int num = *(int*)((int)self + 20);
-        uint result = 4294967284U;
-        if (num > 0)
+        int elementSize = *(int*)((int)self + 20);
+        uint maxSize = 4294967284U;
+        if (elementSize > 0)
         {
-            result = 4294967284U / (uint)num;
+            maxSize = 4294967284U / (uint)elementSize;
         }
-        bool result2;
         // Above the limit the answer is false, with a script exception.
-        if (numElements > result)
+        if (numElements > maxSize)
         {
             SetScriptException("Too large array size");
-            result2 = false;
+            return false;
         }
-        else
-        {
-            result2 = true;
-        }
-        return result2;
+        return true;
     }
 
     internal static unsafe asIObjectType* GetArrayObjectType(CScriptArray* self)
@@ -557,7 +548,7 @@ internal partial class Module1
     {
         int num = *(int*)((int)self + 24);
         void* result;
-        if ((byte)(((num & 469762048) != 0 && (num & 1073741824) == 0) ? 1 : 0) != 0)
+        if ((num & 469762048) != 0 && (num & 1073741824) == 0)
         {
             result = (void*)(*(int*)buffer);
         }
@@ -609,7 +600,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool CharEquals(sbyte* _Left, sbyte* _Right)
     {
-        return (byte)((*_Left == *_Right) ? 1 : 0) != 0;
+        return *_Left == *_Right;
     }
 
     internal static unsafe void DestroyTree(std.kp* self)
@@ -638,22 +629,16 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int AddSectionFromMemory(CScriptBuilder* self, sbyte* sectionName, sbyte* scriptCode, uint scriptLength, int lineOffset)
     {
-        int result;
         if (Module1.IncludeIfNotAlreadyIncluded(self, sectionName))
         {
             int num = Module1.ProcessScriptSection(self, scriptCode, scriptLength, sectionName, lineOffset);
             if (num < 0)
             {
-                result = num;
-                return result;
+                return num;
             }
-            result = 1;
+            return 1;
         }
-        else
-        {
-            result = 0;
-        }
-        return result;
+        return 0;
     }
 
     internal static unsafe int BuildModule(CScriptBuilder* self)
@@ -801,17 +786,9 @@ internal partial class Module1
         void* ptr;
         CScriptBuilder.SMetadataDecl* ptr2;
         uint num = (uint)(*(int*)((int)self + 4));
-        int result;
-        if (!((uint)_Val >= num) && !((uint)(*(int*)self) > (uint)_Val))
-        {
-            result = 1;
-        }
-        else
-        {
-            result = 0;
-        }
+        bool inside = !((uint)_Val >= num) && !((uint)(*(int*)self) > (uint)_Val);
         CScriptBuilder.SMetadataDecl* ptr3;
-        if ((byte)result != 0)
+        if (inside)
         {
             int num2 = ((int)_Val - *(int*)self) / 116;
             // Growth runs only when end has reached capacity (offset 8). It can move the storage,
@@ -912,13 +889,13 @@ internal partial class Module1
     internal static unsafe bool IteratorNotEquals(std.StringSetIterator* self, std.StringSetIterator* _Right)
     {
         // True when the two stored node pointers differ.
-        return (byte)(((byte)((*(int*)self == *(int*)_Right) ? 1 : 0) == 0) ? 1 : 0) != 0;
+        return *(int*)self != *(int*)_Right;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IteratorEquals(std.km* self, std.km* _Right)
     {
-        return (byte)((*(int*)self == *(int*)_Right) ? 1 : 0) != 0;
+        return *(int*)self == *(int*)_Right;
     }
 
     internal static unsafe std.StringVector* ConstructVector(std.StringVector* self)
@@ -956,17 +933,9 @@ internal partial class Module1
         void* ptr;
         std.String* ptr2;
         uint num = (uint)(*(int*)((int)self + 4));
-        int result;
-        if (!((uint)_Val >= num) && !((uint)(*(int*)self) > (uint)_Val))
-        {
-            result = 1;
-        }
-        else
-        {
-            result = 0;
-        }
+        bool inside = !((uint)_Val >= num) && !((uint)(*(int*)self) > (uint)_Val);
         std.String* ptr3;
-        if ((byte)result != 0)
+        if (inside)
         {
             int num2 = ((int)_Val - *(int*)self) / 28;
             if ((int)num == *(int*)((int)self + 8))
@@ -1038,13 +1007,13 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IteratorEquals(std.kj* self, std.kj* _Right)
     {
-        return (byte)((*(int*)self == *(int*)_Right) ? 1 : 0) != 0;
+        return *(int*)self == *(int*)_Right;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IteratorNotEquals(std.kj* self, std.kj* _Right)
     {
-        return (byte)(((byte)((*(int*)self == *(int*)_Right) ? 1 : 0) == 0) ? 1 : 0) != 0;
+        return *(int*)self != *(int*)_Right;
     }
 
     internal static unsafe std.IntClassPair* GetIteratorValue(std.IntClassMapIterator* self)
@@ -1055,7 +1024,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IteratorEquals(std.kk* self, std.kk* _Right)
     {
-        return (byte)((*(int*)self == *(int*)_Right) ? 1 : 0) != 0;
+        return *(int*)self == *(int*)_Right;
     }
 
     /// <summary>
@@ -1092,16 +1061,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool Inside(std.MetadataDeclVector* self, CScriptBuilder.SMetadataDecl* _Ptr)
     {
-        int result;
-        if (!((uint)_Ptr >= (uint)(*(int*)((int)self + 4))) && !((uint)(*(int*)self) > (uint)_Ptr))
-        {
-            result = 1;
-        }
-        else
-        {
-            result = 0;
-        }
-        return (byte)result != 0;
+        return !((uint)_Ptr >= (uint)(*(int*)((int)self + 4))) && !((uint)(*(int*)self) > (uint)_Ptr);
     }
 
     /// <summary>
@@ -1229,7 +1189,7 @@ internal partial class Module1
     internal static unsafe bool Less(std.kn* self, int* _Left, int* _Right)
     {
         // Strict less-than, so equal keys compare false both ways.
-        return (byte)((*_Left < *_Right) ? 1 : 0) != 0;
+        return *_Left < *_Right;
     }
 
     internal static unsafe std.IntClassMapIterator* Find(std.IntClassMap* self, std.IntClassMapIterator* result, int* _Keyval)
