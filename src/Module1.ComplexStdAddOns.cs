@@ -207,7 +207,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                delete((void*)memory, (void*)self);
+                delete(memory, self);
             }
         }
     }
@@ -231,7 +231,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                delete((void*)memory, (void*)self);
+                delete(memory, self);
             }
         }
     }
@@ -255,7 +255,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                delete((void*)memory, (void*)self);
+                delete(memory, self);
             }
         }
     }
@@ -280,7 +280,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                delete((void*)memory, (void*)self);
+                delete(memory, self);
             }
         }
     }
@@ -311,7 +311,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                delete((void*)memory, (void*)self);
+                delete(memory, self);
             }
         }
     }
@@ -893,7 +893,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                delete((void*)memory, (void*)thisPointer);
+                delete(memory, thisPointer);
             }
         }
     }
@@ -921,7 +921,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                delete((void*)memory, (void*)thisPointer);
+                delete(memory, thisPointer);
             }
         }
     }
@@ -1571,7 +1571,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                delete((void*)memory, (void*)_Ptr);
+                delete(memory, _Ptr);
             }
         }
     }

@@ -48,7 +48,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                Module1.delete((void*)_Ptr2, (void*)_Ptr);
+                Module1.delete(_Ptr2, _Ptr);
             }
         }
     }
@@ -127,7 +127,7 @@ internal partial class Module1
 
     internal static unsafe void Construct(CDebugger.BreakPoint* _Ptr, CDebugger.BreakPoint* _Val)
     {
-        void* ptr2 = (void*)_Ptr;
+        void* ptr2 = _Ptr;
         CDebugger.BreakPoint* ptr = _Ptr;
         bool constructed = false;
         try
@@ -142,7 +142,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                Module1.delete((void*)ptr, ptr2);
+                Module1.delete(ptr, ptr2);
             }
         }
     }
@@ -195,7 +195,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                Module1.delete((void*)_Pdest2, (void*)_Pdest);
+                Module1.delete(_Pdest2, _Pdest);
             }
         }
     }
@@ -267,7 +267,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                Module1.delete((void*)_Ptr2, (void*)_Ptr);
+                Module1.delete(_Ptr2, _Ptr);
             }
         }
     }
@@ -288,7 +288,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                Module1.delete((void*)_Pdest2, (void*)_Pdest);
+                Module1.delete(_Pdest2, _Pdest);
             }
         }
     }
@@ -328,9 +328,9 @@ internal partial class Module1
         *(sbyte*)self = 0;
         if ((flags & 1U) != 0U)
         {
-            Module1.delete((void*)self);
+            Module1.delete(self);
         }
-        return (void*)self;
+        return self;
     }
 
     internal static unsafe void gdp(std.hu* self, CDebugger.BreakPoint* _Ptr, CDebugger.BreakPoint* _Val)
@@ -349,7 +349,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                Module1.delete((void*)_Ptr2, (void*)_Ptr);
+                Module1.delete(_Ptr2, _Ptr);
             }
         }
     }
@@ -417,24 +417,24 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void Store(CScriptAny* self, double* value)
     {
-        Module1.Store(self, (void*)value, 11);
+        Module1.Store(self, value, 11);
     }
 
     internal static unsafe void Store(CScriptAny* self, long* value)
     {
-        Module1.Store(self, (void*)value, 5);
+        Module1.Store(self, value, 5);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool Retrieve(CScriptAny* self, long* value)
     {
-        return Module1.Retrieve(self, (void*)value, 5);
+        return Module1.Retrieve(self, value, 5);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool Retrieve(CScriptAny* self, double* value)
     {
-        return Module1.Retrieve(self, (void*)value, 11);
+        return Module1.Retrieve(self, value, 11);
     }
 
     internal static unsafe int GetTypeId(CScriptAny* self)
@@ -815,7 +815,7 @@ internal partial class Module1
             {
                 if (!constructed)
                 {
-                    Module1.delete((void*)ptr5, (void*)ptr2);
+                    Module1.delete(ptr5, ptr2);
                 }
             }
             *(int*)((int)self + 4) = *(int*)((int)self + 4) + 116;
@@ -841,7 +841,7 @@ internal partial class Module1
             {
                 if (!constructed)
                 {
-                    Module1.delete((void*)ptr3, ptr);
+                    Module1.delete(ptr3, ptr);
                 }
             }
             *(int*)((int)self + 4) = *(int*)((int)self + 4) + 116;
@@ -963,7 +963,7 @@ internal partial class Module1
             {
                 if (!constructed)
                 {
-                    Module1.delete((void*)ptr5, (void*)ptr2);
+                    Module1.delete(ptr5, ptr2);
                 }
             }
             *(int*)((int)self + 4) = *(int*)((int)self + 4) + 28;
@@ -992,7 +992,7 @@ internal partial class Module1
             {
                 if (!constructed)
                 {
-                    Module1.delete((void*)ptr3, ptr);
+                    Module1.delete(ptr3, ptr);
                 }
             }
             *(int*)((int)self + 4) = *(int*)((int)self + 4) + 28;
@@ -1148,7 +1148,7 @@ internal partial class Module1
                 *(int*)((int)ptr3 + 20) = 15;
                 *(int*)((int)ptr3 + 16) = 0;
                 *(sbyte*)ptr3 = 0;
-                Module1.delete((void*)_Rootnode);
+                Module1.delete(_Rootnode);
                 _Rootnode = ptr;
             }
             while (*(sbyte*)((int)ptr + 45) == 0);
@@ -1239,7 +1239,7 @@ internal partial class Module1
                 *(int*)((int)_Rootnode + 12 + 20) = 15;
                 *(int*)((int)_Rootnode + 12 + 16) = 0;
                 *(sbyte*)((int)_Rootnode + 12) = 0;
-                Module1.delete((void*)_Rootnode);
+                Module1.delete(_Rootnode);
                 _Rootnode = ptr;
             }
             while (*(sbyte*)((int)ptr + 41) == 0);

@@ -13,7 +13,7 @@ internal partial class Module1 {
             // The string at +16 owns heap memory, so it is destroyed before the node itself is
             // deleted.
             DestroyString((std.DictionaryPair*)((byte*)_Rootnode + 16));
-            delete((void*)_Rootnode);
+            delete(_Rootnode);
             _Rootnode = next;
         }
     }
@@ -79,7 +79,7 @@ internal partial class Module1 {
     /// Nodes are freed one at a time, and count is ignored.
     /// </summary>
     internal unsafe static void DeallocateNode(std.od* allocator, std.DictionaryTree._Node* _Ptr, uint count) {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     internal unsafe static std.mz* ConstructIterator(std.mz* iterator, std.DictionaryTree._Node* _Pnode, std.oc* _Plist) {
@@ -214,9 +214,9 @@ internal partial class Module1 {
     internal unsafe static void* ScalarDeletingDestructor(std.DictionaryPair* text, uint flags) {
         DestroyString(text);
         if ((flags & 1u) != 0u) {
-            delete((void*)text);
+            delete(text);
         }
-        return (void*)text;
+        return text;
     }
 
     internal unsafe static void ConstructValue(std.ny* _Alval, std.DictionaryPair* _Pdest, std.DictionaryPair* _Src) {
@@ -372,9 +372,9 @@ internal partial class Module1 {
     internal unsafe static void* ScalarDeletingDestructor(CScriptHandle* handle, uint flags) {
         ReleaseHandle(handle);
         if ((flags & 1u) != 0u) {
-            delete((void*)handle);
+            delete(handle);
         }
-        return (void*)handle;
+        return handle;
     }
 
     internal unsafe static CScriptHandle* InitHandle(CScriptHandle* handle) {
@@ -750,7 +750,7 @@ internal partial class Module1 {
     }
 
     internal unsafe static void DeallocateNode(std.pz* allocator, std.TypeSetTree._Node* _Ptr, uint count) {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     internal unsafe static std.px* ConstructIterator(std.px* iterator, std.TypeSetTree._Node* _Pnode, std.pw* _Plist) {
@@ -797,7 +797,7 @@ internal partial class Module1 {
         while (*((sbyte*)next + 17) == 0) {
             EraseTreeNodes(tree, *(std.TypeSetTree._Node**)((byte*)next + 8));
             next = *(std.TypeSetTree._Node**)next;
-            delete((void*)_Rootnode);
+            delete(_Rootnode);
             _Rootnode = next;
         }
     }
