@@ -832,7 +832,7 @@ internal partial class Module1
         }
         *(int*)((byte*)value + 20) = 15;
         *(int*)((byte*)value + 16) = 0;
-        *((sbyte*)value) = (sbyte)0;
+        *((sbyte*)value) = 0;
     }
 
     internal unsafe static void DestroyPair(
@@ -845,7 +845,7 @@ internal partial class Module1
         }
         *(int*)((byte*)value + 20) = 15;
         *(int*)((byte*)value + 16) = 0;
-        *((sbyte*)value) = (sbyte)0;
+        *((sbyte*)value) = 0;
     }
 
     /// <summary>
@@ -885,7 +885,7 @@ internal partial class Module1
             {
                 *(int*)((byte*)thisPointer + 20) = 15;
                 *(int*)((byte*)thisPointer + 16) = 0;
-                *((sbyte*)thisPointer) = (sbyte)0;
+                *((sbyte*)thisPointer) = 0;
             }
             constructed = true;
         }
@@ -910,7 +910,7 @@ internal partial class Module1
             {
                 *(int*)((byte*)thisPointer + 20) = 15;
                 *(int*)((byte*)thisPointer + 16) = 0;
-                *((sbyte*)thisPointer) = (sbyte)0;
+                *((sbyte*)thisPointer) = 0;
                 // The string must be empty and valid before StringAssign copies the whole of other,
                 // offset 0 with an unlimited count.
                 StringAssign(thisPointer, other, 0u, uint.MaxValue);
@@ -935,7 +935,7 @@ internal partial class Module1
         }
         *(int*)((byte*)thisPointer + 20) = 15;
         *(int*)((byte*)thisPointer + 16) = 0;
-        *((sbyte*)thisPointer) = (sbyte)0;
+        *((sbyte*)thisPointer) = 0;
     }
 
     internal unsafe static String* AddAssignStringToString(
@@ -1304,7 +1304,7 @@ internal partial class Module1
                 }
                 *(int*)((byte*)value + 20) = 15;
                 *(int*)((byte*)value + 16) = 0;
-                *((sbyte*)value) = (sbyte)0;
+                *((sbyte*)value) = 0;
                 delete(_Rootnode);
                 _Rootnode = next;
             }
@@ -1345,7 +1345,7 @@ internal partial class Module1
         String* value = (String*)((byte*)pair + 4);
         *(int*)((byte*)value + 20) = 15;
         *(int*)((byte*)value + 16) = 0;
-        *((sbyte*)value) = (sbyte)0;
+        *((sbyte*)value) = 0;
         StringAssign(value, _Val2);
         return pair;
     }
@@ -1390,7 +1390,7 @@ internal partial class Module1
         }
         *(int*)((byte*)value + 20) = 15;
         *(int*)((byte*)value + 16) = 0;
-        *((sbyte*)value) = (sbyte)0;
+        *((sbyte*)value) = 0;
     }
 
     internal unsafe static rl* ConstructNodeAllocator(
@@ -1411,7 +1411,7 @@ internal partial class Module1
         }
         *(int*)((byte*)value + 20) = 15;
         *(int*)((byte*)value + 16) = 0;
-        *((sbyte*)value) = (sbyte)0;
+        *((sbyte*)value) = 0;
     }
 
     internal unsafe static TextMapIterator* Increment(
@@ -1455,7 +1455,7 @@ internal partial class Module1
         String* value = (String*)((byte*)pair + 4);
         *(int*)((byte*)value + 20) = 15;
         *(int*)((byte*)value + 16) = 0;
-        *((sbyte*)value) = (sbyte)0;
+        *((sbyte*)value) = 0;
         StringAssign(value, _Val2);
         return pair;
     }
@@ -1497,7 +1497,7 @@ internal partial class Module1
         }
         *(int*)((byte*)value + 20) = 15;
         *(int*)((byte*)value + 16) = 0;
-        *((sbyte*)value) = (sbyte)0;
+        *((sbyte*)value) = 0;
     }
 
     internal unsafe static TextMapIterator* fhq(
@@ -1521,7 +1521,7 @@ internal partial class Module1
         }
         *(int*)((byte*)value + 20) = 15;
         *(int*)((byte*)value + 16) = 0;
-        *((sbyte*)value) = (sbyte)0;
+        *((sbyte*)value) = 0;
         if ((flags & 1u) != 0u)
         {
             delete(pair);
@@ -1562,7 +1562,7 @@ internal partial class Module1
                 String* value = (String*)((byte*)_Ptr + 4);
                 *(int*)((byte*)value + 20) = 15;
                 *(int*)((byte*)value + 16) = 0;
-                *((sbyte*)value) = (sbyte)0;
+                *((sbyte*)value) = 0;
                 StringAssign(value, (String*)((byte*)_Val + 4));
             }
             constructed = true;
@@ -1584,7 +1584,7 @@ internal partial class Module1
         String* value = (String*)((byte*)pair + 4);
         *(int*)((byte*)value + 20) = 15;
         *(int*)((byte*)value + 16) = 0;
-        *((sbyte*)value) = (sbyte)0;
+        *((sbyte*)value) = 0;
         StringAssign(value, (String*)((byte*)_Right + 4));
         return pair;
     }
@@ -1598,7 +1598,7 @@ internal partial class Module1
         String* value = (String*)((byte*)pair + 4);
         *(int*)((byte*)value + 20) = 15;
         *(int*)((byte*)value + 16) = 0;
-        *((sbyte*)value) = (sbyte)0;
+        *((sbyte*)value) = 0;
         StringAssign(value, _Val2);
         return pair;
     }
