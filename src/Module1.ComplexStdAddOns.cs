@@ -812,10 +812,10 @@ internal partial class Module1
         RegisterStdJson_Other(engine);
     }
 
-    internal unsafe static void faa()
+    internal unsafe static void RegisterFacetRegistryDestructor()
     {
-        // Schedules fab to run once at process exit.
-        _atexit_m((delegate*<void>)(&fab));
+        // Schedules DestroyFacetRegistry to run once at process exit.
+        _atexit_m(&DestroyFacetRegistry);
     }
 
     /// <summary>

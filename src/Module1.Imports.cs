@@ -726,7 +726,7 @@ internal partial class Module1
 	[DllImport("MSVCR100.dll", EntryPoint="srand", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern void gce(int p0);
+	internal static extern void srand(int p0);
 
 	[DllImport("add_on/contextmgr/contextmgr.o", EntryPoint="_asXPAndSetCallConv", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -1001,7 +1001,7 @@ internal partial class Module1
 	internal static g.Progress.State cpr;
 
 	[FixedAddressValueType]
-	internal static std._Fac_tidy_reg_t cqi;
+	internal static std._Fac_tidy_reg_t FacetRegistry;
 
 	[FixedAddressValueType]
 	internal static uint __exit_list_size_app_domain;

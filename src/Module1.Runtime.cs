@@ -7,7 +7,7 @@ internal partial class Module1
     /// <summary>
     /// The initial conversion state that CloseFile and InitFileBuffer store at +76: zero.
     /// </summary>
-    internal static int azd;
+    internal static int InitialConversionState;
 
     internal static unsafe void delete(int p0)
     {
@@ -93,10 +93,11 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The exit routine that faa schedules: the destructor of the facet registry cqi. The facets
-    /// that gaa registers live in the C++ runtime, which frees them, so nothing is left here.
+    /// The exit routine that RegisterFacetRegistryDestructor schedules: the destructor of the facet
+    /// registry FacetRegistry. The facets that gaa registers live in the C++ runtime, which frees
+    /// them, so nothing is left here.
     /// </summary>
-    internal static void fab()
+    internal static void DestroyFacetRegistry()
     {
     }
 

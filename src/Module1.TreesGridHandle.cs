@@ -618,7 +618,7 @@ internal partial class Module1 {
         *((sbyte*)fileBuffer + 73) = 0;
         gca((std.cu*)fileBuffer);
         *(_iobuf**)((byte*)fileBuffer + 84) = null;
-        *(int*)((byte*)fileBuffer + 76) = azd;
+        *(int*)((byte*)fileBuffer + 76) = InitialConversionState;
         *(std.ct**)((byte*)fileBuffer + 68) = null;
         return result;
     }
@@ -639,7 +639,7 @@ internal partial class Module1 {
             gca((std.cu*)fileBuffer, bufferBase, (sbyte**)_File, count, bufferBase, (sbyte**)_File, count);
         }
         *(_iobuf**)((byte*)fileBuffer + 84) = _File;
-        *(int*)((byte*)fileBuffer + 76) = azd;
+        *(int*)((byte*)fileBuffer + 76) = InitialConversionState;
         *(std.ct**)((byte*)fileBuffer + 68) = null;
     }
 
