@@ -69,7 +69,7 @@ internal partial class Module1
     /// Returns the end of the written range. _Last must lie a whole number of 36-byte steps after
     /// _First, or the loop never stops.
     /// </summary>
-    internal static unsafe CDebugger.BreakPoint* CopyBreakPoints(CDebugger.BreakPoint* _First, CDebugger.BreakPoint* _Last, CDebugger.BreakPoint* _Dest, std._Nonscalar_ptr_iterator_tag __unnamed003)
+    internal static unsafe CDebugger.BreakPoint* CopyBreakPoints(CDebugger.BreakPoint* _First, CDebugger.BreakPoint* _Last, CDebugger.BreakPoint* _Dest, std._Nonscalar_ptr_iterator_tag tag)
     {
         if (_First != _Last)
         {
@@ -94,7 +94,7 @@ internal partial class Module1
     /// Releases the string of every breakpoint in [_First, _Last) in place. The range's memory
     /// stays with its owner.
     /// </summary>
-    internal static unsafe void DestroyBreakPoints(CDebugger.BreakPoint* _First, CDebugger.BreakPoint* _Last, std.hu* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003)
+    internal static unsafe void DestroyBreakPoints(CDebugger.BreakPoint* _First, CDebugger.BreakPoint* _Last, std.hu* _Al, std._Nonscalar_ptr_iterator_tag tag)
     {
         if (_First != _Last)
         {

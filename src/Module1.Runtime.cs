@@ -309,7 +309,7 @@ internal partial class Module1
     /// Copy-constructs the breakpoints of [_First, _Last) into the raw storage at _Dest and
     /// returns the end of the written range.
     /// </summary>
-    internal static unsafe CDebugger.BreakPoint* UninitializedCopy(CDebugger.BreakPoint* _First, CDebugger.BreakPoint* _Last, CDebugger.BreakPoint* _Dest, std.hu* _Al, int __unnamed004, std._Nonscalar_ptr_iterator_tag __unnamed005)
+    internal static unsafe CDebugger.BreakPoint* UninitializedCopy(CDebugger.BreakPoint* _First, CDebugger.BreakPoint* _Last, CDebugger.BreakPoint* _Dest, std.hu* _Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
     {
         for (; _First != _Last; _First = (CDebugger.BreakPoint*)((int)_First + 36))
         {
@@ -637,7 +637,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe std.DictionaryTree._Node* AllocateDictionaryNode(uint _Count, void* __unnamed001)
+    internal static unsafe std.DictionaryTree._Node* AllocateDictionaryNode(uint _Count, void* hint)
     {
         return (std.DictionaryTree._Node*)Module1.@new(_Count * 72U);
     }
@@ -679,7 +679,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe std.TypeSetTree._Node* AllocateTypeNode(uint _Count, void* __unnamed001)
+    internal static unsafe std.TypeSetTree._Node* AllocateTypeNode(uint _Count, void* hint)
     {
         return (std.TypeSetTree._Node*)Module1.@new(_Count * 20U);
     }
@@ -708,7 +708,7 @@ internal partial class Module1
     // The map of text pointers to strings (std.TextMap): the key pointer at +12, its string at +16,
     // color at +44, nodes of 48 bytes.
 
-    internal static unsafe std.TextMapTree._Node* AllocateTextNode(uint _Count, int __unnamed001)
+    internal static unsafe std.TextMapTree._Node* AllocateTextNode(uint _Count, int hint)
     {
         return (std.TextMapTree._Node*)Module1.@new(_Count * 48U);
     }
