@@ -1093,7 +1093,7 @@ internal partial class Module1
     }
 
     internal unsafe static void FreeHead(
-        ri* self)
+        TextMapTreeVal* self)
     {
         delete(*(void**)((byte*)self + 4));
     }
@@ -1104,8 +1104,8 @@ internal partial class Module1
         return (sbyte**)((byte*)_Pnode + 12);
     }
 
-    internal unsafe static rf* ConstructAllocator(
-        rf* self)
+    internal unsafe static TextMapAllocator* ConstructAllocator(
+        TextMapAllocator* self)
     {
         return self;
     }
@@ -1116,7 +1116,7 @@ internal partial class Module1
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool Less(
-        qy* self,
+        TextMapKeyCompare* self,
         sbyte** _Left,
         sbyte** _Right)
     {
@@ -1129,7 +1129,7 @@ internal partial class Module1
     internal unsafe static TextMapIterator* ConstructIterator(
         TextMapIterator* iterator,
         TextMapTree._Node* _Pnode,
-        ri* _Plist)
+        TextMapTreeVal* _Plist)
     {
         *(TextMapTree._Node**)iterator = _Pnode;
         return iterator;
@@ -1161,9 +1161,9 @@ internal partial class Module1
     }
 
     [SpecialName]
-    internal unsafe static rf* ConstructAllocator(
-        rf* self,
-        rf* other)
+    internal unsafe static TextMapAllocator* ConstructAllocator(
+        TextMapAllocator* self,
+        TextMapAllocator* other)
     {
         return self;
     }
@@ -1172,7 +1172,7 @@ internal partial class Module1
     /// Frees the block in one call whatever count is given.
     /// </summary>
     internal unsafe static void DeallocateNode(
-        rl* self,
+        TextMapNodeAllocator* self,
         TextMapTree._Node* _Ptr,
         uint count)
     {
@@ -1182,7 +1182,7 @@ internal partial class Module1
     internal unsafe static qx* ConstructIterator(
         qx* iterator,
         TextMapTree._Node* _Pnode,
-        ri* _Plist)
+        TextMapTreeVal* _Plist)
     {
         *(TextMapTree._Node**)iterator = _Pnode;
         return iterator;
@@ -1252,14 +1252,14 @@ internal partial class Module1
 
     internal unsafe static TextMapTree* ConstructTreeValue(
         TextMapTree* self,
-        qy* _Parg,
-        rf* _Al)
+        TextMapKeyCompare* _Parg,
+        TextMapAllocator* _Al)
     {
         return self;
     }
 
     internal unsafe static TextMapTree._Node* AllocateNode(
-        rl* self,
+        TextMapNodeAllocator* self,
         uint _Count)
     {
         return AllocateTextNode(_Count, 0);
@@ -1268,7 +1268,7 @@ internal partial class Module1
     internal unsafe static rk* ConstructIterator(
         rk* iterator,
         TextMapTree._Node* _Pnode,
-        ri* _Plist)
+        TextMapTreeVal* _Plist)
     {
         *(TextMapTree._Node**)iterator = _Pnode;
         return iterator;
@@ -1318,9 +1318,9 @@ internal partial class Module1
         return (TextMapTree._Node**)((byte*)(*(TextMapTree._Node***)((byte*)self + 4)) + 8);
     }
 
-    internal unsafe static rm* ConstructValueCompare(
-        rm* self,
-        qy _Parg)
+    internal unsafe static TextMapValueCompare* ConstructValueCompare(
+        TextMapValueCompare* self,
+        TextMapKeyCompare _Parg)
     {
         return self;
     }
@@ -1350,12 +1350,12 @@ internal partial class Module1
         return pair;
     }
 
-    internal unsafe static rn* Insert(
+    internal unsafe static TextMapInsertResult* Insert(
         TextMap* tree,
-        rn* result,
+        TextMapInsertResult* result,
         TextPair* _Val)
     {
-        InsertNode(tree, result, BuyNode((ri*)tree, _Val), false);
+        InsertNode(tree, result, BuyNode((TextMapTreeVal*)tree, _Val), false);
         return result;
     }
 
@@ -1380,7 +1380,7 @@ internal partial class Module1
     }
 
     internal unsafe static void DestroyValue(
-        rf* _Alval,
+        TextMapAllocator* _Alval,
         TextPair* _Pdest)
     {
         String* value = (String*)((byte*)_Pdest + 4);
@@ -1393,15 +1393,15 @@ internal partial class Module1
         *((sbyte*)value) = 0;
     }
 
-    internal unsafe static rl* ConstructNodeAllocator(
-        rl* self,
-        rf* allocator)
+    internal unsafe static TextMapNodeAllocator* ConstructNodeAllocator(
+        TextMapNodeAllocator* self,
+        TextMapAllocator* allocator)
     {
         return self;
     }
 
     internal unsafe static void Destroy(
-        rf* allocator,
+        TextMapAllocator* allocator,
         TextPair* _Ptr)
     {
         String* value = (String*)((byte*)_Ptr + 4);
@@ -1435,7 +1435,7 @@ internal partial class Module1
     }
 
     internal unsafe static uint MaxSize(
-        rf* allocator)
+        TextMapAllocator* allocator)
     {
         return 0x7FFFFFF;
     }
@@ -1530,7 +1530,7 @@ internal partial class Module1
     }
 
     internal unsafe static void ConstructValue(
-        rf* _Alval,
+        TextMapAllocator* _Alval,
         TextPair* _Pdest,
         TextPair* _Src)
     {
@@ -1548,7 +1548,7 @@ internal partial class Module1
     /// both pairs share the same key text.
     /// </summary>
     internal unsafe static void ConstructElement(
-        rf* allocator,
+        TextMapAllocator* allocator,
         TextPair* _Ptr,
         TextPair* _Val)
     {

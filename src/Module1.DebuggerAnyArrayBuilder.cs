@@ -32,7 +32,7 @@ internal partial class Module1
     /// two-argument delete runs only if CopyConstructBreakPoint throws, and the exception continues
     /// past it.
     /// </summary>
-    internal static unsafe void ConstructElement(std.hu* self, CDebugger.BreakPoint* _Ptr, CDebugger.BreakPoint* _Val)
+    internal static unsafe void ConstructElement(std.BreakPointAllocator* self, CDebugger.BreakPoint* _Ptr, CDebugger.BreakPoint* _Val)
     {
         CDebugger.BreakPoint* _Ptr2 = _Ptr;
         bool constructed = false;
@@ -94,7 +94,7 @@ internal partial class Module1
     /// Releases the string of every breakpoint in [_First, _Last) in place. The range's memory
     /// stays with its owner.
     /// </summary>
-    internal static unsafe void DestroyBreakPoints(CDebugger.BreakPoint* _First, CDebugger.BreakPoint* _Last, std.hu* _Al, std._Nonscalar_ptr_iterator_tag tag)
+    internal static unsafe void DestroyBreakPoints(CDebugger.BreakPoint* _First, CDebugger.BreakPoint* _Last, std.BreakPointAllocator* _Al, std._Nonscalar_ptr_iterator_tag tag)
     {
         if (_First != _Last)
         {
@@ -114,7 +114,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe CDebugger.BreakPoint* UninitializedCopy(CDebugger.BreakPoint* _First, CDebugger.BreakPoint* _Last, CDebugger.BreakPoint* _Dest, std.hu* _Al)
+    internal static unsafe CDebugger.BreakPoint* UninitializedCopy(CDebugger.BreakPoint* _First, CDebugger.BreakPoint* _Last, CDebugger.BreakPoint* _Dest, std.BreakPointAllocator* _Al)
     {
         std._Nonscalar_ptr_iterator_tag _Unchecked_tag = default(std._Nonscalar_ptr_iterator_tag);
         return Module1.UninitializedCopy(_First, _Last, _Dest, _Al, 0, _Unchecked_tag);
@@ -205,7 +205,7 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe void DestroyValue(std.hu* _Alval, CDebugger.BreakPoint* _Pdest)
+    internal static unsafe void DestroyValue(std.BreakPointAllocator* _Alval, CDebugger.BreakPoint* _Pdest)
     {
         // A capacity at +20 of 16 or more means the text sits in a heap block whose address is the
         // first word. Smaller capacities keep it inline, so nothing is freed. Afterward the string
@@ -238,7 +238,7 @@ internal partial class Module1
     /// <summary>
     /// Same in-place string release as DestroyValue.
     /// </summary>
-    internal static unsafe void Destroy(std.hu* self, CDebugger.BreakPoint* _Ptr)
+    internal static unsafe void Destroy(std.BreakPointAllocator* self, CDebugger.BreakPoint* _Ptr)
     {
         CDebugger.BreakPoint* ptr = (CDebugger.BreakPoint*)((int)_Ptr + 20);
         if (16U <= (uint)(*(int*)ptr))
@@ -272,7 +272,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void ConstructValue(std.hu* _Alval, CDebugger.BreakPoint* _Pdest, CDebugger.BreakPoint* _Src)
+    internal static unsafe void ConstructValue(std.BreakPointAllocator* _Alval, CDebugger.BreakPoint* _Pdest, CDebugger.BreakPoint* _Src)
     {
         CDebugger.BreakPoint* _Pdest2 = _Pdest;
         bool constructed = false;
@@ -333,7 +333,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe void gdp(std.hu* self, CDebugger.BreakPoint* _Ptr, CDebugger.BreakPoint* _Val)
+    internal static unsafe void gdp(std.BreakPointAllocator* self, CDebugger.BreakPoint* _Ptr, CDebugger.BreakPoint* _Val)
     {
         CDebugger.BreakPoint* _Ptr2 = _Ptr;
         bool constructed = false;

@@ -309,7 +309,7 @@ internal partial class Module1
     /// Copy-constructs the breakpoints of [_First, _Last) into the raw storage at _Dest and
     /// returns the end of the written range.
     /// </summary>
-    internal static unsafe CDebugger.BreakPoint* UninitializedCopy(CDebugger.BreakPoint* _First, CDebugger.BreakPoint* _Last, CDebugger.BreakPoint* _Dest, std.hu* _Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
+    internal static unsafe CDebugger.BreakPoint* UninitializedCopy(CDebugger.BreakPoint* _First, CDebugger.BreakPoint* _Last, CDebugger.BreakPoint* _Dest, std.BreakPointAllocator* _Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
     {
         for (; _First != _Last; _First = (CDebugger.BreakPoint*)((int)_First + 36))
         {
@@ -645,20 +645,20 @@ internal partial class Module1
     /// <summary>
     /// Copies the pair: the string at +0 and the 16-byte value at +32.
     /// </summary>
-    internal static unsafe void CopyDictionaryPair(std.ny* _Alval, std.DictionaryPair* _Pdest, std.DictionaryPair* _Src)
+    internal static unsafe void CopyDictionaryPair(std.DictionaryAllocator* _Alval, std.DictionaryPair* _Pdest, std.DictionaryPair* _Src)
     {
         Module1.CopyConstructString((std.String*)_Src, (std.String*)_Pdest);
         Module1.memcpy((void*)((int)_Pdest + 32), (void*)((int)_Src + 32), 16U);
     }
 
-    internal static unsafe std.DictionaryTree._Node* BuyNode(std.oc* tree, std.DictionaryPair* _Val)
+    internal static unsafe std.DictionaryTree._Node* BuyNode(std.DictionaryTreeVal* tree, std.DictionaryPair* _Val)
     {
         std.DictionaryTree._Node* node = (std.DictionaryTree._Node*)Module1.TreeNode(tree, Module1.AllocateDictionaryNode(1U, null), 64);
         Module1.CopyDictionaryPair(null, (std.DictionaryPair*)((int)node + 16), _Val);
         return node;
     }
 
-    internal static unsafe std.of* InsertNode(std.DictionaryMap* tree, std.of* result, std.DictionaryTree._Node* _Newnode, [MarshalAs(UnmanagedType.U1)] bool _Leftish)
+    internal static unsafe std.DictionaryInsertResult* InsertNode(std.DictionaryMap* tree, std.DictionaryInsertResult* result, std.DictionaryTree._Node* _Newnode, [MarshalAs(UnmanagedType.U1)] bool _Leftish)
     {
         if (!Module1.TreeInsert(tree, _Newnode, 16, 64, 0, result))
         {
@@ -684,14 +684,14 @@ internal partial class Module1
         return (std.TypeSetTree._Node*)Module1.@new(_Count * 20U);
     }
 
-    internal static unsafe std.TypeSetTree._Node* BuyNode(std.pw* tree, asIObjectType** _Val)
+    internal static unsafe std.TypeSetTree._Node* BuyNode(std.TypeSetTreeVal* tree, asIObjectType** _Val)
     {
         std.TypeSetTree._Node* node = (std.TypeSetTree._Node*)Module1.TreeNode(tree, Module1.AllocateTypeNode(1U, null), 16);
         *(asIObjectType**)((int)node + 12) = *_Val;
         return node;
     }
 
-    internal static unsafe std.qa* InsertNode(std.TypeSet* tree, std.qa* result, std.TypeSetTree._Node* _Newnode, [MarshalAs(UnmanagedType.U1)] bool _Leftish)
+    internal static unsafe std.TypeSetInsertResult* InsertNode(std.TypeSet* tree, std.TypeSetInsertResult* result, std.TypeSetTree._Node* _Newnode, [MarshalAs(UnmanagedType.U1)] bool _Leftish)
     {
         if (!Module1.TreeInsert(tree, _Newnode, 12, 16, 2, result))
         {
@@ -713,14 +713,14 @@ internal partial class Module1
         return (std.TextMapTree._Node*)Module1.@new(_Count * 48U);
     }
 
-    internal static unsafe std.TextMapTree._Node* BuyNode(std.ri* tree, std.TextPair* _Val)
+    internal static unsafe std.TextMapTree._Node* BuyNode(std.TextMapTreeVal* tree, std.TextPair* _Val)
     {
         std.TextMapTree._Node* node = (std.TextMapTree._Node*)Module1.TreeNode(tree, Module1.AllocateTextNode(1U, 0), 44);
         Module1.ConstructElement(null, (std.TextPair*)((int)node + 12), _Val);
         return node;
     }
 
-    internal static unsafe std.rn* InsertNode(std.TextMap* tree, std.rn* result, std.TextMapTree._Node* _Newnode, [MarshalAs(UnmanagedType.U1)] bool _Leftish)
+    internal static unsafe std.TextMapInsertResult* InsertNode(std.TextMap* tree, std.TextMapInsertResult* result, std.TextMapTree._Node* _Newnode, [MarshalAs(UnmanagedType.U1)] bool _Leftish)
     {
         if (!Module1.TreeInsert(tree, _Newnode, 12, 44, 2, result))
         {

@@ -35,7 +35,7 @@ internal partial class Module1 {
         return (std.DictionaryTree._Node**)((byte*)*(std.DictionaryTree._Node**)((byte*)tree + 4) + 4);
     }
 
-    internal unsafe static void FreeHead(std.oc* list) {
+    internal unsafe static void FreeHead(std.DictionaryTreeVal* list) {
         delete(*(void**)((byte*)list + 4));
     }
 
@@ -71,18 +71,18 @@ internal partial class Module1 {
         return (std.DictionaryPair*)((byte*)_Pnode + 16);
     }
 
-    internal unsafe static std.ny* ConstructAllocator(std.ny* allocator) {
+    internal unsafe static std.DictionaryAllocator* ConstructAllocator(std.DictionaryAllocator* allocator) {
         return allocator;
     }
 
     /// <summary>
     /// Nodes are freed one at a time, and count is ignored.
     /// </summary>
-    internal unsafe static void DeallocateNode(std.od* allocator, std.DictionaryTree._Node* _Ptr, uint count) {
+    internal unsafe static void DeallocateNode(std.DictionaryNodeAllocator* allocator, std.DictionaryTree._Node* _Ptr, uint count) {
         delete(_Ptr);
     }
 
-    internal unsafe static std.mz* ConstructIterator(std.mz* iterator, std.DictionaryTree._Node* _Pnode, std.oc* _Plist) {
+    internal unsafe static std.mz* ConstructIterator(std.mz* iterator, std.DictionaryTree._Node* _Pnode, std.DictionaryTreeVal* _Plist) {
         *(std.DictionaryTree._Node**)iterator = _Pnode;
         return iterator;
     }
@@ -100,7 +100,7 @@ internal partial class Module1 {
         return *(std.DictionaryTree._Node**)iterator;
     }
 
-    internal unsafe static std.nw* ConstructIterator(std.nw* iterator, std.DictionaryTree._Node* _Pnode, std.oc* _Plist) {
+    internal unsafe static std.nw* ConstructIterator(std.nw* iterator, std.DictionaryTree._Node* _Pnode, std.DictionaryTreeVal* _Plist) {
         *(std.DictionaryTree._Node**)iterator = _Pnode;
         return iterator;
     }
@@ -114,7 +114,7 @@ internal partial class Module1 {
         return iterator;
     }
 
-    internal unsafe static std.ny* ConstructAllocator(std.ny* allocator, std.ny* other) {
+    internal unsafe static std.DictionaryAllocator* ConstructAllocator(std.DictionaryAllocator* allocator, std.DictionaryAllocator* other) {
         return allocator;
     }
 
@@ -122,25 +122,25 @@ internal partial class Module1 {
         return (std.DictionaryPair*)(*(byte**)iterator + 16);
     }
 
-    internal unsafe static std.nx* ConstructIterator(std.nx* iterator, std.DictionaryTree._Node* _Pnode, std.oc* _Plist) {
+    internal unsafe static std.nx* ConstructIterator(std.nx* iterator, std.DictionaryTree._Node* _Pnode, std.DictionaryTreeVal* _Plist) {
         *(std.DictionaryTree._Node**)iterator = _Pnode;
         return iterator;
     }
 
-    internal unsafe static std.DictionaryTree* ConstructTreeValue(std.DictionaryTree* treeValue, std.ko* _Parg, std.ny* _Al) {
+    internal unsafe static std.DictionaryTree* ConstructTreeValue(std.DictionaryTree* treeValue, std.DictionaryKeyCompare* _Parg, std.DictionaryAllocator* _Al) {
         return treeValue;
     }
 
-    internal unsafe static std.DictionaryTree._Node* AllocateNode(std.od* allocator, uint _Count) {
+    internal unsafe static std.DictionaryTree._Node* AllocateNode(std.DictionaryNodeAllocator* allocator, uint _Count) {
         return AllocateDictionaryNode(_Count, null);
     }
 
-    internal unsafe static std.oe* ConstructValueCompare(std.oe* compare, std.ko _Parg) {
+    internal unsafe static std.DictionaryValueCompare* ConstructValueCompare(std.DictionaryValueCompare* compare, std.DictionaryKeyCompare _Parg) {
         return compare;
     }
 
-    internal unsafe static std.of* Insert(std.DictionaryMap* tree, std.of* result, std.DictionaryPair* _Val) {
-        InsertNode(tree, result, BuyNode((std.oc*)tree, _Val), false);
+    internal unsafe static std.DictionaryInsertResult* Insert(std.DictionaryMap* tree, std.DictionaryInsertResult* result, std.DictionaryPair* _Val) {
+        InsertNode(tree, result, BuyNode((std.DictionaryTreeVal*)tree, _Val), false);
         return result;
     }
 
@@ -148,7 +148,7 @@ internal partial class Module1 {
         return _Val;
     }
 
-    internal unsafe static void DestroyValue(std.ny* _Alval, std.DictionaryPair* _Pdest) {
+    internal unsafe static void DestroyValue(std.DictionaryAllocator* _Alval, std.DictionaryPair* _Pdest) {
         DestroyString(_Pdest);
     }
 
@@ -160,11 +160,11 @@ internal partial class Module1 {
         return (std.String*)_Val;
     }
 
-    internal unsafe static std.od* ConstructNodeAllocator(std.od* allocator, std.ny* other) {
+    internal unsafe static std.DictionaryNodeAllocator* ConstructNodeAllocator(std.DictionaryNodeAllocator* allocator, std.DictionaryAllocator* other) {
         return allocator;
     }
 
-    internal unsafe static void Destroy(std.ny* allocator, std.DictionaryPair* _Ptr) {
+    internal unsafe static void Destroy(std.DictionaryAllocator* allocator, std.DictionaryPair* _Ptr) {
         DestroyString(_Ptr);
     }
 
@@ -182,7 +182,7 @@ internal partial class Module1 {
         return iterator;
     }
 
-    internal unsafe static uint MaxSize(std.ny* allocator) {
+    internal unsafe static uint MaxSize(std.DictionaryAllocator* allocator) {
         return 89478485u;
     }
 
@@ -219,7 +219,7 @@ internal partial class Module1 {
         return text;
     }
 
-    internal unsafe static void ConstructValue(std.ny* _Alval, std.DictionaryPair* _Pdest, std.DictionaryPair* _Src) {
+    internal unsafe static void ConstructValue(std.DictionaryAllocator* _Alval, std.DictionaryPair* _Pdest, std.DictionaryPair* _Src) {
         CopyDictionaryPair(_Alval, _Pdest, _Src);
     }
 
@@ -684,7 +684,7 @@ internal partial class Module1 {
         return (std.TypeSetTree._Node**)*(std.TypeSetTree._Node**)((byte*)tree + 4);
     }
 
-    internal unsafe static void FreeHead(std.pw* list) {
+    internal unsafe static void FreeHead(std.TypeSetTreeVal* list) {
         delete(*(void**)((byte*)list + 4));
     }
 
@@ -696,7 +696,7 @@ internal partial class Module1 {
         return (asIObjectType**)((byte*)_Pnode + 12);
     }
 
-    internal unsafe static std.ps* ConstructAllocator(std.ps* allocator) {
+    internal unsafe static std.TypeSetAllocator* ConstructAllocator(std.TypeSetAllocator* allocator) {
         return allocator;
     }
 
@@ -704,11 +704,11 @@ internal partial class Module1 {
     /// Keys are ordered by pointer address. Lookup is by object identity, and iteration order
     /// follows the addresses.
     /// </summary>
-    internal unsafe static bool Less(std.pn* compare, asIObjectType** _Left, asIObjectType** _Right) {
+    internal unsafe static bool Less(std.TypeSetKeyCompare* compare, asIObjectType** _Left, asIObjectType** _Right) {
         return *_Left < *_Right;
     }
 
-    internal unsafe static std.TypeSetIterator* ConstructIterator(std.TypeSetIterator* iterator, std.TypeSetTree._Node* _Pnode, std.pw* _Plist) {
+    internal unsafe static std.TypeSetIterator* ConstructIterator(std.TypeSetIterator* iterator, std.TypeSetTree._Node* _Pnode, std.TypeSetTreeVal* _Plist) {
         *(std.TypeSetTree._Node**)iterator = _Pnode;
         return iterator;
     }
@@ -745,15 +745,15 @@ internal partial class Module1 {
         return _Val;
     }
 
-    internal unsafe static std.ps* ConstructAllocator(std.ps* allocator, std.ps* other) {
+    internal unsafe static std.TypeSetAllocator* ConstructAllocator(std.TypeSetAllocator* allocator, std.TypeSetAllocator* other) {
         return allocator;
     }
 
-    internal unsafe static void DeallocateNode(std.pz* allocator, std.TypeSetTree._Node* _Ptr, uint count) {
+    internal unsafe static void DeallocateNode(std.TypeSetNodeAllocator* allocator, std.TypeSetTree._Node* _Ptr, uint count) {
         delete(_Ptr);
     }
 
-    internal unsafe static std.px* ConstructIterator(std.px* iterator, std.TypeSetTree._Node* _Pnode, std.pw* _Plist) {
+    internal unsafe static std.px* ConstructIterator(std.px* iterator, std.TypeSetTree._Node* _Pnode, std.TypeSetTreeVal* _Plist) {
         *(std.TypeSetTree._Node**)iterator = _Pnode;
         return iterator;
     }
@@ -775,11 +775,11 @@ internal partial class Module1 {
         return (sbyte*)((byte*)_Pnode + 16);
     }
 
-    internal unsafe static std.TypeSetTree* ConstructTreeValue(std.TypeSetTree* treeValue, std.pn* _Parg, std.ps* _Al) {
+    internal unsafe static std.TypeSetTree* ConstructTreeValue(std.TypeSetTree* treeValue, std.TypeSetKeyCompare* _Parg, std.TypeSetAllocator* _Al) {
         return treeValue;
     }
 
-    internal unsafe static std.TypeSetTree._Node* AllocateNode(std.pz* allocator, uint _Count) {
+    internal unsafe static std.TypeSetTree._Node* AllocateNode(std.TypeSetNodeAllocator* allocator, uint _Count) {
         return AllocateTypeNode(_Count, null);
     }
 
@@ -806,7 +806,7 @@ internal partial class Module1 {
         return (std.TypeSetTree._Node**)((byte*)*(std.TypeSetTree._Node**)((byte*)tree + 4) + 8);
     }
 
-    internal unsafe static std.py* ConstructValueCompare(std.py* compare, std.pn _Parg) {
+    internal unsafe static std.TypeSetValueCompare* ConstructValueCompare(std.TypeSetValueCompare* compare, std.TypeSetKeyCompare _Parg) {
         return compare;
     }
 
@@ -823,8 +823,8 @@ internal partial class Module1 {
         return StringCompare(_Right, 0u, *(uint*)((byte*)_Right + 16), _Left, (uint)length) != 0;
     }
 
-    internal unsafe static std.qa* Insert(std.TypeSet* tree, std.qa* result, asIObjectType** _Val) {
-        InsertNode(tree, result, BuyNode((std.pw*)tree, _Val), false);
+    internal unsafe static std.TypeSetInsertResult* Insert(std.TypeSet* tree, std.TypeSetInsertResult* result, asIObjectType** _Val) {
+        InsertNode(tree, result, BuyNode((std.TypeSetTreeVal*)tree, _Val), false);
         return result;
     }
 
@@ -832,14 +832,14 @@ internal partial class Module1 {
         return _Val;
     }
 
-    internal unsafe static void DestroyValue(std.ps* _Alval, asIObjectType** _Pdest) {
+    internal unsafe static void DestroyValue(std.TypeSetAllocator* _Alval, asIObjectType** _Pdest) {
     }
 
-    internal unsafe static std.pz* ConstructNodeAllocator(std.pz* allocator, std.ps* other) {
+    internal unsafe static std.TypeSetNodeAllocator* ConstructNodeAllocator(std.TypeSetNodeAllocator* allocator, std.TypeSetAllocator* other) {
         return allocator;
     }
 
-    internal unsafe static void Destroy(std.ps* allocator, asIObjectType** _Ptr) {
+    internal unsafe static void Destroy(std.TypeSetAllocator* allocator, asIObjectType** _Ptr) {
     }
 
     internal unsafe static std.TypeSetIterator* DestroyIterator(std.TypeSetIterator* iterator) {
@@ -851,7 +851,7 @@ internal partial class Module1 {
         return 1073741823u;
     }
 
-    internal unsafe static uint MaxSize(std.ps* allocator) {
+    internal unsafe static uint MaxSize(std.TypeSetAllocator* allocator) {
         return 1073741823u;
     }
 
@@ -875,7 +875,7 @@ internal partial class Module1 {
         return _Arg;
     }
 
-    internal unsafe static void ConstructValue(std.ps* _Alval, asIObjectType** _Pdest, asIObjectType** _Src) {
+    internal unsafe static void ConstructValue(std.TypeSetAllocator* _Alval, asIObjectType** _Pdest, asIObjectType** _Src) {
         // A null destination is skipped instead of written.
         if (_Pdest != null) {
             *_Pdest = *_Src;
@@ -886,7 +886,7 @@ internal partial class Module1 {
         return _Arg;
     }
 
-    internal unsafe static void ConstructElement(std.ps* allocator, asIObjectType** _Ptr, asIObjectType** _Val) {
+    internal unsafe static void ConstructElement(std.TypeSetAllocator* allocator, asIObjectType** _Ptr, asIObjectType** _Val) {
         if (_Ptr != null) {
             *_Ptr = *_Val;
         }

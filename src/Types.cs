@@ -18,7 +18,7 @@ namespace std
     internal struct _Fac_tidy_reg_t { }
     internal struct hr { }
     internal struct ht { }
-    internal struct hu { }
+    internal struct BreakPointAllocator { }
     internal struct hx { }
     internal struct _Int_iterator_tag { }
     internal struct ios_base { }
@@ -27,7 +27,7 @@ namespace std
     internal struct StringSetIterator { }
     internal struct km { }
     internal struct kn { }
-    internal struct ko { }
+    internal struct DictionaryKeyCompare { }
     internal struct kp { }
     internal struct kq { }
     internal struct IntStringPair { }
@@ -61,38 +61,38 @@ namespace std
     internal struct DictionaryMap { }
     internal struct nw { }
     internal struct nx { }
-    internal struct ny { }
+    internal struct DictionaryAllocator { }
     internal struct DictionaryTree { internal struct _Node { } }
-    internal struct oc { }
-    internal struct od { }
-    internal struct oe { }
-    internal struct of { }
+    internal struct DictionaryTreeVal { }
+    internal struct DictionaryNodeAllocator { }
+    internal struct DictionaryValueCompare { }
+    internal struct DictionaryInsertResult { }
     internal struct TypeSetIterator { }
-    internal struct pn { }
+    internal struct TypeSetKeyCompare { }
     internal struct pq { internal enum _Initfl { _Openfl } }
     internal struct TypeSet { }
-    internal struct ps { }
+    internal struct TypeSetAllocator { }
     internal struct TypeSetTree { internal struct _Node { } }
-    internal struct pw { }
+    internal struct TypeSetTreeVal { }
     internal struct px { }
-    internal struct py { }
-    internal struct pz { }
-    internal struct qa { }
+    internal struct TypeSetValueCompare { }
+    internal struct TypeSetNodeAllocator { }
+    internal struct TypeSetInsertResult { }
     internal struct qx { }
-    internal struct qy { }
+    internal struct TextMapKeyCompare { }
     internal struct TextPair { }
     internal struct ra { }
     internal struct rb { }
     internal struct rc { }
     internal struct TextMap { }
     internal struct TextMapIterator { }
-    internal struct rf { }
-    internal struct ri { }
+    internal struct TextMapAllocator { }
+    internal struct TextMapTreeVal { }
     internal struct TextMapTree { internal struct _Node { } }
     internal struct rk { }
-    internal struct rl { }
-    internal struct rm { }
-    internal struct rn { }
+    internal struct TextMapNodeAllocator { }
+    internal struct TextMapValueCompare { }
+    internal struct TextMapInsertResult { }
 }
 
 namespace g

@@ -13,7 +13,7 @@ public unsafe class ContainerTests
     {
         std.TypeSet* tree = (std.TypeSet*)Module1.@new(12U);
         Module1.TreeConstruct(tree, 20U, 16);
-        std.qa* inserted = (std.qa*)Module1.@new(8U);
+        std.TypeSetInsertResult* inserted = (std.TypeSetInsertResult*)Module1.@new(8U);
         foreach (int key in Keys)
         {
             asIObjectType* type = (asIObjectType*)(key * 4);
@@ -39,7 +39,7 @@ public unsafe class ContainerTests
         Assert.Equal(380, (int)*Module1.GetKey(*Module1.GetRightmost(tree)));
         Assert.Equal(1, *Module1.GetColor(*Module1.GetRoot(tree)));
         Module1.EraseTreeNodes(tree, *Module1.GetRoot(tree));
-        Module1.FreeHead((std.pw*)tree);
+        Module1.FreeHead((std.TypeSetTreeVal*)tree);
     }
 
     [Fact]
@@ -48,7 +48,7 @@ public unsafe class ContainerTests
         std.TextMap* map = (std.TextMap*)Module1.@new(12U);
         Module1.TreeConstruct(map, 48U, 44);
         std.TextPair* pair = (std.TextPair*)Module1.@new(32U);
-        std.rn* result = (std.rn*)Module1.@new(8U);
+        std.TextMapInsertResult* result = (std.TextMapInsertResult*)Module1.@new(8U);
         foreach (int key in Keys)
         {
             sbyte* text = (sbyte*)(key * 8);
@@ -79,7 +79,7 @@ public unsafe class ContainerTests
     {
         std.DictionaryMap* tree = (std.DictionaryMap*)Module1.@new(12U);
         Module1.TreeConstruct(tree, 72U, 64);
-        std.of* result = (std.of*)Module1.@new(8U);
+        std.DictionaryInsertResult* result = (std.DictionaryInsertResult*)Module1.@new(8U);
         foreach (string key in new[] { "beta", "alpha", "a key longer than fifteen", "alpha" })
         {
             std.String* value = (std.String*)Module1.@new(48U);
