@@ -1069,16 +1069,16 @@ internal partial class Module1
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool IteratorEquals(
-        qx* iterator,
-        qx* _Right)
+        TextMapConstIterator* iterator,
+        TextMapConstIterator* _Right)
     {
         return *(TextMapTree._Node**)iterator == *(TextMapTree._Node**)_Right;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool IteratorNotEquals(
-        qx* iterator,
-        qx* _Right)
+        TextMapConstIterator* iterator,
+        TextMapConstIterator* _Right)
     {
         return *(TextMapTree._Node**)iterator != *(TextMapTree._Node**)_Right;
     }
@@ -1141,15 +1141,15 @@ internal partial class Module1
         return (TextPair*)((byte*)(*(TextMapTree._Node**)iterator) + 12);
     }
 
-    internal unsafe static qx* ConstructIterator(
-        qx* iterator)
+    internal unsafe static TextMapConstIterator* ConstructIterator(
+        TextMapConstIterator* iterator)
     {
         *(TextMapTree._Node**)iterator = null;
         return iterator;
     }
 
     internal unsafe static TextMapTree._Node* GetNode(
-        rk* iterator)
+        TextMapIteratorBase* iterator)
     {
         return *(TextMapTree._Node**)iterator;
     }
@@ -1179,8 +1179,8 @@ internal partial class Module1
         delete(_Ptr);
     }
 
-    internal unsafe static qx* ConstructIterator(
-        qx* iterator,
+    internal unsafe static TextMapConstIterator* ConstructIterator(
+        TextMapConstIterator* iterator,
         TextMapTree._Node* _Pnode,
         TextMapTreeVal* _Plist)
     {
@@ -1189,13 +1189,13 @@ internal partial class Module1
     }
 
     internal unsafe static TextPair* GetIteratorValue(
-        qx* iterator)
+        TextMapConstIterator* iterator)
     {
         return (TextPair*)((byte*)(*(TextMapTree._Node**)iterator) + 12);
     }
 
-    internal unsafe static rk* ConstructIterator(
-        rk* iterator)
+    internal unsafe static TextMapIteratorBase* ConstructIterator(
+        TextMapIteratorBase* iterator)
     {
         *(TextMapTree._Node**)iterator = null;
         return iterator;
@@ -1265,8 +1265,8 @@ internal partial class Module1
         return AllocateTextNode(_Count, 0);
     }
 
-    internal unsafe static rk* ConstructIterator(
-        rk* iterator,
+    internal unsafe static TextMapIteratorBase* ConstructIterator(
+        TextMapIteratorBase* iterator,
         TextMapTree._Node* _Pnode,
         TextMapTreeVal* _Plist)
     {
@@ -1325,10 +1325,10 @@ internal partial class Module1
         return self;
     }
 
-    internal unsafe static qx* Decrement(
-        qx* iterator)
+    internal unsafe static TextMapConstIterator* Decrement(
+        TextMapConstIterator* iterator)
     {
-        Decrement((rk*)iterator);
+        Decrement((TextMapIteratorBase*)iterator);
         return iterator;
     }
 
@@ -1417,7 +1417,7 @@ internal partial class Module1
     internal unsafe static TextMapIterator* Increment(
         TextMapIterator* iterator)
     {
-        Increment((rk*)iterator);
+        Increment((TextMapIteratorBase*)iterator);
         return iterator;
     }
 
@@ -1427,10 +1427,10 @@ internal partial class Module1
         return 0x7FFFFFF;
     }
 
-    internal unsafe static qx* Increment(
-        qx* iterator)
+    internal unsafe static TextMapConstIterator* Increment(
+        TextMapConstIterator* iterator)
     {
-        Increment((rk*)iterator);
+        Increment((TextMapIteratorBase*)iterator);
         return iterator;
     }
 

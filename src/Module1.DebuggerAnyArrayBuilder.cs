@@ -1043,13 +1043,13 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.ll* Begin(std.MetadataDeclVector* self, std.ll* result)
+    internal static unsafe std.MetadataDeclVectorIterator* Begin(std.MetadataDeclVector* self, std.MetadataDeclVectorIterator* result)
     {
         *(int*)result = *(int*)self;
         return result;
     }
 
-    internal static unsafe std.ll* End(std.MetadataDeclVector* self, std.ll* result)
+    internal static unsafe std.MetadataDeclVectorIterator* End(std.MetadataDeclVector* self, std.MetadataDeclVectorIterator* result)
     {
         *(int*)result = *(int*)((int)self + 4);
         return result;
@@ -1186,7 +1186,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool Less(std.kn* self, int* _Left, int* _Right)
+    internal static unsafe bool Less(std.IntKeyCompare* self, int* _Left, int* _Right)
     {
         // Strict less-than, so equal keys compare false both ways.
         return *_Left < *_Right;

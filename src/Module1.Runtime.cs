@@ -628,12 +628,12 @@ internal partial class Module1
     // The dictionary's tree (std.DictionaryMap): the string key at +16, color at +64, nodes of 72
     // bytes.
 
-    internal static unsafe void eht(std.nx* iterator)
+    internal static unsafe void eht(std.DictionaryIteratorBase* iterator)
     {
         *(std.DictionaryTree._Node**)iterator = null;
     }
 
-    internal static unsafe void DestroyIterator(std.nx* iterator)
+    internal static unsafe void DestroyIterator(std.DictionaryIteratorBase* iterator)
     {
     }
 
@@ -670,12 +670,12 @@ internal partial class Module1
 
     // The set of types (std.TypeSet): the pointer key at +12, color at +16, nodes of 20 bytes.
 
-    internal static unsafe void ConstructIterator(std.px* iterator)
+    internal static unsafe void ConstructIterator(std.TypeSetIteratorBase* iterator)
     {
         *(std.TypeSetTree._Node**)iterator = null;
     }
 
-    internal static unsafe void DestroyIterator(std.px* iterator)
+    internal static unsafe void DestroyIterator(std.TypeSetIteratorBase* iterator)
     {
     }
 
@@ -738,7 +738,7 @@ internal partial class Module1
     /// <summary>
     /// Steps the iterator back to the node before.
     /// </summary>
-    internal static unsafe void Decrement(std.rk* iterator)
+    internal static unsafe void Decrement(std.TextMapIteratorBase* iterator)
     {
         *(void**)iterator = Module1.TreeStep(*(void**)iterator, 44, false);
     }
@@ -746,7 +746,7 @@ internal partial class Module1
     /// <summary>
     /// Steps the iterator on to the next node.
     /// </summary>
-    internal static unsafe void Increment(std.rk* iterator)
+    internal static unsafe void Increment(std.TextMapIteratorBase* iterator)
     {
         *(void**)iterator = Module1.TreeStep(*(void**)iterator, 44, true);
     }

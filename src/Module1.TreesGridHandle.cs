@@ -82,35 +82,35 @@ internal partial class Module1 {
         delete(_Ptr);
     }
 
-    internal unsafe static std.mz* ConstructIterator(std.mz* iterator, std.DictionaryTree._Node* _Pnode, std.DictionaryTreeVal* _Plist) {
+    internal unsafe static std.DictionaryConstIterator* ConstructIterator(std.DictionaryConstIterator* iterator, std.DictionaryTree._Node* _Pnode, std.DictionaryTreeVal* _Plist) {
         *(std.DictionaryTree._Node**)iterator = _Pnode;
         return iterator;
     }
 
-    internal unsafe static std.nx* ConstructIterator(std.nx* iterator) {
+    internal unsafe static std.DictionaryIteratorBase* ConstructIterator(std.DictionaryIteratorBase* iterator) {
         *(std.DictionaryTree._Node**)iterator = null;
         return iterator;
     }
 
-    internal unsafe static std.DictionaryPair* GetIteratorValue(std.nx* iterator) {
+    internal unsafe static std.DictionaryPair* GetIteratorValue(std.DictionaryIteratorBase* iterator) {
         return (std.DictionaryPair*)(*(byte**)iterator + 16);
     }
 
-    internal unsafe static std.DictionaryTree._Node* GetNode(std.nx* iterator) {
+    internal unsafe static std.DictionaryTree._Node* GetNode(std.DictionaryIteratorBase* iterator) {
         return *(std.DictionaryTree._Node**)iterator;
     }
 
-    internal unsafe static std.nw* ConstructIterator(std.nw* iterator, std.DictionaryTree._Node* _Pnode, std.DictionaryTreeVal* _Plist) {
+    internal unsafe static std.DictionaryIterator* ConstructIterator(std.DictionaryIterator* iterator, std.DictionaryTree._Node* _Pnode, std.DictionaryTreeVal* _Plist) {
         *(std.DictionaryTree._Node**)iterator = _Pnode;
         return iterator;
     }
 
-    internal unsafe static std.DictionaryPair* GetIteratorValue(std.nw* iterator) {
+    internal unsafe static std.DictionaryPair* GetIteratorValue(std.DictionaryIterator* iterator) {
         return (std.DictionaryPair*)(*(byte**)iterator + 16);
     }
 
-    internal unsafe static std.nw* ConstructIterator(std.nw* iterator) {
-        eht((std.nx*)iterator);
+    internal unsafe static std.DictionaryIterator* ConstructIterator(std.DictionaryIterator* iterator) {
+        eht((std.DictionaryIteratorBase*)iterator);
         return iterator;
     }
 
@@ -118,11 +118,11 @@ internal partial class Module1 {
         return allocator;
     }
 
-    internal unsafe static std.DictionaryPair* GetIteratorValue(std.mz* iterator) {
+    internal unsafe static std.DictionaryPair* GetIteratorValue(std.DictionaryConstIterator* iterator) {
         return (std.DictionaryPair*)(*(byte**)iterator + 16);
     }
 
-    internal unsafe static std.nx* ConstructIterator(std.nx* iterator, std.DictionaryTree._Node* _Pnode, std.DictionaryTreeVal* _Plist) {
+    internal unsafe static std.DictionaryIteratorBase* ConstructIterator(std.DictionaryIteratorBase* iterator, std.DictionaryTree._Node* _Pnode, std.DictionaryTreeVal* _Plist) {
         *(std.DictionaryTree._Node**)iterator = _Pnode;
         return iterator;
     }
@@ -168,8 +168,8 @@ internal partial class Module1 {
         DestroyString(_Ptr);
     }
 
-    internal unsafe static std.nw* DestroyIterator(std.nw* iterator) {
-        DestroyIterator((std.nx*)iterator);
+    internal unsafe static std.DictionaryIterator* DestroyIterator(std.DictionaryIterator* iterator) {
+        DestroyIterator((std.DictionaryIteratorBase*)iterator);
         return iterator;
     }
 
@@ -177,8 +177,8 @@ internal partial class Module1 {
         return 89478485u;
     }
 
-    internal unsafe static std.mz* DestroyIterator(std.mz* iterator) {
-        DestroyIterator((std.nx*)iterator);
+    internal unsafe static std.DictionaryConstIterator* DestroyIterator(std.DictionaryConstIterator* iterator) {
+        DestroyIterator((std.DictionaryIteratorBase*)iterator);
         return iterator;
     }
 
@@ -204,7 +204,7 @@ internal partial class Module1 {
         *(sbyte*)_Ptr = 0;
     }
 
-    internal unsafe static std.nw* AddressOf(std.nw* _Arg) {
+    internal unsafe static std.DictionaryIterator* AddressOf(std.DictionaryIterator* _Arg) {
         return _Arg;
     }
 
@@ -223,7 +223,7 @@ internal partial class Module1 {
         CopyDictionaryPair(_Alval, _Pdest, _Src);
     }
 
-    internal unsafe static std.nw* Forward(std.nw* _Arg) {
+    internal unsafe static std.DictionaryIterator* Forward(std.DictionaryIterator* _Arg) {
         return _Arg;
     }
 
@@ -567,7 +567,7 @@ internal partial class Module1 {
     }
 
     internal unsafe static std.TypeSetIterator* ConstructIterator(std.TypeSetIterator* iterator) {
-        ConstructIterator((std.px*)iterator);
+        ConstructIterator((std.TypeSetIteratorBase*)iterator);
         return iterator;
     }
 
@@ -713,7 +713,7 @@ internal partial class Module1 {
         return iterator;
     }
 
-    internal unsafe static std.TypeSetTree._Node* GetNode(std.px* iterator) {
+    internal unsafe static std.TypeSetTree._Node* GetNode(std.TypeSetIteratorBase* iterator) {
         return *(std.TypeSetTree._Node**)iterator;
     }
 
@@ -753,7 +753,7 @@ internal partial class Module1 {
         delete(_Ptr);
     }
 
-    internal unsafe static std.px* ConstructIterator(std.px* iterator, std.TypeSetTree._Node* _Pnode, std.TypeSetTreeVal* _Plist) {
+    internal unsafe static std.TypeSetIteratorBase* ConstructIterator(std.TypeSetIteratorBase* iterator, std.TypeSetTree._Node* _Pnode, std.TypeSetTreeVal* _Plist) {
         *(std.TypeSetTree._Node**)iterator = _Pnode;
         return iterator;
     }
@@ -843,7 +843,7 @@ internal partial class Module1 {
     }
 
     internal unsafe static std.TypeSetIterator* DestroyIterator(std.TypeSetIterator* iterator) {
-        DestroyIterator((std.px*)iterator);
+        DestroyIterator((std.TypeSetIteratorBase*)iterator);
         return iterator;
     }
 

@@ -26,7 +26,7 @@ namespace std
     internal struct kk { }
     internal struct StringSetIterator { }
     internal struct km { }
-    internal struct kn { }
+    internal struct IntKeyCompare { }
     internal struct DictionaryKeyCompare { }
     internal struct kp { }
     internal struct kq { }
@@ -43,7 +43,7 @@ namespace std
     internal struct ld { }
     internal struct StringVector { }
     internal struct lf { }
-    internal struct ll { }
+    internal struct MetadataDeclVectorIterator { }
     internal struct lm { }
     internal struct ln { }
     internal struct locale { internal struct facet { } internal struct id { } internal struct _Locimp { } }
@@ -54,13 +54,13 @@ namespace std
     internal struct lw { internal struct _Node { } }
     internal struct StringSetTree { internal struct _Node { } }
     internal struct ly { }
-    internal struct mz { }
+    internal struct DictionaryConstIterator { }
     internal struct _Nonscalar_ptr_iterator_tag { }
     internal struct nothrow_t { }
     internal struct DictionaryPair { }
     internal struct DictionaryMap { }
-    internal struct nw { }
-    internal struct nx { }
+    internal struct DictionaryIterator { }
+    internal struct DictionaryIteratorBase { }
     internal struct DictionaryAllocator { }
     internal struct DictionaryTree { internal struct _Node { } }
     internal struct DictionaryTreeVal { }
@@ -74,11 +74,11 @@ namespace std
     internal struct TypeSetAllocator { }
     internal struct TypeSetTree { internal struct _Node { } }
     internal struct TypeSetTreeVal { }
-    internal struct px { }
+    internal struct TypeSetIteratorBase { }
     internal struct TypeSetValueCompare { }
     internal struct TypeSetNodeAllocator { }
     internal struct TypeSetInsertResult { }
-    internal struct qx { }
+    internal struct TextMapConstIterator { }
     internal struct TextMapKeyCompare { }
     internal struct TextPair { }
     internal struct ra { }
@@ -89,7 +89,7 @@ namespace std
     internal struct TextMapAllocator { }
     internal struct TextMapTreeVal { }
     internal struct TextMapTree { internal struct _Node { } }
-    internal struct rk { }
+    internal struct TextMapIteratorBase { }
     internal struct TextMapNodeAllocator { }
     internal struct TextMapValueCompare { }
     internal struct TextMapInsertResult { }

@@ -59,9 +59,9 @@ public unsafe class ContainerTests
         sbyte* lookup = (sbyte*)(35 * 8);
         std.TextMapIterator* it = Module1.Find(map, (std.TextMapIterator*)Module1.@new(4U), &lookup);
         Assert.Equal("value 35", Native.Read((std.String*)((int)Module1.GetIteratorValue(it) + 4)));
-        std.qx* end = Module1.ConstructIterator((std.qx*)Module1.@new(4U), *(std.TextMapTree._Node**)((int)map + 4), null);
+        std.TextMapConstIterator* end = Module1.ConstructIterator((std.TextMapConstIterator*)Module1.@new(4U), *(std.TextMapTree._Node**)((int)map + 4), null);
         int previous = 0, count = 0;
-        for (Module1.Begin(map, it); Module1.IteratorNotEquals((std.qx*)it, end); Module1.Increment(it))
+        for (Module1.Begin(map, it); Module1.IteratorNotEquals((std.TextMapConstIterator*)it, end); Module1.Increment(it))
         {
             int key = *(int*)Module1.GetIteratorValue(it);
             Assert.True(key > previous);
@@ -69,7 +69,7 @@ public unsafe class ContainerTests
             count++;
         }
         Assert.Equal(Keys.Length, count);
-        Module1.Decrement((std.qx*)it);
+        Module1.Decrement((std.TextMapConstIterator*)it);
         Assert.Equal(95 * 8, *(int*)Module1.GetIteratorValue(it));
         Module1.ScalarDeletingDestructor((std.rb*)map, 1U);
     }
