@@ -4,7 +4,7 @@ namespace std
 {
     internal struct bad_cast { }
     internal struct bj { }
-    internal struct String { }
+    internal struct BreakPointAllocator { }
     internal struct co { }
     internal struct codecvt_base { }
     internal struct _Container_base0 { }
@@ -12,87 +12,87 @@ namespace std
     internal struct cu { }
     internal struct dc { }
     internal struct de { }
+    internal struct DictionaryAllocator { }
+    internal struct DictionaryConstIterator { }
+    internal struct DictionaryInsertResult { }
+    internal struct DictionaryIterator { }
+    internal struct DictionaryIteratorBase { }
+    internal struct DictionaryKeyCompare { }
+    internal struct DictionaryMap { }
+    internal struct DictionaryNodeAllocator { }
+    internal struct DictionaryPair { }
+    internal struct DictionaryTree { internal struct _Node { } }
+    internal struct DictionaryTreeVal { }
+    internal struct DictionaryValueCompare { }
     internal struct dj { }
     internal struct dr { }
     internal struct exception { }
     internal struct _Fac_tidy_reg_t { }
     internal struct hr { }
     internal struct ht { }
-    internal struct BreakPointAllocator { }
     internal struct hx { }
     internal struct _Int_iterator_tag { }
+    internal struct IntClassMap { }
+    internal struct IntClassMapIterator { }
+    internal struct IntClassPair { }
+    internal struct IntKeyCompare { }
+    internal struct IntStringMap { }
+    internal struct IntStringMapIterator { }
+    internal struct IntStringPair { }
+    internal struct IntStringTree { internal struct _Node { } }
     internal struct ios_base { }
     internal struct kj { }
     internal struct kk { }
-    internal struct StringSetIterator { }
     internal struct km { }
-    internal struct IntKeyCompare { }
-    internal struct DictionaryKeyCompare { }
     internal struct kp { }
     internal struct kq { }
-    internal struct IntStringPair { }
-    internal struct IntClassPair { }
     internal struct kv { }
     internal struct kw { }
-    internal struct MetadataDeclVector { }
-    internal struct IntStringMap { }
-    internal struct IntStringMapIterator { }
-    internal struct IntClassMap { }
-    internal struct IntClassMapIterator { }
-    internal struct StringSet { }
     internal struct ld { }
-    internal struct StringVector { }
     internal struct lf { }
-    internal struct MetadataDeclVectorIterator { }
     internal struct lm { }
     internal struct ln { }
     internal struct locale { internal struct facet { } internal struct id { } internal struct _Locimp { } }
-    internal struct IntStringTree { internal struct _Node { } }
     internal struct lr { }
     internal struct ls { }
     internal struct lv { }
     internal struct lw { internal struct _Node { } }
-    internal struct StringSetTree { internal struct _Node { } }
     internal struct ly { }
-    internal struct DictionaryConstIterator { }
+    internal struct MetadataDeclVector { }
+    internal struct MetadataDeclVectorIterator { }
     internal struct _Nonscalar_ptr_iterator_tag { }
     internal struct nothrow_t { }
-    internal struct DictionaryPair { }
-    internal struct DictionaryMap { }
-    internal struct DictionaryIterator { }
-    internal struct DictionaryIteratorBase { }
-    internal struct DictionaryAllocator { }
-    internal struct DictionaryTree { internal struct _Node { } }
-    internal struct DictionaryTreeVal { }
-    internal struct DictionaryNodeAllocator { }
-    internal struct DictionaryValueCompare { }
-    internal struct DictionaryInsertResult { }
-    internal struct TypeSetIterator { }
-    internal struct TypeSetKeyCompare { }
     internal struct pq { internal enum _Initfl { _Openfl } }
-    internal struct TypeSet { }
-    internal struct TypeSetAllocator { }
-    internal struct TypeSetTree { internal struct _Node { } }
-    internal struct TypeSetTreeVal { }
-    internal struct TypeSetIteratorBase { }
-    internal struct TypeSetValueCompare { }
-    internal struct TypeSetNodeAllocator { }
-    internal struct TypeSetInsertResult { }
-    internal struct TextMapConstIterator { }
-    internal struct TextMapKeyCompare { }
-    internal struct TextPair { }
     internal struct ra { }
     internal struct rb { }
     internal struct rc { }
+    internal struct String { }
+    internal struct StringSet { }
+    internal struct StringSetIterator { }
+    internal struct StringSetTree { internal struct _Node { } }
+    internal struct StringVector { }
     internal struct TextMap { }
-    internal struct TextMapIterator { }
     internal struct TextMapAllocator { }
-    internal struct TextMapTreeVal { }
-    internal struct TextMapTree { internal struct _Node { } }
-    internal struct TextMapIteratorBase { }
-    internal struct TextMapNodeAllocator { }
-    internal struct TextMapValueCompare { }
+    internal struct TextMapConstIterator { }
     internal struct TextMapInsertResult { }
+    internal struct TextMapIterator { }
+    internal struct TextMapIteratorBase { }
+    internal struct TextMapKeyCompare { }
+    internal struct TextMapNodeAllocator { }
+    internal struct TextMapTree { internal struct _Node { } }
+    internal struct TextMapTreeVal { }
+    internal struct TextMapValueCompare { }
+    internal struct TextPair { }
+    internal struct TypeSet { }
+    internal struct TypeSetAllocator { }
+    internal struct TypeSetInsertResult { }
+    internal struct TypeSetIterator { }
+    internal struct TypeSetIteratorBase { }
+    internal struct TypeSetKeyCompare { }
+    internal struct TypeSetNodeAllocator { }
+    internal struct TypeSetTree { internal struct _Node { } }
+    internal struct TypeSetTreeVal { }
+    internal struct TypeSetValueCompare { }
 }
 
 namespace g
