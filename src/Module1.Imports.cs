@@ -553,12 +553,12 @@ internal partial class Module1
 	[DllImport("LIBCPMT.LIB", EntryPoint="?do_in@?$codecvt@DDH@std@@MBEHAAHAAPBDQBD0AADAAPAD422@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern int gbs(std.ct* p0, int* p1, sbyte* p2, sbyte* p3, sbyte** p4, sbyte* p5, sbyte* p6, sbyte** p7);
+	internal unsafe static extern int gbs(std.CharCodecvt* p0, int* p1, sbyte* p2, sbyte* p3, sbyte** p4, sbyte* p5, sbyte* p6, sbyte** p7);
 
 	[DllImport("LIBCPMT.LIB", EntryPoint="?do_out@?$codecvt@DDH@std@@MBEHAAHAAPBDQBD0AADAAPAD422@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern int gbt(std.ct* p0, int* p1, sbyte* p2, sbyte* p3, sbyte** p4, sbyte* p5, sbyte* p6, sbyte** p7);
+	internal unsafe static extern int gbt(std.CharCodecvt* p0, int* p1, sbyte* p2, sbyte* p3, sbyte** p4, sbyte* p5, sbyte* p6, sbyte** p7);
 
 	[DllImport("libcpmt.lib", EntryPoint="?c_str@?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@QBEPBDXZ", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -583,7 +583,7 @@ internal partial class Module1
 	[DllImport("LIBCPMT.LIB", EntryPoint="?do_out@?$codecvt@_WDH@std@@MBEHAAHAAPB_WQB_W1AA_WAAPA_W4423@@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern int gby(std.ct* p0, int* p1, sbyte* p2, sbyte* p3, sbyte** p4);
+	internal unsafe static extern int gby(std.CharCodecvt* p0, int* p1, sbyte* p2, sbyte* p3, sbyte** p4);
 
 	[DllImport("LIBCPMT.LIB", EntryPoint="?_Addfac@locale@std@@QAEAAV12@PAVfacet@12@I@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]

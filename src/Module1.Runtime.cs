@@ -33,7 +33,7 @@ internal partial class Module1
     /// flushing the FILE is all that is left.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool EndWrite(std.pq* fileBuffer)
+    internal static unsafe bool EndWrite(std.FileBuffer* fileBuffer)
     {
         return *(int*)((int)fileBuffer + 68) == 0 || Module1.fflush(*(_iobuf**)((int)fileBuffer + 84)) == 0;
     }
@@ -42,7 +42,7 @@ internal partial class Module1
     /// The char-to-char converter of a locale. This build registers no converter facet with any
     /// locale, so there is none to give, and the file buffer reads and writes bytes unchanged.
     /// </summary>
-    internal static unsafe std.ct* GetCodeConverter(std.locale* _Loc)
+    internal static unsafe std.CharCodecvt* GetCodeConverter(std.locale* _Loc)
     {
         return null;
     }
@@ -108,7 +108,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe sbyte* StringData(std.String* self)
     {
-        std.dr it;
+        std.StringIterator it;
         return Module1.GetPointer(Module1.StringBegin(self, &it));
     }
 

@@ -477,7 +477,7 @@ internal partial class Module1 {
         return ExecuteString(engine, code, null, 0, mod, ctx);
     }
 
-    internal unsafe static void LockFile(std.pq* fileBuffer) {
+    internal unsafe static void LockFile(std.FileBuffer* fileBuffer) {
         // A null FILE at +84 means the stream is closed, and locking is skipped.
         _iobuf* file = *(_iobuf**)((byte*)fileBuffer + 84);
         if (file != null) {
@@ -485,7 +485,7 @@ internal partial class Module1 {
         }
     }
 
-    internal unsafe static void UnlockFile(std.pq* fileBuffer) {
+    internal unsafe static void UnlockFile(std.FileBuffer* fileBuffer) {
         _iobuf* file = *(_iobuf**)((byte*)fileBuffer + 84);
         if (file != null) {
             _unlock_file(file);
@@ -497,7 +497,7 @@ internal partial class Module1 {
     /// that, ungetc on the FILE is used. Last comes the one-byte back buffer. If all three fail the
     /// result is -1.
     /// </summary>
-    internal unsafe static int PutBackFail(std.pq* fileBuffer, int _Meta) {
+    internal unsafe static int PutBackFail(std.FileBuffer* fileBuffer, int _Meta) {
         if (gat((std.cu*)fileBuffer) != null && gas((std.cu*)fileBuffer) < gat((std.cu*)fileBuffer)) {
             // An end-of-file value (-1) always steps back. Any other value steps back only if it
             // equals the byte just before the current position. End-of-file reports 0 so success
@@ -526,7 +526,7 @@ internal partial class Module1 {
         return -1;
     }
 
-    internal unsafe static std.cu* SetBuffer(std.pq* fileBuffer, sbyte* _Buffer, long _Count) {
+    internal unsafe static std.cu* SetBuffer(std.FileBuffer* fileBuffer, sbyte* _Buffer, long _Count) {
         _iobuf* file = *(_iobuf**)((byte*)fileBuffer + 84);
         if (file != null) {
             // A null buffer with zero count requests no buffering (mode 4). Anything else uses
@@ -535,21 +535,21 @@ internal partial class Module1 {
             if (setvbuf(file, _Buffer, mode, (uint)_Count) == 0) {
                 // setvbuf replaces the FILE's buffer, so the get and put pointers are rebuilt from
                 // the FILE afterwards.
-                InitFileBuffer(fileBuffer, *(_iobuf**)((byte*)fileBuffer + 84), std.pq._Initfl._Openfl);
+                InitFileBuffer(fileBuffer, *(_iobuf**)((byte*)fileBuffer + 84), std.FileBuffer._Initfl._Openfl);
                 return (std.cu*)fileBuffer;
             }
         }
         return null;
     }
 
-    internal unsafe static void ImbueLocale(std.pq* fileBuffer, std.locale* _Loc) {
+    internal unsafe static void ImbueLocale(std.FileBuffer* fileBuffer, std.locale* _Loc) {
         // When gbn is true for the converter, +68 stays null. That null is what lets PutBackFail
         // fall back to ungetc.
-        std.ct* converter = GetCodeConverter(_Loc);
+        std.CharCodecvt* converter = GetCodeConverter(_Loc);
         if (gbn((std.codecvt_base*)converter)) {
-            *(std.ct**)((byte*)fileBuffer + 68) = null;
+            *(std.CharCodecvt**)((byte*)fileBuffer + 68) = null;
         } else {
-            *(std.ct**)((byte*)fileBuffer + 68) = converter;
+            *(std.CharCodecvt**)((byte*)fileBuffer + 68) = converter;
             gca((std.cu*)fileBuffer);
         }
     }
@@ -587,7 +587,7 @@ internal partial class Module1 {
         return text;
     }
 
-    internal unsafe static std.dr* StringBegin(std.String* text, std.dr* result) {
+    internal unsafe static std.StringIterator* StringBegin(std.String* text, std.StringIterator* result) {
         sbyte* data;
         // Uses the same capacity rule as DestroyString to choose between the heap pointer and the
         // inline characters.
@@ -600,8 +600,8 @@ internal partial class Module1 {
         return result;
     }
 
-    internal unsafe static std.pq* CloseFile(std.pq* fileBuffer) {
-        std.pq* result = fileBuffer;
+    internal unsafe static std.FileBuffer* CloseFile(std.FileBuffer* fileBuffer) {
+        std.FileBuffer* result = fileBuffer;
         if (*(_iobuf**)((byte*)fileBuffer + 84) == null) {
             result = null;
         } else {
@@ -619,15 +619,15 @@ internal partial class Module1 {
         gca((std.cu*)fileBuffer);
         *(_iobuf**)((byte*)fileBuffer + 84) = null;
         *(int*)((byte*)fileBuffer + 76) = InitialConversionState;
-        *(std.ct**)((byte*)fileBuffer + 68) = null;
+        *(std.CharCodecvt**)((byte*)fileBuffer + 68) = null;
         return result;
     }
 
     /// <summary>
     /// Only _Openfl sets the flag at +80. CloseFile clears it again.
     /// </summary>
-    internal unsafe static void InitFileBuffer(std.pq* fileBuffer, _iobuf* _File, std.pq._Initfl _Which) {
-        *((sbyte*)fileBuffer + 80) = (sbyte)(_Which == std.pq._Initfl._Openfl ? 1 : 0);
+    internal unsafe static void InitFileBuffer(std.FileBuffer* fileBuffer, _iobuf* _File, std.FileBuffer._Initfl _Which) {
+        *((sbyte*)fileBuffer + 80) = (sbyte)(_Which == std.FileBuffer._Initfl._Openfl ? 1 : 0);
         *((sbyte*)fileBuffer + 73) = 0;
         gca((std.cu*)fileBuffer);
         // Both the get and put areas are bound to the FILE's own fields: next pointer at +0, count
@@ -640,19 +640,19 @@ internal partial class Module1 {
         }
         *(_iobuf**)((byte*)fileBuffer + 84) = _File;
         *(int*)((byte*)fileBuffer + 76) = InitialConversionState;
-        *(std.ct**)((byte*)fileBuffer + 68) = null;
+        *(std.CharCodecvt**)((byte*)fileBuffer + 68) = null;
     }
 
-    internal unsafe static void InitCodeConversion(std.pq* fileBuffer, std.ct* _Newpcvt) {
+    internal unsafe static void InitCodeConversion(std.FileBuffer* fileBuffer, std.CharCodecvt* _Newpcvt) {
         if (gbn((std.codecvt_base*)_Newpcvt)) {
-            *(std.ct**)((byte*)fileBuffer + 68) = null;
+            *(std.CharCodecvt**)((byte*)fileBuffer + 68) = null;
         } else {
-            *(std.ct**)((byte*)fileBuffer + 68) = _Newpcvt;
+            *(std.CharCodecvt**)((byte*)fileBuffer + 68) = _Newpcvt;
             gca((std.cu*)fileBuffer);
         }
     }
 
-    internal unsafe static void ResetBackBuffer(std.pq* fileBuffer) {
+    internal unsafe static void ResetBackBuffer(std.FileBuffer* fileBuffer) {
         // Restores the get area saved by SetBackBuffer, with the next and end pointers both set to
         // the saved end. Does nothing unless the back buffer is currently active.
         if (gas((std.cu*)fileBuffer) == (sbyte*)((byte*)fileBuffer + 72)) {
@@ -665,7 +665,7 @@ internal partial class Module1 {
     /// The real get area is saved at +60 and +64 only when it is not already the back buffer.
     /// Otherwise a repeated switch would overwrite the saved pointers with the back buffer's own.
     /// </summary>
-    internal unsafe static void SetBackBuffer(std.pq* fileBuffer) {
+    internal unsafe static void SetBackBuffer(std.FileBuffer* fileBuffer) {
         sbyte* back = (sbyte*)((byte*)fileBuffer + 72);
         if (gas((std.cu*)fileBuffer) != back) {
             *(sbyte**)((byte*)fileBuffer + 60) = gas((std.cu*)fileBuffer);
@@ -717,7 +717,7 @@ internal partial class Module1 {
         return *(std.TypeSetTree._Node**)iterator;
     }
 
-    internal unsafe static sbyte* GetPointer(std.dr* iterator) {
+    internal unsafe static sbyte* GetPointer(std.StringIterator* iterator) {
         return *(sbyte**)iterator;
     }
 
@@ -758,11 +758,11 @@ internal partial class Module1 {
         return iterator;
     }
 
-    internal unsafe static sbyte* GetPointer(std.bj* iterator) {
+    internal unsafe static sbyte* GetPointer(std.StringConstIterator* iterator) {
         return *(sbyte**)iterator;
     }
 
-    internal unsafe static std.dr* ConstructIterator(std.dr* iterator, sbyte* _Parg, std._Container_base0* _Pstring) {
+    internal unsafe static std.StringIterator* ConstructIterator(std.StringIterator* iterator, sbyte* _Parg, std._Container_base0* _Pstring) {
         *(sbyte**)iterator = _Parg;
         return iterator;
     }
@@ -783,7 +783,7 @@ internal partial class Module1 {
         return AllocateTypeNode(_Count, null);
     }
 
-    internal unsafe static std.bj* ConstructIterator(std.bj* iterator, sbyte* _Parg, std._Container_base0* _Pstring) {
+    internal unsafe static std.StringConstIterator* ConstructIterator(std.StringConstIterator* iterator, sbyte* _Parg, std._Container_base0* _Pstring) {
         *(sbyte**)iterator = _Parg;
         return iterator;
     }

@@ -3,12 +3,11 @@
 namespace std
 {
     internal struct bad_cast { }
-    internal struct bj { }
     internal struct BreakPointAllocator { }
+    internal struct CharCodecvt { }
     internal struct co { }
     internal struct codecvt_base { }
     internal struct _Container_base0 { }
-    internal struct ct { }
     internal struct cu { }
     internal struct dc { }
     internal struct de { }
@@ -25,9 +24,9 @@ namespace std
     internal struct DictionaryTreeVal { }
     internal struct DictionaryValueCompare { }
     internal struct dj { }
-    internal struct dr { }
     internal struct exception { }
     internal struct _Fac_tidy_reg_t { }
+    internal struct FileBuffer { internal enum _Initfl { _Openfl } }
     internal struct hr { }
     internal struct ht { }
     internal struct hx { }
@@ -62,11 +61,12 @@ namespace std
     internal struct MetadataDeclVectorIterator { }
     internal struct _Nonscalar_ptr_iterator_tag { }
     internal struct nothrow_t { }
-    internal struct pq { internal enum _Initfl { _Openfl } }
     internal struct ra { }
     internal struct rb { }
     internal struct rc { }
     internal struct String { }
+    internal struct StringConstIterator { }
+    internal struct StringIterator { }
     internal struct StringSet { }
     internal struct StringSetIterator { }
     internal struct StringSetTree { internal struct _Node { } }
