@@ -269,12 +269,12 @@ internal partial class Module1
 	[DllImport("LIBCPMT.LIB", EntryPoint="?c_str@?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@QBEPBDXZ", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern sbyte* gas(std.cu* p0);
+	internal unsafe static extern sbyte* eback(std.cu* p0);
 
 	[DllImport("libcpmt.lib", EntryPoint="?data@?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@QBEPBDXZ", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern sbyte* gat(std.cu* p0);
+	internal unsafe static extern sbyte* gptr(std.cu* p0);
 
 	[DllImport("libcpmt.lib", EntryPoint="?_Myptr@?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@QBEPBDXZ", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -289,7 +289,7 @@ internal partial class Module1
 	[DllImport("LIBCPMT.LIB", EntryPoint="?assign@?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@QAEAAV123@ABV123@II@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern sbyte* gaw(std.cu* p0);
+	internal unsafe static extern sbyte* egptr(std.cu* p0);
 
 	[DllImport("libcpmt.lib", EntryPoint="??Y?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@QAEAAV012@D@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -299,7 +299,7 @@ internal partial class Module1
 	[DllImport("LIBCPMT.LIB", EntryPoint="?_Tidy@?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@AAEX_NI@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern void gay(std.cu* p0, sbyte* p1, sbyte* p2, sbyte* p3);
+	internal unsafe static extern void setg(std.cu* p0, sbyte* p1, sbyte* p2, sbyte* p3);
 
 	[DllImport("LIBCPMT.LIB", EntryPoint="?_Split@?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@ABEXXZ", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -527,7 +527,7 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static extern bool gbn(std.codecvt_base* p0);
+	internal unsafe static extern bool always_noconv(std.codecvt_base* p0);
 
 	[DllImport("libcpmt.lib", EntryPoint="?_Init@ios_base@std@@IAEXXZ", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -538,7 +538,7 @@ internal partial class Module1
 	[DllImport("libcpmt.lib", EntryPoint="?xalloc@ios_base@std@@CAHXZ", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern int gbp(std.ios_base* p0, int p1, int p2);
+	internal unsafe static extern int setf(std.ios_base* p0, int p1, int p2);
 
 	[DllImport("libcpmt.lib", EntryPoint="?_Incref@facet@locale@std@@QAEXXZ", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -563,7 +563,7 @@ internal partial class Module1
 	[DllImport("libcpmt.lib", EntryPoint="?c_str@?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@QBEPBDXZ", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern sbyte* gbu(std.cu* p0);
+	internal unsafe static extern sbyte* _Gndec(std.cu* p0);
 
 	[DllImport("LIBCPMT.LIB", EntryPoint="?_C_str@?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@ABEPBDXZ", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -593,12 +593,12 @@ internal partial class Module1
 	[DllImport("LIBCPMT.LIB", EntryPoint="?_Tidy@_Locinfo@std@@QAEXABU_Locinfo_struct@2@@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern void gca(std.cu* p0);
+	internal unsafe static extern void _Init(std.cu* p0);
 
 	[DllImport("LIBCPMT.LIB", EntryPoint="?_Getvals@ios_base@std@@IAEXAAPAX000AAH000AAH@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern void gca(std.cu* p0, sbyte** p1, sbyte** p2, int* p3, sbyte** p4, sbyte** p5, int* p6);
+	internal unsafe static extern void _Init(std.cu* p0, sbyte** p1, sbyte** p2, int* p3, sbyte** p4, sbyte** p5, int* p6);
 
 	[DllImport("libcpmt.lib", EntryPoint="?_New_Id_cnt@Id_cnt_base@locale@std@@SAIPAPBVfacet@23@PAV423@@Z", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]

@@ -464,12 +464,12 @@ internal partial class Module1 {
     /// remains. Hex does the same with the hexadecimal flag.
     /// </summary>
     internal unsafe static std.ios_base* Dec(std.ios_base* _Iosbase) {
-        gbp(_Iosbase, 512, 3584);
+        setf(_Iosbase, 512, 3584);
         return _Iosbase;
     }
 
     internal unsafe static std.ios_base* Hex(std.ios_base* _Iosbase) {
-        gbp(_Iosbase, 2048, 3584);
+        setf(_Iosbase, 2048, 3584);
         return _Iosbase;
     }
 
@@ -498,12 +498,12 @@ internal partial class Module1 {
     /// result is -1.
     /// </summary>
     internal unsafe static int PutBackFail(std.FileBuffer* fileBuffer, int _Meta) {
-        if (gat((std.cu*)fileBuffer) != null && gas((std.cu*)fileBuffer) < gat((std.cu*)fileBuffer)) {
+        if (gptr((std.cu*)fileBuffer) != null && eback((std.cu*)fileBuffer) < gptr((std.cu*)fileBuffer)) {
             // An end-of-file value (-1) always steps back. Any other value steps back only if it
             // equals the byte just before the current position. End-of-file reports 0 so success
             // is not confused with the -1 failure value.
-            if (_Meta == -1 || (byte)*(gat((std.cu*)fileBuffer) - 1) == _Meta) {
-                gbu((std.cu*)fileBuffer);
+            if (_Meta == -1 || (byte)*(gptr((std.cu*)fileBuffer) - 1) == _Meta) {
+                _Gndec((std.cu*)fileBuffer);
                 return _Meta == -1 ? 0 : _Meta;
             }
         }
@@ -517,7 +517,7 @@ internal partial class Module1 {
             sbyte* putBack = (sbyte*)((byte*)fileBuffer + 72);
             // The back buffer holds one byte. If the current position already points into it, a
             // second put-back fails instead of overwriting the first.
-            if (gat((std.cu*)fileBuffer) != putBack) {
+            if (gptr((std.cu*)fileBuffer) != putBack) {
                 *putBack = (sbyte)_Meta;
                 SetBackBuffer(fileBuffer);
                 return _Meta;
@@ -543,14 +543,14 @@ internal partial class Module1 {
     }
 
     internal unsafe static void ImbueLocale(std.FileBuffer* fileBuffer, std.locale* _Loc) {
-        // When gbn is true for the converter, +68 stays null. That null is what lets PutBackFail
-        // fall back to ungetc.
+        // When always_noconv is true for the converter, +68 stays null. That null is what lets
+        // PutBackFail fall back to ungetc.
         std.CharCodecvt* converter = GetCodeConverter(_Loc);
-        if (gbn((std.codecvt_base*)converter)) {
+        if (always_noconv((std.codecvt_base*)converter)) {
             *(std.CharCodecvt**)((byte*)fileBuffer + 68) = null;
         } else {
             *(std.CharCodecvt**)((byte*)fileBuffer + 68) = converter;
-            gca((std.cu*)fileBuffer);
+            _Init((std.cu*)fileBuffer);
         }
     }
 
@@ -616,7 +616,7 @@ internal partial class Module1 {
         }
         *((sbyte*)fileBuffer + 80) = 0;
         *((sbyte*)fileBuffer + 73) = 0;
-        gca((std.cu*)fileBuffer);
+        _Init((std.cu*)fileBuffer);
         *(_iobuf**)((byte*)fileBuffer + 84) = null;
         *(int*)((byte*)fileBuffer + 76) = InitialConversionState;
         *(std.CharCodecvt**)((byte*)fileBuffer + 68) = null;
@@ -629,14 +629,14 @@ internal partial class Module1 {
     internal unsafe static void InitFileBuffer(std.FileBuffer* fileBuffer, _iobuf* _File, std.FileBuffer._Initfl _Which) {
         *((sbyte*)fileBuffer + 80) = (sbyte)(_Which == std.FileBuffer._Initfl._Openfl ? 1 : 0);
         *((sbyte*)fileBuffer + 73) = 0;
-        gca((std.cu*)fileBuffer);
+        _Init((std.cu*)fileBuffer);
         // Both the get and put areas are bound to the FILE's own fields: next pointer at +0, count
         // at +4, base at +8. The stream buffer therefore reads and writes directly in the FILE's
         // buffer.
         if (_File != null) {
             sbyte** bufferBase = (sbyte**)((byte*)_File + 8);
             int* count = (int*)((byte*)_File + 4);
-            gca((std.cu*)fileBuffer, bufferBase, (sbyte**)_File, count, bufferBase, (sbyte**)_File, count);
+            _Init((std.cu*)fileBuffer, bufferBase, (sbyte**)_File, count, bufferBase, (sbyte**)_File, count);
         }
         *(_iobuf**)((byte*)fileBuffer + 84) = _File;
         *(int*)((byte*)fileBuffer + 76) = InitialConversionState;
@@ -644,20 +644,20 @@ internal partial class Module1 {
     }
 
     internal unsafe static void InitCodeConversion(std.FileBuffer* fileBuffer, std.CharCodecvt* _Newpcvt) {
-        if (gbn((std.codecvt_base*)_Newpcvt)) {
+        if (always_noconv((std.codecvt_base*)_Newpcvt)) {
             *(std.CharCodecvt**)((byte*)fileBuffer + 68) = null;
         } else {
             *(std.CharCodecvt**)((byte*)fileBuffer + 68) = _Newpcvt;
-            gca((std.cu*)fileBuffer);
+            _Init((std.cu*)fileBuffer);
         }
     }
 
     internal unsafe static void ResetBackBuffer(std.FileBuffer* fileBuffer) {
         // Restores the get area saved by SetBackBuffer, with the next and end pointers both set to
         // the saved end. Does nothing unless the back buffer is currently active.
-        if (gas((std.cu*)fileBuffer) == (sbyte*)((byte*)fileBuffer + 72)) {
+        if (eback((std.cu*)fileBuffer) == (sbyte*)((byte*)fileBuffer + 72)) {
             sbyte* savedEnd = *(sbyte**)((byte*)fileBuffer + 64);
-            gay((std.cu*)fileBuffer, *(sbyte**)((byte*)fileBuffer + 60), savedEnd, savedEnd);
+            setg((std.cu*)fileBuffer, *(sbyte**)((byte*)fileBuffer + 60), savedEnd, savedEnd);
         }
     }
 
@@ -667,12 +667,12 @@ internal partial class Module1 {
     /// </summary>
     internal unsafe static void SetBackBuffer(std.FileBuffer* fileBuffer) {
         sbyte* back = (sbyte*)((byte*)fileBuffer + 72);
-        if (gas((std.cu*)fileBuffer) != back) {
-            *(sbyte**)((byte*)fileBuffer + 60) = gas((std.cu*)fileBuffer);
-            *(sbyte**)((byte*)fileBuffer + 64) = gaw((std.cu*)fileBuffer);
+        if (eback((std.cu*)fileBuffer) != back) {
+            *(sbyte**)((byte*)fileBuffer + 60) = eback((std.cu*)fileBuffer);
+            *(sbyte**)((byte*)fileBuffer + 64) = egptr((std.cu*)fileBuffer);
         }
         // The get area becomes the single byte at +72, with +73 as its end.
-        gay((std.cu*)fileBuffer, back, back, (sbyte*)((byte*)fileBuffer + 73));
+        setg((std.cu*)fileBuffer, back, back, (sbyte*)((byte*)fileBuffer + 73));
     }
 
     internal unsafe static std.TypeSetIterator* Find(std.TypeSet* tree, std.TypeSetIterator* result, asIObjectType** _Keyval) {
