@@ -93,9 +93,9 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The exit routine that RegisterFacetRegistryDestructor schedules: the destructor of the facet
-    /// registry FacetRegistry. The facets that gaa registers live in the C++ runtime, which frees
-    /// them, so nothing is left here.
+    /// The exit routine that RegisterFacetRegistryDestructor schedules: the destructor of
+    /// FacetRegistry. The facets that gaa registers live in the C++ runtime, which frees them, so
+    /// nothing is left here.
     /// </summary>
     internal static void DestroyFacetRegistry()
     {
