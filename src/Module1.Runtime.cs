@@ -724,7 +724,7 @@ internal partial class Module1
     {
         if (!Module1.TreeInsert(tree, _Newnode, 12, 44, 2, result))
         {
-            Module1.fhp((std.TextPair*)((int)_Newnode + 12));
+            Module1.DestroyPair((std.TextPair*)((int)_Newnode + 12));
             Module1.delete(_Newnode);
         }
         return result;
